@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class AnimalController : MonoBehaviour {
+
+	public static AnimalController Instance;
+	public bool animalDied;
+
+	// Use this for initialization
+	void Awake () {
+		Instance = this;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	/// <summary>
+	/// Collision.collider names the other body, but this test reads this object's own collider.
+	/// </summary>
+	void OnCollisionEnter(Collision collision) {
+		if(collider.name == "RonnieRun")
+		{
+		animation.Play ("Attack");
+		}
+	}
+
+}

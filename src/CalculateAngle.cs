@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class CalculateAngle : MonoBehaviour {
+	
+	
+	/// <summary>
+	/// Gives the slope angle in degrees from form to to in the x-y plane, within -90 to 90. If the
+	/// x values match, the division gives infinity and Atan returns ±90.
+	/// </summary>
+	public static float GetAngle( Vector3 form, Vector3 to) {
+		Vector3 v = Vector3.zero;
+		v.x = to.x;
+		v.y = form.y;
+		float tan_value = to.y - v.y;
+		float tan_value2 = v.x - form.x;
+		float tan_value3 = tan_value / tan_value2;
+		return RadToDegree( Mathf.Atan(tan_value3));
+	}
+	
+	public static float RadToDegree ( float radius ) {
+		return radius * 180 / 3.1415926f;
+		
+	}
+	
+}

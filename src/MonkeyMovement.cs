@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class MonkeyMovement : MonoBehaviour {
+
+	void OnEnable () {
+		// Relies on AzEnvironments renaming the parent before activating it.
+		if(gameObject.transform.parent.name == "MonkeyOnTree")
+		{
+			// Value 0 and value 4 both play Action@V4, so that clip is chosen two times in five.
+			int temp = Random.Range(0,5);
+			if(temp == 1)
+			{
+				animation.Play("Action@V1");
+			}
+			else if(temp == 2)
+			{
+				animation.Play("Action@V2");
+				
+			}
+			else if(temp == 3)
+			{
+				animation.Play("Action@V3");
+				
+			}
+			else if(temp == 4)
+			{
+				animation.Play("Action@V4");
+				
+			}
+			else
+			{
+				animation.Play("Action@V4");
+				
+			}
+		}
+		else
+		{
+
+		int temp = Random.Range(0,3);
+		if(temp == 1)
+		{
+			animation.Play("Jump@V1");
+
+		}
+		else if(temp == 2)
+		{
+			animation.Play("Action@V5");
+		}
+		else
+			{
+			animation.Play("Action@V5");
+		}
+	}
+	}
+	void OnDisable () {
+		// Resets the name so a later placement does not see it as a tree monkey.
+		gameObject.name = "Monkey";
+	}
+}

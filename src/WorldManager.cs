@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class WorldManager : MonoBehaviour {
+
+	public GameObject[] Paths;
+	public static WorldManager Instance;
+	/// <summary>
+	/// Activates every path when the scene wakes; Instance is never assigned here.
+	/// </summary>
+	void Awake () {
+		foreach(GameObject Temp in Paths)
+		{
+			Temp.SetActive(true);
+		}
+	
+	}
+}

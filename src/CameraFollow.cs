@@ -73,6 +73,23 @@ public class CameraFollow : MonoBehaviour {
 	}
 
 	
+	// Messages from PlayerManager, BankAnimationController and CameraController: who to follow,
+	// whether to follow, and the view as distance, height and angle.
+	void BoyTargetFollow() { target = PlayerManager.Instance.PlayerCharacter[0].transform; }
+	void LadyTargetFollow() { target = PlayerManager.Instance.PlayerCharacter[1].transform; }
+	void EnableSmoothFollowScript() { enabled = true; }
+	void EnableSmoothFollow() { enabled = true; }
+	void DisableSF() { enabled = false; }
+	void SetView(float d, float h, float a) { distance = d; height = h; angle = a; }
+	void ThirdPerson() { SetView(-4f, 2.5f, 15); }
+	void FPSView() { SetView(-1f, 1.6f, 5); }
+	void changeCameraYPOSForHuman() { height = 2.5f; }
+	void changeCameraDistanceForHuman() { distance = -4f; }
+	void changeCameraDistanceForBike() { distance = -5f; }
+	void BikeSwipeUpEnable() { SetView(-6f, 1.5f, 5); }
+	void BikeSwipeUpDisable() { SetView(-5f, 2.5f, 15); }
+	void TequilaShotEnable() { SetView(-3f, 2f, 10); }
+
 	public void ActiveShake()
 	{
 		shake = true;

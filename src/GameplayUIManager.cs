@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using Assets.Scripts.ScoreSubmitAndShow;
 using System.Collections.Generic;
 using MiniJSON;
 using System;

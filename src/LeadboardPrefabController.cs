@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.ScoreSubmitAndShow;
-using Facebook.MiniJSON;
 
 public class LeadboardPrefabController : MonoBehaviour
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using Midelia.Core;
-using Midelia.Headers;
 using SocialPlatforms = UnityEngine.SocialPlatforms;
 
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using Midelia.Core;
-using Midelia.Headers;
 using System.Collections.Generic;
 using SocialPlatforms = UnityEngine.SocialPlatforms;
 using System;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using Holoville.HOTween;
 using UnityEngine.UI;
-using Extensions;
 using System.Collections.Generic;
 
 /// <summary>

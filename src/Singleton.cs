@@ -64,3 +64,29 @@ public class Singleton
 	public int tutorialUpJumpValue = 0;
 	public int tutorialDownSlideValue = 0;
 }
+
+/// <summary>
+/// Generic persistent singleton: Instance gives the live T, finding it in the scene or making an
+/// object for it on first use, and keeps it across scene loads.
+/// </summary>
+public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
+{
+	private static T instance;
+
+	public static T Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = (T)FindObjectOfType(typeof(T));
+				if (instance == null)
+				{
+					instance = new GameObject(typeof(T).Name).AddComponent<T>();
+				}
+				DontDestroyOnLoad(instance.gameObject);
+			}
+			return instance;
+		}
+	}
+}

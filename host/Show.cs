@@ -1,0 +1,30 @@
+// The `show` command: each active object that shows something, with its path.
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Show
+{
+	public static void Scene(TextWriter output)
+	{
+		output.WriteLine("scene: " + Application.loadedLevelName);
+		foreach (GameObject go in Engine.AllObjects())
+		{
+			if (!go.activeInHierarchy) continue;
+			string path = Path(go.transform);
+			Text text = go.GetComponent<Text>();
+			if (text != null && text.enabled && text.text != "") output.WriteLine(path + ": \"" + text.text.Replace("\n", "\\n") + "\"");
+			Button button = go.GetComponent<Button>();
+			if (button != null && button.enabled) output.WriteLine(path + " [button" + (button.interactable ? "" : ", disabled") + "]");
+			Slider slider = go.GetComponent<Slider>();
+			if (slider != null) output.WriteLine(path + " [bar " + slider.value + "/" + slider.maxValue + "]");
+			Image image = go.GetComponent<Image>();
+			if (image != null && image.enabled && image.type == Image.Type.Filled) output.WriteLine(path + " [fill " + image.fillAmount.ToString("0.00") + "]");
+		}
+	}
+
+	static string Path(Transform t)
+	{
+		return t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
+	}
+}

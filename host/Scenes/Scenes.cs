@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
 
 public static partial class Scenes
 {
@@ -27,6 +29,33 @@ public static partial class Scenes
 		GameObject go = new GameObject(name, components);
 		if (parent != null) go.transform.SetParent(parent, false);
 		return go;
+	}
+
+	/// <summary>A new object under a parent holding one component, which is returned.</summary>
+	static T Add<T>(string name, Transform parent) where T : Component
+	{
+		return Make(name, parent).AddComponent<T>();
+	}
+
+	/// <summary>A button whose click calls the handler, as the scene's OnClick list would.</summary>
+	static Button Button(string name, Transform parent, params UnityAction[] onClick)
+	{
+		Button b = Add<Button>(name, parent);
+		foreach (UnityAction a in onClick) b.onClick.AddListener(a);
+		return b;
+	}
+
+	/// <summary>A button that also shows or hides panels, where the code leaves that to the scene.</summary>
+	static UnityAction Activate(GameObject panel, bool active)
+	{
+		return () => panel.SetActive(active);
+	}
+
+	/// <summary>The managers that keep themselves across scenes; a later copy destroys itself.</summary>
+	static void Managers()
+	{
+		Make("DatabaseManager", null, typeof(DatabaseManager));
+		Make("SocialManager", null, typeof(SocialManager), typeof(SocialAll));
 	}
 
 	static void Splash()

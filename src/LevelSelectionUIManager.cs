@@ -68,9 +68,8 @@ public class LevelSelectionUIManager : MonoBehaviour
 			losAneglesDescription.SetActive(true);
 			grandCanyonDescription.SetActive(false);
 			amazonDescription.SetActive(false);
-			// The cast expects a string under this key; a missing key or a non-string value throws
-			// here.
-			laHighscoreText.text = (string)Singleton.Instance.playerDetailsDict["LAHighScore"];
+			// The LA best is kept under HighScore, where the lose screen writes it.
+			laHighscoreText.text = (string)Singleton.Instance.playerDetailsDict["HighScore"];
 			value = index;
 			MainMenuUIManager.Instance.fromLALevel = 1;
 		}

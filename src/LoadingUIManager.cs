@@ -31,8 +31,13 @@ public class LoadingUIManager : MonoBehaviour
 	void Start ()
 	{
 		loadingBar.value = 0;
-		// Always loads this scene; selectedLevelName from the level picker is not read here.
+		// The level picked on the level screen; the tournament's start and restart play LA, and its
+		// continue plays the checkpoint's level.
 		loadScene = "Boozeguru_Game";
+		if (MainMenuUIManager.Instance.fromWhichScreen == 1)
+			loadScene = LevelSelectionUIManager.Instance.selectedLevelName;
+		else if (MainMenuUIManager.Instance.fromWhichScreen == 2 && (string)gameManager.savedGameDetail["CurrentLevel"] != "null")
+			loadScene = (string)gameManager.savedGameDetail["CurrentLevel"];
 		StartCoroutine (ProgressBar ());
 	}
 	

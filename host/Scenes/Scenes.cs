@@ -11,6 +11,7 @@ public static partial class Scenes
 	public static void RegisterAll()
 	{
 		Register(Start.FirstScene, Splash);
+		Register("MainMenu", MainMenuScene);
 	}
 
 	static void Register(string name, Action builder)

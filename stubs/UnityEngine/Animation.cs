@@ -19,11 +19,11 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		class Pending { public Behaviour owner; public string method; public float due; public bool unscaled; }
+		class Pending { public Behaviour owner; public string method; public object arg; public float due; public bool unscaled; }
 		static List<Pending> pending = new List<Pending>();
 		internal static void Reset() { pending.Clear(); }
 
-		Dictionary<string, List<KeyValuePair<string, float>>> events = new Dictionary<string, List<KeyValuePair<string, float>>>();
+		Dictionary<string, List<AnimationEvent>> events = new Dictionary<string, List<AnimationEvent>>();
 		Dictionary<string, object> parameters = new Dictionary<string, object>();
 		HashSet<string> triggers = new HashSet<string>();
 		public float speed = 1;
@@ -32,21 +32,26 @@ namespace UnityEngine
 		public RuntimeAnimatorController runtimeAnimatorController;
 		public string currentState;
 
-		/// <summary>Scene wiring: after `trigger` (a trigger set or a state played), `method` is sent to this object after `delay` seconds. A null method marks a state without events.</summary>
-		public void AddEvent(string trigger, string method, float delay)
+		/// <summary>Scene wiring: after `trigger` (a trigger set or a state played), `method` is sent to this object after `delay` seconds, with `arg` if given. A null method marks a state without events.</summary>
+		public void AddEvent(string trigger, string method, float delay, object arg = null)
 		{
-			if (!events.ContainsKey(trigger)) events[trigger] = new List<KeyValuePair<string, float>>();
-			if (method != null) events[trigger].Add(new KeyValuePair<string, float>(method, delay));
+			AddTo(events, trigger, method, delay, arg);
 		}
 
-		internal static void Schedule(Behaviour owner, Dictionary<string, List<KeyValuePair<string, float>>> events, string name, float speed, bool unscaled)
+		internal static void AddTo(Dictionary<string, List<AnimationEvent>> events, string trigger, string method, float delay, object arg)
 		{
-			List<KeyValuePair<string, float>> list;
+			if (!events.ContainsKey(trigger)) events[trigger] = new List<AnimationEvent>();
+			if (method != null) events[trigger].Add(new AnimationEvent { functionName = method, time = delay, arg = arg });
+		}
+
+		internal static void Schedule(Behaviour owner, Dictionary<string, List<AnimationEvent>> events, string name, float speed, bool unscaled)
+		{
+			List<AnimationEvent> list;
 			if (!events.TryGetValue(name, out list)) return;
 			pending.RemoveAll(p => p.owner == (object)owner);
 			float now = unscaled ? Time.realtimeSinceStartup : Time.time;
-			foreach (KeyValuePair<string, float> e in list)
-				pending.Add(new Pending { owner = owner, method = e.Key, due = now + e.Value / (speed > 0 ? speed : 1), unscaled = unscaled });
+			foreach (AnimationEvent e in list)
+				pending.Add(new Pending { owner = owner, method = e.functionName, arg = e.arg, due = now + e.time / (speed > 0 ? speed : 1), unscaled = unscaled });
 		}
 
 		internal static void RunEvents()
@@ -56,7 +61,7 @@ namespace UnityEngine
 				if (p.owner.destroyed) { pending.Remove(p); continue; }
 				if ((p.unscaled ? Time.realtimeSinceStartup : Time.time) < p.due || !p.owner.enabled || !p.owner.gameObject.activeInHierarchy) continue;
 				if (!pending.Remove(p)) continue;
-				p.owner.gameObject.SendMessage(p.method, SendMessageOptions.DontRequireReceiver);
+				p.owner.gameObject.SendMessage(p.method, p.arg, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 
@@ -83,6 +88,13 @@ namespace UnityEngine
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo { state = currentState, length = 1 }; }
 	}
 
+	public class AnimationEvent
+	{
+		public string functionName;
+		public float time;
+		internal object arg;
+	}
+
 	public class AnimationClip : Object
 	{
 		public float length = 1;
@@ -99,7 +111,7 @@ namespace UnityEngine
 
 	public class Animation : Behaviour, System.Collections.IEnumerable
 	{
-		Dictionary<string, List<KeyValuePair<string, float>>> events = new Dictionary<string, List<KeyValuePair<string, float>>>();
+		Dictionary<string, List<AnimationEvent>> events = new Dictionary<string, List<AnimationEvent>>();
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public AnimationClip clip;
 		public WrapMode wrapMode;
@@ -108,10 +120,9 @@ namespace UnityEngine
 		float playingUntil;
 
 		/// <summary>Scene wiring: playing `clipName` sends `method` to this object after `delay` seconds.</summary>
-		public void AddEvent(string clipName, string method, float delay)
+		public void AddEvent(string clipName, string method, float delay, object arg = null)
 		{
-			if (!events.ContainsKey(clipName)) events[clipName] = new List<KeyValuePair<string, float>>();
-			if (method != null) events[clipName].Add(new KeyValuePair<string, float>(method, delay));
+			Animator.AddTo(events, clipName, method, delay, arg);
 		}
 
 		public AnimationState this[string name]

@@ -52,9 +52,25 @@ public class CharacterSelection : MonoBehaviour {
 
 	void OnEnable()
 	{
+		UpdateCoins();
+		LoadCharacterDetails(currentSelection);
 	}
 
 	void UpdateCoins(){
+		playerCoins = int.Parse((string)gameManager.playerDetailsDict["Coins"]);
+		coins.text = playerCoins.ToString();
+	}
+
+	/// <summary>
+	/// Reads a character's name, cost and lock status from the saved Characters entries.
+	/// </summary>
+	void LoadCharacterDetails(CharacterTypes character)
+	{
+		IDictionary details = (IDictionary)((IDictionary)gameManager.playerDetailsDict["Characters"])[character.ToString()];
+		characterNameValue = (string)details["Name"];
+		characterCostValue = int.Parse((string)details["Cost"]);
+		characterLockStatusValue = (string)details["IsLocked"];
+		playerCost.text = characterCostValue.ToString();
 	}
 
 	/// <summary>
@@ -78,6 +94,7 @@ public class CharacterSelection : MonoBehaviour {
 	/// </summary>
 	public void CharacterSelecting(int index) 
 	{	
+		LoadCharacterDetails((CharacterTypes)(index - 1));
 		switch (index) 
 		{
 		case 1:
@@ -161,7 +178,8 @@ public class CharacterSelection : MonoBehaviour {
 			UpdateCoins();
 			UpdateCharacterStateInDict();
 			BuyNLockButtonDisable();
-			SaveCharacterSelected(gameManager.selectedCharacterNum + 1);
+			gameManager.selectedCharacterNum = (int)currentSelection;
+			SaveCharacterSelected(gameManager.selectedCharacterNum);
 		}
 		else
 		{

@@ -794,8 +794,10 @@ public class PlayerManager : MonoBehaviour
 		gameManager.shouldRestoreGame = false;
 		if(TournamentPopUpUIManager.isTournamentStarted)
 		{
-			// Stored as a bool, unlike the string values elsewhere in this dictionary.
-			gameManager.playerDetailsDict["TournamentStarted"] = false;
+			// Stored as a bool, unlike the string values elsewhere in this dictionary. A saved
+			// checkpoint marks the tournament as started, so the pop-up then offers continue and
+			// restart.
+			gameManager.playerDetailsDict["TournamentStarted"] = true;
 		}
 		// Overwrites HighScore with this run's score, whether or not it is higher.
 		gameManager.playerDetailsDict["HighScore"] = ((int)System.Math.Ceiling (score)).ToString();

@@ -48,7 +48,9 @@ public class RonnieController : MonoBehaviour {
 		// Cast assumes the stored value is a string; a missing key or other type throws here.
 		gameManager.characterSelected = (string) gameManager.playerDetailsDict["SelectedCharacter"];
 
-		// Any value other than "Boy" falls through to the female selection.
+		// Any value other than "Boy" falls through to the female selection. The next press of
+		// the arrows switches away from the character shown.
+		PlayerPrefs.SetString("isCharacter", gameManager.characterSelected == "Boy" ? "true" : "false");
 		if(gameManager.characterSelected == "Boy"){
 			SelectMaleCharacter();
 		} else{
@@ -90,7 +92,6 @@ public class RonnieController : MonoBehaviour {
 		if(!PlayerPrefs.HasKey("isCharacter")){
 			PlayerPrefs.SetString("isCharacter","true");
 		}
-		// This key only alternates per press; it is not synced with the character loaded in Start.
 		if(PlayerPrefs.GetString("isCharacter")=="true"){
 			PlayerPrefs.SetString("isCharacter","false");
 			Debug.Log("Call Female");

@@ -274,9 +274,8 @@ public class SettingsUIManager : MonoBehaviour
 
 		}
 		
-		// As with the other toggles, first use writes "true" and then falls straight into turning
-		// the tutorial off.
-		if (PlayerPrefs.GetString ("isTutorialPlaying") == "true")
+		// The direction follows the tutorial status that the icons show.
+		if (tutorialStatus == 1)
 		{
 			PlayerPrefs.SetString("isTutorialPlaying","false");
 			tutorialOnImage.SetActive(false);

@@ -58,8 +58,8 @@ public static partial class Scenes
 		camera.tag = "MainCamera";
 
 		Transform canvas = Make("Canvas", null, typeof(Canvas), typeof(GraphicRaycaster), typeof(Resolution)).transform;
-		MainMenuUIManager menu = canvas.gameObject.AddComponent<MainMenuUIManager>();
 		GameObject main = Make("MainMenu", canvas);
+		MainMenuUIManager menu = main.AddComponent<MainMenuUIManager>();
 		menu.capsText = Label("Caps", main.transform);
 		menu.gemsText = Label("Gems", main.transform);
 		menu.yourScoreText = Label("BestScore", main.transform);
@@ -76,7 +76,7 @@ public static partial class Scenes
 		LoadingUIManager loading = Make("Loading", canvas).AddComponent<LoadingUIManager>();
 		SettingsUIManager settings = Make("Settings", canvas).AddComponent<SettingsUIManager>();
 		GameObject achievements = Make("Achievements", canvas);
-		CharacterSelection shop = Make("CharacterShop", canvas).AddComponent<CharacterSelection>();
+		CharacterSelection shop = Make("CharacterShop", main.transform).AddComponent<CharacterSelection>();
 		menu.storeScreen = Store(canvas, main, menu).gameObject;
 		menu.settings = settings.gameObject;
 		menu.leaderboardScreen = achievements;
@@ -191,12 +191,14 @@ public static partial class Scenes
 		settings.mainMenu = main;
 		settings.SettingsPanel = Make("SettingsPanel", s);
 		Transform panel = settings.SettingsPanel.transform;
-		settings.musicOnImage = Make("MusicOn", panel);
-		settings.musicOffImage = Make("MusicOff", panel);
-		settings.sfxOnImage = Make("SoundOn", panel);
-		settings.sfxOffImage = Make("SoundOff", panel);
-		settings.tutorialOnImage = Make("TutorialOn", panel);
-		settings.tutorialOffImage = Make("TutorialOff", panel);
+		settings.musicOnImage = Label("MusicOn", panel, "MUSIC ON").gameObject;
+		settings.musicOffImage = Label("MusicOff", panel, "MUSIC OFF").gameObject;
+		settings.sfxOnImage = Label("SoundOn", panel, "SOUND ON").gameObject;
+		settings.sfxOffImage = Label("SoundOff", panel, "SOUND OFF").gameObject;
+		settings.tutorialOnImage = Label("TutorialOn", panel, "TUTORIAL ON").gameObject;
+		settings.tutorialOffImage = Label("TutorialOff", panel, "TUTORIAL OFF").gameObject;
+		settings.musicOffImage.SetActive(false);
+		settings.sfxOffImage.SetActive(false);
 		MenuButton("MusicButton", panel, settings.MusicButtonClicked);
 		MenuButton("SoundButton", panel, settings.VolumeButtonClicked);
 		MenuButton("TutorialButton", panel, settings.TutorialButtonClicked);

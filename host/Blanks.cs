@@ -41,7 +41,7 @@ public static class Blanks
 			if (type == typeof(Transform)) return go.transform;
 			return go.AddComponent(type);
 		}
-		UnityEngine.Object asset = type == typeof(Texture2D) ? new Texture2D(1, 1) : (UnityEngine.Object)Activator.CreateInstance(type, true);
+		UnityEngine.Object asset = type == typeof(Texture2D) ? new Texture2D(1, 1) : type == typeof(Material) ? new Material((Shader)null) : (UnityEngine.Object)Activator.CreateInstance(type, true);
 		asset.name = name;
 		return asset;
 	}

@@ -1,4 +1,4 @@
-// The `show` command: each active object that shows something, with its path.
+// The `show` command: each active object that shows something, or plays a sound, with its path.
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,6 +18,8 @@ public static class Show
 			if (button != null && button.enabled) output.WriteLine(path + " [button" + (button.interactable ? "" : ", disabled") + "]");
 			Slider slider = go.GetComponent<Slider>();
 			if (slider != null) output.WriteLine(path + " [bar " + slider.value + "/" + slider.maxValue + "]");
+			AudioSource audio = go.GetComponent<AudioSource>();
+			if (audio != null && audio.isPlaying) output.WriteLine(path + " [plays " + audio.clip.name + (audio.mute ? ", muted" : "") + "]");
 			Image image = go.GetComponent<Image>();
 			if (image != null && image.enabled && image.type == Image.Type.Filled) output.WriteLine(path + " [fill " + image.fillAmount.ToString("0.00") + "]");
 		}

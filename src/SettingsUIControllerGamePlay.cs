@@ -68,14 +68,14 @@ public class SettingsUIControllerGamePlay : MonoBehaviour {
 	}
 	public void MusicButtonClicked()
 	{
-		// The first press seeds the key as "true" and then falls straight into the branch below,
-		// which unmutes. So the first press from no saved state leaves music on.
+		// The first press seeds the key as "false" and then falls into the branch below, which
+		// mutes. So the first press from no saved state turns music off.
 		if(!PlayerPrefs.HasKey("isMusicSetToMute"))
 		{
 			musicOnImage.SetActive(false);
 			musicOffImage.SetActive(true);
 			
-			PlayerPrefs.SetString("isMusicSetToMute","true");
+			PlayerPrefs.SetString("isMusicSetToMute","false");
 			
 		}
 		

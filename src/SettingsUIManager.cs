@@ -143,11 +143,11 @@ public class SettingsUIManager : MonoBehaviour
 		{
 			musicOnImage.SetActive(false);
 			musicOffImage.SetActive(true);
-			PlayerPrefs.SetString ("isMusicSetToMute", "true");
+			PlayerPrefs.SetString ("isMusicSetToMute", "false");
 		}
 
-		// On first use the key has just been set to "true" above, so this branch runs at once and
-		// music ends up on.
+		// On first use the key has just been set to "false" above, so the first click turns the
+		// music off.
 		if (PlayerPrefs.GetString ("isMusicSetToMute") == "true")
 		{
 			PlayerPrefs.SetString ("isMusicSetToMute", "false");

@@ -2,6 +2,8 @@
 // driven with the start's own commands; what the game prints is captured.
 using System;
 using System.IO;
+using System.Net;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -32,7 +34,29 @@ public class Session : IDisposable
 		return output.ToString().Substring(from);
 	}
 
-	public string Output { get { return output.ToString(); } }
+	/// <summary>A web server on this machine that answers every request, with the game's WWW redirect pointed at it.</summary>
+	public static IDisposable LocalServer()
+	{
+		HttpListener listener = new HttpListener();
+		string address = "http://127.0.0.1:" + new System.Random().Next(20000, 40000);
+		listener.Prefixes.Add(address + "/");
+		listener.Start();
+		Task.Run(() =>
+		{
+			while (listener.IsListening)
+				try { HttpListenerContext c = listener.GetContext(); c.Response.StatusCode = 200; c.Response.Close(); }
+				catch (HttpListenerException) { }
+		});
+		Environment.SetEnvironmentVariable("GAME_WWW_BASE", address);
+		return new Closer(() => { Environment.SetEnvironmentVariable("GAME_WWW_BASE", null); listener.Stop(); });
+	}
+
+	class Closer : IDisposable
+	{
+		readonly Action close;
+		public Closer(Action close) { this.close = close; }
+		public void Dispose() { close(); }
+	}
 
 	public void Dispose()
 	{

@@ -18,19 +18,6 @@ public static partial class Scenes
 		return b;
 	}
 
-	static Text Label(string name, Transform parent, string text = "")
-	{
-		Text t = Add<Text>(name, parent);
-		t.text = text;
-		return t;
-	}
-
-	/// <summary>A clip with a length, for the scripts that schedule by a clip's length.</summary>
-	static AudioClip Clip(string name, float length)
-	{
-		return new AudioClip { name = name, length = length };
-	}
-
 	/// <summary>The music source: SoundManeger with its tracks, and the button click sound.</summary>
 	static SoundManeger Music(Transform parent)
 	{
@@ -91,6 +78,11 @@ public static partial class Scenes
 		MenuButton("LeaderboardsButton", main.transform, menu.LeaderBoardsButtonClicked);
 		MenuButton("LoadCheckpointButton", main.transform, menu.LoadCheckPointClicked);
 		MenuButton("CharactersButton", main.transform, Activate(shop.gameObject, true));
+		MainMenu direct = Make("QuickPlay", main.transform).AddComponent<MainMenu>();
+		MenuButton("PlayLA", direct.transform, direct.LA);
+		MenuButton("PlayGC", direct.transform, direct.GC);
+		MenuButton("PlayAmazon", direct.transform, direct.Amazon);
+		MenuButton("RestoreGame", direct.transform, direct.RestoreGame);
 		AchivementSubMenuSelecter achieveMenu = main.AddComponent<AchivementSubMenuSelecter>();
 		achieveMenu.achieveButton = Make("AchievementsMenu", main.transform);
 		achieveMenu.achieveButton.SetActive(false);

@@ -11,6 +11,7 @@ public static partial class Scenes
 	public static void RegisterAll()
 	{
 		Register(Start.FirstScene, Splash);
+		RegisterLevels();
 		Register("MainMenu", MainMenuScene);
 	}
 
@@ -36,6 +37,19 @@ public static partial class Scenes
 	static T Add<T>(string name, Transform parent) where T : Component
 	{
 		return Make(name, parent).AddComponent<T>();
+	}
+
+	static Text Label(string name, Transform parent, string text = "")
+	{
+		Text t = Add<Text>(name, parent);
+		t.text = text;
+		return t;
+	}
+
+	/// <summary>A clip with a length, for the scripts that schedule by a clip's length.</summary>
+	static AudioClip Clip(string name, float length)
+	{
+		return new AudioClip { name = name, length = length };
 	}
 
 	/// <summary>A button whose click calls the handler, as the scene's OnClick list would.</summary>

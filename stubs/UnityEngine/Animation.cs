@@ -19,11 +19,12 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		class Pending { public Behaviour owner; public string method; public object arg; public float due; public bool unscaled; }
+		class Pending { public Behaviour owner; public string method, loop; public object arg; public float due; public bool unscaled; }
 		static List<Pending> pending = new List<Pending>();
 		internal static void Reset() { pending.Clear(); }
 
 		Dictionary<string, List<AnimationEvent>> events = new Dictionary<string, List<AnimationEvent>>();
+		Dictionary<string, float> loops = new Dictionary<string, float>();
 		Dictionary<string, object> parameters = new Dictionary<string, object>();
 		HashSet<string> triggers = new HashSet<string>();
 		public float speed = 1;
@@ -44,7 +45,15 @@ namespace UnityEngine
 			if (method != null) events[trigger].Add(new AnimationEvent { functionName = method, time = delay, arg = arg });
 		}
 
-		internal static void Schedule(Behaviour owner, Dictionary<string, List<AnimationEvent>> events, string name, float speed, bool unscaled)
+		/// <summary>Scene wiring: a looping state, whose events come again every `length` seconds until
+		/// another state or trigger with events is entered.</summary>
+		public void AddLoop(string state, float length)
+		{
+			AddEvent(state, null, 0);
+			loops[state] = length;
+		}
+
+		internal static void Schedule(Behaviour owner, Dictionary<string, List<AnimationEvent>> events, string name, float speed, bool unscaled, float loop = 0)
 		{
 			List<AnimationEvent> list;
 			if (!events.TryGetValue(name, out list)) return;
@@ -52,6 +61,7 @@ namespace UnityEngine
 			float now = unscaled ? Time.realtimeSinceStartup : Time.time;
 			foreach (AnimationEvent e in list)
 				pending.Add(new Pending { owner = owner, method = e.functionName, arg = e.arg, due = now + e.time / (speed > 0 ? speed : 1), unscaled = unscaled });
+			if (loop > 0) pending.Add(new Pending { owner = owner, loop = name, due = now + loop / (speed > 0 ? speed : 1), unscaled = unscaled });
 		}
 
 		internal static void RunEvents()
@@ -61,14 +71,17 @@ namespace UnityEngine
 				if (p.owner.destroyed) { pending.Remove(p); continue; }
 				if ((p.unscaled ? Time.realtimeSinceStartup : Time.time) < p.due || !p.owner.enabled || !p.owner.gameObject.activeInHierarchy) continue;
 				if (!pending.Remove(p)) continue;
-				p.owner.gameObject.SendMessage(p.method, p.arg, SendMessageOptions.DontRequireReceiver);
+				if (p.loop != null) ((Animator)p.owner).Enter(p.loop);
+				else p.owner.gameObject.SendMessage(p.method, p.arg, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 
 		void Enter(string name)
 		{
 			currentState = name;
-			Schedule(this, events, name, speed, updateMode == AnimatorUpdateMode.UnscaledTime);
+			float loop;
+			loops.TryGetValue(name, out loop);
+			Schedule(this, events, name, speed, updateMode == AnimatorUpdateMode.UnscaledTime, loop);
 		}
 
 		public void SetTrigger(string name) { triggers.Add(name); Enter(name); }

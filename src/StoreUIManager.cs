@@ -1160,8 +1160,8 @@ public class StoreUIManager : MonoBehaviour
 	{
 		if(upgradedAllPowerUps)
 		{
-			// Every level named here must equal 5, including gemsLevel.
-			if(bonusScoreLevel==5 && spriteLevel==5 && tequilaLevel==5 && shieldLevel==5 && magnetLevel==5  && gemsLevel==5 && capsDoublerLevel==5)
+			// Every power-up level must equal 5.
+			if(bonusScoreLevel==5 && spriteLevel==5 && tequilaLevel==5 && shieldLevel==5 && magnetLevel==5  && ultraLevel==5 && capsDoublerLevel==5)
 			{
 				upgradedAllPowerUpsValue=int.Parse((string)gameManager.playerDetailsDict["UpgradedAllPowerUps"]);
 				if(upgradedAllPowerUpsValue==0)

@@ -34,6 +34,9 @@ public class Session : IDisposable
 		return output.ToString().Substring(from);
 	}
 
+	/// <summary>All that was printed so far.</summary>
+	public string Output { get { return output.ToString(); } }
+
 	/// <summary>A web server on this machine that answers every request, with the game's WWW redirect pointed at it.</summary>
 	public static IDisposable LocalServer()
 	{

@@ -115,12 +115,14 @@ public static partial class Scenes
 		p.layerMask = 1 << AnimalLayer;
 		p.footStepSound = new[] { Clip("Step1", 0.3f), Clip("Step2", 0.3f) };
 		p.PlayerMesh = Add<SkinnedMeshRenderer>("Mesh", go.transform);
-		p.magentCollecter = Inactive(BoxObject("MagnetCollecter", go.transform, new Vector3(0, 1, 10), new Vector3(16, 4, 30), true, GroundLayer));
+		p.magentCollecter = Inactive(BoxObject("MagnetCollecter", go.transform, new Vector3(0, 0.5f, 10), new Vector3(16, 2, 30), true, GroundLayer));
 		// What the world's rays meet: MoveCar (the obstacles, pickups and vehicles), GenratePath
 		// (BlockManager, across all lanes) and StartFalling (bridges and rocks, ahead of the runner).
 		BoxObject("MoveCar", go.transform, new Vector3(0, 1, 0), new Vector3(1, 2, 1), true, MoveCarLayer);
-		BoxObject("GenratePath", go.transform, new Vector3(0, 1, 0), new Vector3(20, 2, 0.2f), true, PathLayer);
-		BoxObject("StartFalling", go.transform, new Vector3(0, 1, 35), new Vector3(20, 2, 0.2f), true, FallingLayer);
+		// They are deeper than a frame's step, so the vertical rays meet them at any speed;
+		// GenratePath sits behind MoveCar, so rays from ahead meet MoveCar first.
+		BoxObject("GenratePath", go.transform, new Vector3(0, 1, -2.5f), new Vector3(20, 2, 4), true, PathLayer);
+		BoxObject("StartFalling", go.transform, new Vector3(0, 1, 35), new Vector3(20, 2, 4), true, FallingLayer);
 		foreach (string effect in new[] { "shieldParticleEffectMale", "shieldParticleEffectFemale" })
 		{
 			GameObject e = Inactive(Make(effect, go.transform, typeof(ShieldParticleEffectRotate)));

@@ -22,7 +22,10 @@ public static class Show
 			if (audio != null && audio.isPlaying) output.WriteLine(path + " [plays " + audio.clip.name + (audio.mute ? ", muted" : "") + "]");
 			Image image = go.GetComponent<Image>();
 			if (image != null && image.enabled && image.type == Image.Type.Filled) output.WriteLine(path + " [fill " + image.fillAmount.ToString("0.00") + "]");
+			GUIText guiText = go.GetComponent<GUIText>();
+			if (guiText != null && guiText.enabled && guiText.text != "") output.WriteLine(path + ": \"" + guiText.text + "\"");
 		}
+		foreach (string label in GUI.labels) output.WriteLine("gui: \"" + label + "\"");
 	}
 
 	static string Path(Transform t)

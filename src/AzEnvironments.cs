@@ -45,7 +45,7 @@ public class AzEnvironments : MonoBehaviour {
 		// this never ends.
 		for(int i = 0;i <monkeys.Length; i++)
 		{
-			int temp = 	Random.Range(0,monkeys.Length); 
+			int temp = 	Random.Range(0,monkeyPoints.Length); 
 			if(!monkeyPoints[temp].gameObject.activeSelf)
 			{
 				monkeys[i].SetActive(false);

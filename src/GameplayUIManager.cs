@@ -180,9 +180,10 @@ public class GameplayUIManager : MonoBehaviour
 						fiveDays = 1;
 						achievementIDictionary ["FiveDays"] = fiveDays.ToString ();
 						int multiplierValue = int.Parse (gameManager.playerDetailsDict ["MultiplierValue"].ToString ());
-						// The incremented multiplier is only displayed. It is not written back to
-						// MultiplierValue, so the saved value stays unchanged.
+						// The incremented multiplier is written back, so PlayerManager starts the run
+						// with it and the save below keeps it.
 						multiplierValue++;
+						gameManager.playerDetailsDict ["MultiplierValue"] = multiplierValue.ToString ();
 						Instance.MultiplierText.text = multiplierValue.ToString () + "X";
 						string temp = Json.Serialize (gameManager.playerDetailsDict);
 						DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, temp);
@@ -196,6 +197,7 @@ public class GameplayUIManager : MonoBehaviour
 						achievementIDictionary ["TenDays"] = tenDays.ToString ();
 						int multiplierValue = int.Parse (gameManager.playerDetailsDict ["MultiplierValue"].ToString ());
 						multiplierValue++;
+						gameManager.playerDetailsDict ["MultiplierValue"] = multiplierValue.ToString ();
 						Instance.MultiplierText.text = multiplierValue.ToString () + "X";
 						string temp = Json.Serialize (gameManager.playerDetailsDict);
 						DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, temp);
@@ -209,6 +211,7 @@ public class GameplayUIManager : MonoBehaviour
 						achievementIDictionary ["FifteenDays"] = fifteenDays.ToString ();
 						int multiplierValue = int.Parse (gameManager.playerDetailsDict ["MultiplierValue"].ToString ());
 						multiplierValue++;
+						gameManager.playerDetailsDict ["MultiplierValue"] = multiplierValue.ToString ();
 						Instance.MultiplierText.text = multiplierValue.ToString () + "X";
 						string temp = Json.Serialize (gameManager.playerDetailsDict);
 						DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, temp);

@@ -324,7 +324,7 @@ public class PlayerControllerMove : CharacterMainClass
             // Tequila and Sprites never clear stopTimer here, so they do not drain this bar.
             if (!stopTimer && !PlayerManager.Instance.pause)
             {
-                GameplayUIManager.Instance.powerUpFillImage.fillAmount -= minusDuration;
+                GameplayUIManager.Instance.powerUpFillImage.fillAmount -= minusDuration * Time.deltaTime / 0.032f;
                 // Running out ends the current power-up. stopTimer is set first, so the bar stops
                 // draining from the next frame on.
                 if (GameplayUIManager.Instance.powerUpFillImage.fillAmount <= 0f)
@@ -1006,10 +1006,8 @@ public class PlayerControllerMove : CharacterMainClass
         }
         currentDuration = gameManager.magnetDurationValue;
         minusDuration = 0f;
-        // The fill bar drops by this much on every frame, starting from 1, so it empties after
-        // 1/minusDuration frames. For a 10-second duration that is 0.0032 a frame, or about 312
-        // frames. 1/0.032 is 31.25, so the bar lasts the full duration only at about 31 frames per
-        // second.
+        // The fill bar drops by this much every 0.032 s of game time, starting from 1, so it
+        // empties after the duration: 0.0032 for 10 seconds.
         minusDuration = (float)(0.032 / currentDuration);
 
         Debug.Log("Current duration  ------------->" + currentDuration +"minusDuration------"+minusDuration);

@@ -163,10 +163,10 @@ public class PowerPlacer : MonoBehaviour
 						}
 						break;
 					case 3:
-						BadPowerUPEnable(powerUp, i);
+						BadPowerUPEnable(ref powerUp, i);
 						break;
 					case 4:
-						BadPowerUPEnable(powerUp, i);
+						BadPowerUPEnable(ref powerUp, i);
 						break;
 				}
 				if (powerUp != null) {
@@ -181,7 +181,7 @@ public class PowerPlacer : MonoBehaviour
 		}
 	}
 
-	void BadPowerUPEnable(GameObject badPower, int i)
+	void BadPowerUPEnable(ref GameObject badPower, int i)
 	{
 		badPower = ChoosePowerUpForRandomRange(Random.Range(6, 8));
 		if(badPower!=null)

@@ -60,6 +60,10 @@ public class RoadCrossingObstacle : MonoBehaviour
 				movementDuration = 2f;
 			}
 		}
+		GameObject vehicle = (GameObject)Instantiate(ObstacleManager.Instance.roadCrossingObstacles[Random.Range(0, ObstacleManager.Instance.roadCrossingObstacles.Count)], spawnPoint.position, spawnPoint.rotation);
+		iTween.MoveTo(vehicle, iTween.Hash("position", stoppingPoint.position, "time", movementDuration, "easetype", "linear"));
+		StartCoroutine(StopVehicle(vehicle));
+		StartCoroutine(DisablePlacer(vehicle));
 	}
 	
 	IEnumerator StopVehicle(GameObject vehicle)

@@ -83,7 +83,6 @@ public static partial class Scenes
 		PlayerControllerMove[] runners = { Runner("RonnieRun"), Runner("LadyRun") };
 		pm.playerControllerObjRefs = runners;
 		pm.PlayerCharacter = Array.ConvertAll(runners, r => r.gameObject);
-		pm.isLady = false;
 
 		// SoundManeger reads the selection PlayerManager.Awake made, so it wakes after it.
 		GameObject sound = Make("SoundManager", null, typeof(AudioSource), typeof(SoundManeger), typeof(BulletSoundManager), typeof(ThiefSoundManager));
@@ -116,18 +115,16 @@ public static partial class Scenes
 		p.footStepSound = new[] { Clip("Step1", 0.3f), Clip("Step2", 0.3f) };
 		p.PlayerMesh = Add<SkinnedMeshRenderer>("Mesh", go.transform);
 		p.magentCollecter = Inactive(BoxObject("MagnetCollecter", go.transform, new Vector3(0, 0.5f, 10), new Vector3(16, 2, 30), true, GroundLayer));
-		// What the world's rays meet: MoveCar (the obstacles, pickups and vehicles), GenratePath
-		// (BlockManager, across all lanes) and StartFalling (bridges and rocks, ahead of the runner).
-		BoxObject("MoveCar", go.transform, new Vector3(0, 1, 0), new Vector3(1, 2, 1), true, MoveCarLayer);
+		// What the world's rays meet, each across all lanes: MoveCar (obstacles, pickups and vehicles
+		// in every lane see the runner come and pass), GenratePath (BlockManager) and StartFalling
+		// (bridges and rocks, ahead of the runner).
+		BoxObject("MoveCar", go.transform, new Vector3(0, 1, 0), new Vector3(16, 2, 1), true, MoveCarLayer);
 		// They are deeper than a frame's step, so the vertical rays meet them at any speed;
 		// GenratePath sits behind MoveCar, so rays from ahead meet MoveCar first.
 		BoxObject("GenratePath", go.transform, new Vector3(0, 1, -2.5f), new Vector3(20, 2, 4), true, PathLayer);
 		BoxObject("StartFalling", go.transform, new Vector3(0, 1, 35), new Vector3(20, 2, 4), true, FallingLayer);
-		foreach (string effect in new[] { "shieldParticleEffectMale", "shieldParticleEffectFemale" })
-		{
-			GameObject e = Inactive(Make(effect, go.transform, typeof(ShieldParticleEffectRotate)));
-			typeof(PlayerControllerMove).GetField(effect).SetValue(p, e);
-		}
+		p.shieldParticleEffectMale = Inactive(Make("ShieldEffectMale", go.transform, typeof(ShieldParticleEffectRotate)));
+		p.shieldParticleEffectFemale = Inactive(Make("ShieldEffectFemale", go.transform, typeof(ShieldParticleEffectRotate)));
 		p.bikeToManParticleSplash = Inactive(Make("BikeToManSplash", go.transform, typeof(DesableJumpParticle)));
 		GameObject bike = Inactive(Make("Bike", go.transform));
 		BikeWheelMovement wheels = bike.AddComponent<BikeWheelMovement>();
@@ -157,17 +154,18 @@ public static partial class Scenes
 		a.AddLoop("BikeRide", 0.5f);
 		Events(a, "BikeFrountWheeling", "BikeWheelingStart", 0.1f, "BikeWheelingCompleted", 0.6f, "BackToBikeRidenMode", 0.7f);
 		Events(a, "BikeToJumb", "BikeDeactivateState", 0.1f, "BackToRunMode", 0.6f);
-		Events(a, "RunV1", "TequilaReset", 0f, "SpiritShotDisable", 0f);
+		// A revive (and the start) plays Idle: the tequila and spirit shot states are cleared there.
+		Events(a, "Idle", "TequilaReset", 0f, "SpiritShotDisable", 0f);
 		Events(a, "FrontDieV2,FrontDieV3,FallDown,DieV2,Drown");
 		return p;
 	}
 
-	/// <summary>The camera rig: CameraFollow, the intro (BankAnimationController and its animator) and
-	/// CameraController on the object that their messages reach; the main camera with CamController
-	/// and its side-view animator.</summary>
+	/// <summary>The camera rig: CameraFollow and the intro (BankAnimationController and its animator) on
+	/// the object that the messages reach; CameraController; the main camera with CamController and its
+	/// side-view animator.</summary>
 	static GameObject Cameras(PlayerControllerMove[] runners, GameplayUIManager ui)
 	{
-		GameObject rig = Make("CameraManager", null, typeof(CameraFollow), typeof(BankAnimationController), typeof(CameraController), typeof(Animator));
+		GameObject rig = Make("CameraManager", null, typeof(CameraFollow), typeof(BankAnimationController), typeof(Animator));
 		rig.GetComponent<CameraFollow>().enabled = false;
 		BankAnimationController bank = rig.GetComponent<BankAnimationController>();
 		bank.camera_Animator = rig.GetComponent<Animator>();
@@ -180,15 +178,19 @@ public static partial class Scenes
 		side.sideViewAnim = cam.GetComponent<Animator>();
 		side.sideViewAnim.enabled = false;
 		side.resetMainCam = cam;
-		Events(side.sideViewAnim, "AnimRightSideView,AnimLeftSideView", "SlowMotionRollingJumpStartEvent", 0f, "JumpAnimationTimeScaleChangeEvent", 0.1f, "EndSlowMotionEvent", 0.6f);
+		// The side views end by handing the camera back (DisableResetMainCamEvent), which starts a
+		// bike that filled up meanwhile, as ManToBike leaves it to.
+		Events(side.sideViewAnim, "AnimRightSideView,AnimLeftSideView", "SlowMotionRollingJumpStartEvent", 0f, "JumpAnimationTimeScaleChangeEvent", 0.1f, "DisableResetMainCamEvent", 0.55f, "EndSlowMotionEvent", 0.6f);
 		Events(side.sideViewAnim, "BikeStartRightAnim1,BikeStartLeftAnim,BikeStartAnim", "BikeStartAnimTimeScaleChangeEvent", 0.05f, "BikeMidAnimRemoveObstacleEvent", 0.2f, "BikeStartAnimEndEvent", 0.4f);
 		Events(side.sideViewAnim, "BikeWheeliLeft,BikeWheeliRight", "SlowMotionBikeWheeliTimeScaleChangeEvent", 0.1f, "TouchDisable", 0.1f, "EndSlowMotionWheeliEvent", 0.6f);
-		Events(side.sideViewAnim, "Tequila", "DisableTequilaAnimEvent", 5f);
-		Events(side.sideViewAnim, "Anim_Tequila_8sec", "DisableTequilaAnimEvent", 8f);
+		Events(side.sideViewAnim, "Tequila", "DisableResetMainCamEvent", 4.9f, "DisableTequilaAnimEvent", 5f);
+		Events(side.sideViewAnim, "Anim_Tequila_8sec", "DisableResetMainCamEvent", 7.9f, "DisableTequilaAnimEvent", 8f);
 		Events(side.sideViewAnim, "TequilaReset", "DisableResetMainCamEvent", 0.1f, "DisableTequilaAnimEvent", 0.2f);
 		Events(side.sideViewAnim, "Sprint", "SprintAnimTempEvent", 0.2f, "DisableSprintAnimEvent", 5f);
 		Events(side.sideViewAnim, "Anim_Spirit_4sec", "SprintAnimTempEvent", 0.2f, "DisableSprintAnimEvent", 4f);
-		CameraController cc = rig.GetComponent<CameraController>();
+		// CameraController sits apart from CameraObject: some of its methods share the names of the
+		// messages it sends there.
+		CameraController cc = Add<CameraController>("CameraController", rig.transform);
 		cc.CameraObject = rig;
 		cc.childCamController = cam;
 		cc.pivotAnimator = Add<Animator>("Pivot", rig.transform);
@@ -423,7 +425,9 @@ public static partial class Scenes
 		return go;
 	}
 
-	static GameObject Pickup(string name, Transform parent)
+	/// <summary>A pickup named as PlayerControllerMove's OnTriggerEnter expects; a pooled one retires
+	/// itself once the runner has passed.</summary>
+	static GameObject Pickup(string name, Transform parent, bool pooled = true)
 	{
 		GameObject go = Make(name, parent);
 		Box(go, Vector3.zero, new Vector3(1.5f, 6, 1.5f), true, GroundLayer);
@@ -435,7 +439,7 @@ public static partial class Scenes
 			g.gemsParent = Make("Gem", go.transform, typeof(PowerUpRotate));
 			g.gemsParticleEffect = Make("GemsEffect", go.transform);
 		}
-		else if (parent.name == "Prefabs")
+		else if (pooled)
 		{
 			PowerUpMainClass p = go.AddComponent<PowerUpMainClass>();
 			p.rayPoint = ray; p.layerMask = 1 << MoveCarLayer;
@@ -492,7 +496,66 @@ public static partial class Scenes
 		PowerPlacer placer = blocks.powerUps.GetComponent<PowerPlacer>();
 		placer.level = level;
 		placer.totalpowerSpawn = Several(6, i => Point("PowerPoint" + i, blocks.powerUps.transform, new Vector3(0, 1, 10 * i)));
+		if (level == 1) People(go.transform);
+		else if (level == 2 && name == "CanalBridgePiece") Bridge(go.transform);
+		else if (level == 2) Rocks(go.transform);
+		else Amazon(go.transform, name == "Amazon_A_Mdl");
 		return go;
+	}
+
+	/// <summary>LA's people: CharacterScript walks two and seats one on each block.</summary>
+	static void People(Transform block)
+	{
+		CharacterScript people = Add<CharacterScript>("NPCs", block);
+		people.ObjList = new List<GameObject>(Several(2, i => Make("City@Person@V01", people.transform, typeof(Animation), typeof(CharacterMovement))));
+		people.femaleObjList = new List<GameObject>(Several(2, i => Make("Girl_Character", people.transform, typeof(Animation), typeof(CharacterMovement))));
+		people.NPCspawns1 = new List<Transform>(Several(2, i => Point("Walk1_" + i, block, new Vector3(i == 0 ? -9 : 9, 0, 20), 180 * i)));
+		people.NPCspawns2 = new List<Transform>(Several(2, i => Point("Walk2_" + i, block, new Vector3(i == 0 ? -9 : 9, 0, 80), 180 * i)));
+		people.NPCsittingA = new List<Transform> { Point("SitA", block, new Vector3(-10, 0, 50), 90) };
+		people.NPCsittingB = new List<Transform> { Point("SitB", block, new Vector3(10, 0, 50), -90) };
+	}
+
+	/// <summary>GC's bridge: BridgeFalling's ray meets the runner's StartFalling and drops one lane,
+	/// whose fall collider (FallDown) kills a runner who lands on it.</summary>
+	static void Bridge(Transform block)
+	{
+		BridgeFalling bridge = Make("Bridge", block, typeof(AudioSource), typeof(Animator)).AddComponent<BridgeFalling>();
+		bridge.bridgeAnim = bridge.GetComponent<Animator>();
+		bridge.rayPoint = Point("RayPoint", bridge.transform, new Vector3(0, 10, 50));
+		bridge.layerMask = 1 << FallingLayer;
+		bridge.bridgeFallingSound = Clip("BridgeFalling", 2);
+		int[] lanes = { 1, -1, 0 };
+		bridge.fallColliders = Several(3, i => BoxObject("Fall" + i, bridge.transform, new Vector3(lanes[i] * Lane, 0.05f, 60), new Vector3(3.4f, 0.1f, 20), false, GroundLayer, "FallDown"));
+	}
+
+	/// <summary>GC's rocks by the road: RockFalling plays a fall when StartFalling passes under its ray.</summary>
+	static void Rocks(Transform block)
+	{
+		foreach (string name in new[] { "Rock", "Cave_collapse" })
+		{
+			RockFalling rock = Make(name, block, typeof(Animation)).AddComponent<RockFalling>();
+			rock.transform.localPosition = new Vector3(name == "Rock" ? -9 : 9, 0, name == "Rock" ? 40 : 90);
+			rock.startRay = Point("StartRay", rock.transform, new Vector3(0, 10, 0));
+			rock.layerMask = 1 << FallingLayer;
+		}
+	}
+
+	/// <summary>AZ's block: AzEnvironments places the monkeys (MonkeyMovement) and the light rays; block
+	/// A holds a pond whose water (Drown) kills a runner who steps in.</summary>
+	static void Amazon(Transform block, bool pond)
+	{
+		AzEnvironments env = Add<AzEnvironments>("Environment", block);
+		env.level = 3;
+		env.monkeyPoints = Several(5, i => Point(i == 0 ? "OnTree" : "OnGround", block, new Vector3(i % 2 == 0 ? -9 : 9, i == 0 ? 6 : 0, 10 + 22 * i)));
+		env.monkeys = Several(3, i =>
+		{
+			GameObject monkey = Inactive(Make("Monkey", block));
+			Make("MonkeyMesh", monkey.transform, typeof(Animation), typeof(MonkeyMovement));
+			return monkey;
+		});
+		env.lightRayPoints = Several(3, i => Point("LightPoint" + i, block, new Vector3(0, 12, 30 * i + 15)));
+		env.lightRays = Several(2, i => Inactive(Make("LightRay" + i, block)));
+		if (pond) BoxObject("Water", block, new Vector3(-Lane, 0.05f, 90), new Vector3(3.4f, 0.1f, 12), false, GroundLayer, "Drown");
 	}
 
 	/// <summary>BlockManager's Paths: 0 the curve piece, 1 the next straight block; both spawn at the end.</summary>
@@ -567,16 +630,18 @@ public static partial class Scenes
 		ui.tutorialAsset = go;
 		ui.tutorialBarricade = BoxObject("TutorialBarricade", go.transform, new Vector3(0, 0.5f, 262), new Vector3(12, 1, 0.8f), false, ObstacleLayer, "FrontDieObstacles");
 		ui.tutorialSlideBarricade = BoxObject("TutorialSlideBarricade", go.transform, new Vector3(0, 2.1f, 440), new Vector3(12, 1.8f, 0.8f), false, ObstacleLayer, "FrontDieObstacles");
-		Pickup("BonusScore", go.transform).transform.localPosition = new Vector3(0, 1, 620);
-		Pickup("Sprite", go.transform).transform.localPosition = new Vector3(0, 1, 980);
-		Pickup("Tequila", go.transform).transform.localPosition = new Vector3(0, 1, 1400);
-		GameObject row = CapsRow("TutorialCaps", go.transform, 5);
-		row.transform.localPosition = new Vector3(0, 0, 2060);
-		row.transform.localEulerAngles = new Vector3(0, 180, 0);
+		Pickup("BonusScore", go.transform, false).transform.localPosition = new Vector3(0, 1, 620);
+		Pickup("Sprite", go.transform, false).transform.localPosition = new Vector3(0, 1, 1700);
+		Pickup("Tequila", go.transform, false).transform.localPosition = new Vector3(0, 1, 2100);
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject row = CapsRow("TutorialCaps", go.transform, 5);
+			row.transform.localPosition = new Vector3(0, 0, 2450 + 200 * i);
+			row.transform.localEulerAngles = new Vector3(0, 180, 0);
+		}
 	}
 
-	/// <summary>What each level's scenery holds: LA its people, plane, clouds and skyline; GC its
-	/// falling bridge and rocks; AZ its monkeys, light rays and water.</summary>
+	/// <summary>The sky's plane and cloud, and LA's skyline.</summary>
 	static void Scenery(int level)
 	{
 		GameObject sky = Make("Sky", null);
@@ -586,5 +651,12 @@ public static partial class Scenes
 		CloudController cloud = Add<CloudController>("Cloud", sky.transform);
 		cloud.transform.localPosition = new Vector3(-100, 60, 400);
 		cloud.minSpeed = 20; cloud.maxSpeed = 40; cloud.pointB = new Vector3(100, 60, 400);
+		if (level != 1) return;
+		// LA's skyline moves on ahead each time the runner reaches its trigger.
+		GameObject skyline = Make("LosAngeles", null);
+		skyline.transform.position = new Vector3(0, 0, 1500);
+		MoveLoseAgeles move = BoxObject("MoveTrigger", skyline.transform, Vector3.zero, new Vector3(16, 4, 2), true, 0).AddComponent<MoveLoseAgeles>();
+		move.LA = skyline;
+		move.Swpan1 = skyline.transform;
 	}
 }

@@ -79,6 +79,7 @@ namespace UnityEngine
 		internal static void Register(GameObject go) { objects.Add(go); }
 		internal static void ComponentAdded(Component c)
 		{
+			if (c is Collider) Physics.Added((Collider)c);
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb == null) return;
 			behaviours.Add(mb);
@@ -322,6 +323,7 @@ namespace UnityEngine
 				if (mb.started && Live(mb)) Call(mb, "LateUpdate");
 			if (LateFrame != null) LateFrame();
 			Animator.RunEvents();
+			GUI.labels.Clear();
 			foreach (MonoBehaviour mb in behaviours.ToArray())
 				if (mb.started && Live(mb)) Call(mb, "OnGUI");
 			RunCoroutines(true);
@@ -389,6 +391,7 @@ namespace UnityEngine
 				}
 				c.gameObject.components.Remove(c);
 				c.destroyed = true;
+				Physics.Changed();
 			}
 			else obj.destroyed = true;
 		}
@@ -418,6 +421,7 @@ namespace UnityEngine
 		static void MarkDestroyed(GameObject go)
 		{
 			go.destroyed = true;
+			Physics.Changed();
 			foreach (Component c in go.components) c.destroyed = true;
 			foreach (Transform child in go.transform.children) MarkDestroyed(child.gameObject);
 		}

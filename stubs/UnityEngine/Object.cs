@@ -94,6 +94,7 @@ namespace UnityEngine
 			if (value == activeSelfFlag || destroyed) return;
 			bool was = activeInHierarchy;
 			activeSelfFlag = value;
+			Physics.Changed();
 			if (was != activeInHierarchy) Engine.ActivationChanged(this, !was);
 		}
 		public bool CompareTag(string t) { return tag == t; }

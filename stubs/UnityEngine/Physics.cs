@@ -28,7 +28,7 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		internal bool enabledFlag = true;
-		public bool enabled { get { return enabledFlag; } set { enabledFlag = value; } }
+		public bool enabled { get { return enabledFlag; } set { enabledFlag = value; Physics.Changed(); } }
 		public bool isTrigger;
 		public Material material, sharedMaterial;
 		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
@@ -194,10 +194,18 @@ namespace UnityEngine
 		public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
 		public const int AllLayers = ~0;
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-		static HashSet<long> ignored = new HashSet<long>();
+		// Ignored pairs, dropped when either collider is switched off or deactivated, as in Unity.
+		static Dictionary<long, Collider[]> ignored = new Dictionary<long, Collider[]>();
 		static Dictionary<long, Collider[]> touching = new Dictionary<long, Collider[]>();
 
-		internal static void Reset() { ignored.Clear(); touching.Clear(); }
+		// Every collider made (destroyed ones are dropped on the next rebuild) and, until something
+		// is made, destroyed, switched on or off or moved in the hierarchy, the live ones.
+		static List<Collider> all = new List<Collider>();
+		static List<Collider> live;
+
+		internal static void Reset() { ignored.Clear(); touching.Clear(); all.Clear(); live = null; }
+		internal static void Added(Collider c) { all.Add(c); live = null; }
+		internal static void Changed() { live = null; }
 		static long Key(Collider a, Collider b)
 		{
 			long x = a.GetInstanceID(), y = b.GetInstanceID();
@@ -208,18 +216,19 @@ namespace UnityEngine
 		public static void IgnoreCollision(Collider a, Collider b, bool ignore)
 		{
 			if (a == null || b == null) return;
-			if (ignore) ignored.Add(Key(a, b)); else ignored.Remove(Key(a, b));
+			if (ignore) ignored[Key(a, b)] = new[] { a, b }; else ignored.Remove(Key(a, b));
 		}
 
 		static List<Collider> Colliders()
 		{
-			List<Collider> list = new List<Collider>();
-			foreach (Component c in Engine.AllComponents())
+			if (live == null)
 			{
-				Collider col = c as Collider;
-				if (col != null && col.Live) list.Add(col);
+				all.RemoveAll(c => c.destroyed);
+				live = all.FindAll(c => c.Live);
+				foreach (KeyValuePair<long, Collider[]> pair in new List<KeyValuePair<long, Collider[]>>(ignored))
+					if (!pair.Value[0].Live || !pair.Value[1].Live) ignored.Remove(pair.Key);
 			}
-			return list;
+			return live;
 		}
 
 		static bool Overlap(Bounds a, Bounds b, float eps)
@@ -233,7 +242,7 @@ namespace UnityEngine
 			List<Collider> list = new List<Collider>();
 			foreach (Collider c in Colliders())
 			{
-				if (c == self || c.isTrigger || c.transform.IsChildOf(self.transform) || ignored.Contains(Key(c, self))) continue;
+				if (c == self || c.isTrigger || c.transform.IsChildOf(self.transform) || ignored.ContainsKey(Key(c, self))) continue;
 				if (Overlap(box, c.bounds, 0.001f)) list.Add(c);
 			}
 			return list;
@@ -286,19 +295,21 @@ namespace UnityEngine
 		/// <summary>Sends OnTriggerEnter/Exit (and OnCollisionEnter for a Rigidbody) for overlaps that began or ended this frame.</summary>
 		internal static void CheckTriggers()
 		{
-			List<Collider> all = Colliders();
+			List<Collider> colliders = new List<Collider>(Colliders());
+			Bounds[] boxes = colliders.ConvertAll(c => c.bounds).ToArray();
 			Dictionary<long, Collider[]> now = new Dictionary<long, Collider[]>();
-			foreach (Collider m in all)
+			for (int i = 0; i < colliders.Count; i++)
 			{
+				Collider m = colliders[i];
 				if (!m.Mover) continue;
-				Bounds mb = m.bounds;
-				foreach (Collider c in all)
+				for (int j = 0; j < colliders.Count; j++)
 				{
+					Collider c = colliders[j];
 					if (c == m || c.gameObject == m.gameObject) continue;
 					bool trigger = m.isTrigger || c.isTrigger;
 					if (!trigger && m.attachedRigidbody == null && c.attachedRigidbody == null) continue;
 					long key = Key(m, c);
-					if (now.ContainsKey(key) || ignored.Contains(key) || !Overlap(mb, c.bounds, 0)) continue;
+					if (now.ContainsKey(key) || ignored.ContainsKey(key) || !Overlap(boxes[i], boxes[j], 0)) continue;
 					now[key] = new[] { m, c };
 				}
 			}

@@ -207,8 +207,10 @@ namespace UnityEngine
 	{
 		public static Color color = Color.white;
 		public static GUISkin skin = new GUISkin();
-		public static void Label(Rect r, string text) { }
-		public static void Label(Rect r, string text, GUIStyle style) { }
+		/// <summary>The labels drawn in the last OnGUI pass, for the start's `show`.</summary>
+		public static readonly System.Collections.Generic.List<string> labels = new System.Collections.Generic.List<string>();
+		public static void Label(Rect r, string text) { labels.Add(text); }
+		public static void Label(Rect r, string text, GUIStyle style) { labels.Add(text); }
 		public static bool Button(Rect r, string text) { return false; }
 		public static void Box(Rect r, string text) { }
 	}

@@ -28,6 +28,7 @@ namespace UnityEngine
 			if (parentTransform != null) parentTransform.children.Remove(this);
 			parentTransform = p;
 			if (p != null) p.children.Add(this);
+			Physics.Changed();
 			if (worldPositionStays)
 			{
 				position = pos; rotation = rot;

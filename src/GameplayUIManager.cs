@@ -844,8 +844,17 @@ public class GameplayUIManager : MonoBehaviour
 
 	public IEnumerator ContinueResume ()
 	{ 
-		// Short delay before resuming, measured in scaled time, so it does not elapse while
-		// timeScale is 0.
+		// Each countdown number shows for a second of real time, as timeScale is still 0; then
+		// time runs again and, after a short delay, the run resumes.
+		for (int i = 0; i < CountdownNos.Length; i++) {
+			CountdownNos [i].SetActive (true);
+			float nextNumberTime = Time.realtimeSinceStartup + 1f;
+			while (Time.realtimeSinceStartup < nextNumberTime) {
+				yield return null;
+			}
+			CountdownNos [i].SetActive (false);
+		}
+		PlayerControllerMove.Instance.TimeScaleReset ();
 		yield return new WaitForSeconds (0.3f);
 		PlayerManager.Instance.Resume ();
 	}

@@ -266,6 +266,7 @@ public class PlayerLoseUIManager : MonoBehaviour
 
 	public void SaveCheckpointButtonClicked()
 	{
+		saveCheckpointPopUpBg.SetActive(true);
 	}
 
 	public void SaveCheckpointYesButtonClicked()
@@ -481,7 +482,7 @@ public class PlayerLoseUIManager : MonoBehaviour
 	public void fbShareButton()
 	{
 		Debug.Log("fbShareButton Clicked------->"+FB.IsLoggedIn);
-		SocialAll.Instance.CallFBShare();
+		StartCoroutine("TakeScreenshot");
 	}
 
 	public void twitterShareButton()

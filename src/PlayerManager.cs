@@ -213,6 +213,16 @@ public class PlayerManager : MonoBehaviour
 		InvokeRepeating("DeadTurnCome", 1f, 25f);
 		InvokeRepeating("powerUpCreationMode", 1f, 10f);
 		starttime = Time.time;
+		// A loaded checkpoint goes on from what SaveGameDetails wrote, once.
+		if(gameManager.shouldRestoreGame)
+		{
+			gameManager.shouldRestoreGame = false;
+			score = float.Parse((string)gameManager.savedGameDetail["Score"]);
+			coinCount = int.Parse((string)gameManager.savedGameDetail["Coins"]);
+			speedMove = onRunSpeed = float.Parse((string)gameManager.savedGameDetail["GameSpeed"]);
+			ObstacleManager.Instance.staticObstaclePercentage = float.Parse((string)gameManager.savedGameDetail["StaticObstaclePercentage"]);
+			ObstacleManager.Instance.dynamicObstaclePercentage = float.Parse((string)gameManager.savedGameDetail["DynamicObstaclePercentage"]);
+		}
 	}
 	private float starttime;
 	private float fraction;
@@ -332,6 +342,8 @@ public class PlayerManager : MonoBehaviour
 			ScoreUpdate(0);
 			GemsCount();
 			MultiplierCount();
+			// The run's time in whole seconds, which the lose screen shows.
+			time = ((int)(Time.time - starttime)).ToString();
 		}
 	}
 	IEnumerator UpdateAction()
@@ -810,7 +822,9 @@ public class PlayerManager : MonoBehaviour
 		
 		gameManager.savedGameDetail["CurrentLevel"] = Application.loadedLevelName;
 		gameManager.savedGameDetail["DynamicObstaclePercentage"] = ObstacleManager.Instance.dynamicObstaclePercentage.ToString();
-		gameManager.savedGameDetail["GameSpeed"] =speedMove.ToString();
+		// The run's speed: speedMove is 0 once the runner is dead (a lose screen save) and the
+		// bike's speed while riding.
+		gameManager.savedGameDetail["GameSpeed"] =onRunSpeed.ToString();
 		gameManager.savedGameDetail["PlayerNumber"]="1";
 		gameManager.savedGameDetail["Score"] =((int)System.Math.Ceiling (score)).ToString();
 		gameManager.savedGameDetail["StaticObstaclePercentage"] = ObstacleManager.Instance.staticObstaclePercentage.ToString();

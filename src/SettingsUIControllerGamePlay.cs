@@ -170,16 +170,23 @@ public class SettingsUIControllerGamePlay : MonoBehaviour {
 	//rest data key
 	public void RestData()
 	{
-		// Clears every PlayerPrefs key, including music, sound and character toggles. Data saved
-		// through DatabaseManager is not touched here.
+		// Clears every PlayerPrefs key, including music, sound and character toggles, then rebuilds
+		// the default player details, as the main menu's reset does.
 		PlayerPrefs.DeleteAll();
+		DatabaseManager.Instance.CreateDefaultPlayerDetails();
+		DatabaseManager.Instance.LoadPlayerDetails();
 		StartCoroutine(WaitForReload());
 	}
 	IEnumerator WaitForReload()
 	{
-		// WaitForSeconds uses scaled time; if the game is paused with timeScale 0, the reload
-		// never happens.
-		yield return new WaitForSeconds(1);
+		// Waits on real time, as the game is paused with timeScale 0, and leaves unpaused, as the
+		// pause screen's main menu button does.
+		float reloadTime = Time.realtimeSinceStartup + 1f;
+		while (Time.realtimeSinceStartup < reloadTime)
+		{
+			yield return 0;
+		}
+		Time.timeScale = 1;
 		Application.LoadLevel("MainMenu");	
 	}
 

@@ -189,4 +189,34 @@ public class MenuTests
 				Assert.Matches("SoundManager \\[plays Track., muted\\]", second.Run("wait 2", "show"));
 		}
 	}
+
+	[Fact]
+	public void RestartGameButtonsInALevelLoadTheLevel()
+	{
+		using (Session s = Menu())
+		{
+			s.Run("click PlayGC", "wait 0.5", "click RestarMyGame", "wait 0.1");
+			Assert.Equal("Boozeguru_Game", Application.loadedLevelName);
+			foreach (string button in new[] { "SelectBoy", "SelectGirl" })
+			{
+				PlayerManager run = PlayerManager.Instance;
+				Assert.Contains("Player selection ----->Boy", s.Run("click " + button, "wait 0.1"));
+				Assert.NotSame(run, PlayerManager.Instance);
+				Assert.Equal("Boozeguru_Game", Application.loadedLevelName);
+			}
+		}
+	}
+
+	[Fact]
+	public void TheCharacterChosenInTheMenuRunsTheNextRun()
+	{
+		using (Session s = Menu())
+		{
+			s.Run("click NextCharacter", "click PlayLA", "wait 4");
+			Assert.Equal("LadyRun", PlayerManager.Instance.playerControllerObjRef.name);
+			Assert.Same(PlayerManager.Instance.playerControllerObjRef, PlayerControllerMove.Instance);
+			Assert.Null(GameObject.Find("RonnieRun"));
+			Assert.True(PlayerControllerMove.Instance.transform.position.z > 5);
+		}
+	}
 }

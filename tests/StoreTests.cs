@@ -28,6 +28,7 @@ public class StoreTests
 			Assert.Contains("Canvas/Store/Caps: \"700\"", shown);
 			Assert.Contains("Canvas/Store/Gems: \"3\"", shown);
 			Assert.DoesNotContain("Canvas/MainMenu/", shown);
+			Assert.DoesNotContain("StoreContinue", shown);
 			shown = s.Run("click StoreBack", "show");
 			Assert.Contains("Canvas/MainMenu/Caps", shown);
 			Assert.DoesNotContain("Canvas/Store/", shown);
@@ -127,6 +128,46 @@ public class StoreTests
 			int printed = s.Output.Length;
 			SocialAll.Instance.ShowInterstitial();
 			Assert.DoesNotContain("Interstitial", s.Output.Substring(printed));
+		}
+	}
+
+	[Fact]
+	public void ARunsStoreFromTheLoseScreenAddsTheRunsCapsOnceAndBackReturnsThere()
+	{
+		using (Session s = ScreenTests.Run(3.5f, () => Player["Coins"] = "100"))
+		{
+			ScreenTests.Die(s);
+			string caps = (100 + PlayerManager.Instance.coinCount).ToString();
+			s.Run("click CapsLowClose");
+			string store = s.Run("click LoseStore", "show");
+			Assert.Contains("Canvas/Store/Caps: \"" + caps + "\"", store);
+			Assert.Contains("Canvas/Store/CapsAndGems/BuyMugOfCaps", store);
+			string back = s.Run("click StoreBack", "show");
+			Assert.Contains("Interstitial ad shown", back);
+			Assert.Contains("Canvas/LoseScreen/Retry", back);
+			Assert.DoesNotContain("Canvas/Store/", back);
+			Assert.Equal(caps, Player["Coins"]);
+		}
+	}
+
+	[Fact]
+	public void ARunsStoreLinksOpenOnCapsAndClosingAPurchaseOffersTheReviveWhileGemsSuffice()
+	{
+		using (Session s = ScreenTests.Run(3.5f, () => Player["GemsCollected"] = "10"))
+		{
+			ScreenTests.Die(s);
+			string store = s.Run("click ReviveStore", "show");
+			Assert.Contains("Canvas/Store/CapsAndGems/BuyMugOfCaps", store);
+			Assert.DoesNotContain("Canvas/Store/Upgrades/", store);
+			Assert.DoesNotContain("RevivePopUp", store);
+			string offered = s.Run("click BuyMugOfCaps", "click PurchaseSuccessOk", "show");
+			Assert.Contains("RevivePopUp/ReviveText: \"DO YOU WANT TO CONTINUE FOR 1 GEMS?\"", offered);
+			Assert.DoesNotContain("Canvas/Store/", offered);
+			string low = s.Run("click ReviveStore", "click BuyMugOfCaps", "click PurchaseSuccessOk", "show");
+			Assert.Contains("CapsLowPopUp/CapsLowStore", low);
+			Assert.DoesNotContain("RevivePopUp", low);
+			Assert.Contains("Canvas/Store/CapsAndGems/BuyMugOfCaps", s.Run("click CapsLowStore", "show"));
+			Assert.Equal(1, GameplayUIManager.Instance.linkToStore);
 		}
 	}
 }

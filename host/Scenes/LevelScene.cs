@@ -225,7 +225,11 @@ public static partial class Scenes
 		ui.powerUpIcon = Add<Image>("PowerUpIcon", ui.powerUPBar.transform);
 		ui.powerUpIcons = Sprites("PowerUpIcon", 4);
 		ui.pauseBtn = Button("PauseButton", hud.transform, ui.PauseButtonClicked).gameObject;
-		ui.CountdownNos = Several(3, i => Inactive(Make("Countdown" + (3 - i), hud.transform)));
+		ui.CountdownNos = Several(3, i => Inactive(Label("Countdown", hud.transform, (3 - i).ToString()).gameObject));
+		RestartGame restart = Add<RestartGame>("RestartGame", hud.transform);
+		Button("RestarMyGame", restart.transform, restart.RestarMyGame);
+		Button("SelectBoy", restart.transform, restart.SelectBoy);
+		Button("SelectGirl", restart.transform, restart.SelectGirl);
 		ui.achievementPanel = Inactive(Make("AchievementPanel", hud.transform, typeof(ShiningEffect)));
 		ui.achievementText = Label("AchievementText", ui.achievementPanel.transform);
 		ShiningEffect shine = ui.achievementPanel.GetComponent<ShiningEffect>();
@@ -251,10 +255,22 @@ public static partial class Scenes
 		lose.gameOverPlayerIcon = Add<Image>("GameOverIcon", lose.transform);
 		lose.gameOverTitle = Make("GameOverTitle", lose.transform, typeof(RandomGameOverTitles));
 		lose.gameOverTitle.GetComponent<RandomGameOverTitles>().GamePlayUI = hud;
-		foreach (string pop in new[] { "saveCheckpointPopUpBg", "saveCheckpointPopUpContent", "coinsLowPopUpBg", "coinsLowPopUpContent" })
+		foreach (string pop in new[] { "coinsLowPopUpBg", "coinsLowPopUpContent" })
 			typeof(PlayerLoseUIManager).GetField(pop).SetValue(lose, Make(pop, lose.transform, typeof(Animator)));
+		// The lose screen's save pop-up is SavePointUIManager's, which plays its opening; its closing
+		// animation hides it, so its buttons do here. The pause screen's own pop-up closes itself.
+		SavePointUIManager savePoint = Inactive(Make("SavePointPopUp", canvas, typeof(Animator))).AddComponent<SavePointUIManager>();
+		lose.saveCheckpointPopUpBg = savePoint.background = savePoint.gameObject;
+		lose.saveCheckpointPopUpContent = savePoint.popUpContents = Make("Content", savePoint.transform, typeof(Animator));
+		savePoint.saveCheckpointsCoinsText = Label("Cost", savePoint.transform);
+		Button("SavePointYes", savePoint.transform, savePoint.SaveCheckpointYesButtonClicked, Activate(savePoint.gameObject, false));
+		Button("SavePointNo", savePoint.transform, savePoint.SaveCheckpointNoButtonClicked, Activate(savePoint.gameObject, false));
+		pause.saveCheckpointPopUp = Inactive(Make("SaveCheckpointPopUp", pause.transform));
 		foreach (string pop in new[] { "saveCheckpointPopUpBackground", "saveCheckpointPopUpContents", "coinsLowPopUpBackground", "coinsLowPopUpContents" })
-			typeof(PauseUIManager).GetField(pop).SetValue(pause, Make(pop, pause.transform, typeof(Animator)));
+			typeof(PauseUIManager).GetField(pop).SetValue(pause, Make(pop, pause.saveCheckpointPopUp.transform, typeof(Animator)));
+		pause.saveCheckpointsCoinsText = Label("Cost", pause.saveCheckpointPopUp.transform);
+		Button("SaveCheckpointYes", pause.saveCheckpointPopUp.transform, pause.SaveCheckpointYesButtonClicked);
+		Button("SaveCheckpointNo", pause.saveCheckpointPopUp.transform, pause.SaveCheckpointNoButtonClicked);
 		Button("Resume", pause.transform, pause.ResumeButtonClicked);
 		Button("Restart", pause.transform, pause.RestartButtonClicked);
 		Button("SaveCheckpoint", pause.transform, pause.SaveCheckpointButtonClicked);
@@ -270,20 +286,67 @@ public static partial class Scenes
 		ui.gemsPopupText = Label("ReviveText", ui.GemsSaveLifeUI.transform);
 		Button("ReviveYes", ui.GemsSaveLifeUI.transform, lose.ReviveAndPlayYes);
 		Button("ReviveNo", ui.GemsSaveLifeUI.transform, lose.ReviveAndPlayNo);
+		Button("ReviveStore", ui.GemsSaveLifeUI.transform, lose.LinkToStore);
 		ui.capsLowPopUp = Inactive(Make("CapsLowPopUp", canvas));
 		Button("CapsLowClose", ui.capsLowPopUp.transform, lose.CoinsLowPopUpClose);
 		Button("CapsLowStore", ui.capsLowPopUp.transform, lose.LinkToStore);
-		ui.storeScreen = Inactive(Make("StoreScreen", canvas)); // store: Scenes.Store
+
+		// The lose screen's buttons and share panels; the share icons mark a reward not yet taken.
+		Button("Retry", lose.transform, lose.RetryGame);
+		Button("Home", lose.transform, lose.MainMenuScreen);
+		Button("LoseStore", lose.transform, lose.StoreScreen);
+		Button("LoseSaveCheckpoint", lose.transform, lose.SaveCheckpointButtonClicked);
+		Button("LoseLoadCheckpoint", lose.transform, lose.LoadCheckpoint);
+		lose.fbShareCapIcon = Label("CapIcon", Button("FacebookShare", lose.transform, lose.fbShareButton).transform, "+CAPS").gameObject;
+		lose.gShareCapIcon = Label("CapIcon", Button("GooglePlusShare", lose.transform, lose.CallGooglePlus).transform, "+CAPS").gameObject;
+		Button("TwitterShare", lose.transform, lose.twitterShareButton);
+		lose.fbSharePanel = Inactive(Make("FacebookSharePanel", lose.transform));
+		Button("FacebookShareOk", lose.fbSharePanel.transform, lose.fbShareOk);
+		lose.twitterSharePanel = Inactive(Make("TwitterSharePanel", lose.transform));
+		Button("TwitterOk", lose.twitterSharePanel.transform, lose.twitterOk);
+
+		// The run's store: the shared builder (ButtonSound is the click its buttons play).
+		clickSound = Add<ButtonSoundPlayer>("ButtonSound", canvas);
+		ui.storeScreen = Store(canvas, null, null).gameObject;
 		Inactive(Make("WinScreen", canvas, typeof(PlayerWinUIManager)));
-		Inactive(Make("SavePointPopUp", canvas, typeof(SavePointUIManager)));
-		Inactive(Make("SettingsScreen", canvas, typeof(SettingsUIControllerGamePlay)));
-		Inactive(Make("QuitScreen", canvas, typeof(QuitUIManager)));
+
+		// Gameplay settings and the quit dialog, opened from the pause screen in place of it.
+		SettingsUIControllerGamePlay settings = Inactive(Make("SettingsScreen", canvas)).AddComponent<SettingsUIControllerGamePlay>();
+		Button("Settings", pause.transform, pause.SettingsButtonClicked, Activate(settings.gameObject, true));
+		GameSettings(settings);
+		QuitUIManager quit = Inactive(Make("QuitScreen", canvas)).AddComponent<QuitUIManager>();
+		Button("Quit", pause.transform, ui.QuitButtonClicked, Activate(quit.gameObject, true));
+		Button("QuitYes", quit.transform, quit.YesButtonClicked);
+		Button("QuitClose", quit.transform, quit.CloseButtonClicked, Activate(quit.gameObject, false));
+		Button("QuitSaveCheckpoint", quit.transform, quit.SaveCheckpointButtonClicked, Activate(quit.gameObject, false));
+
 		ui.rateUsPopUp = Inactive(Make("RateUsPopUp", canvas, typeof(RateUsController)));
 		Button("RateUsClose", ui.rateUsPopUp.transform, ui.CloseRateUsPopUp);
 		Button("RateUs", ui.rateUsPopUp.transform, ui.RateUsClicked);
+		ui.popUp = Inactive(Make("NoInternet", canvas));
+		ui.errorText = Label("Message", ui.popUp.transform);
 		ui.mainmenuLoad = Inactive(Make("LoadingMainMenu", canvas, typeof(MainMenuLoadingProgressBar)));
 		ui.gameplayLoad = Inactive(Make("LoadingLevel", canvas, typeof(LoadingProgressBar)));
 		return ui;
+	}
+
+	static void GameSettings(SettingsUIControllerGamePlay settings)
+	{
+		Transform s = settings.transform;
+		settings.musicOnImage = Label("MusicOn", s, "MUSIC ON").gameObject;
+		settings.musicOffImage = Inactive(Label("MusicOff", s, "MUSIC OFF").gameObject);
+		settings.sfxOnImage = Label("SoundOn", s, "SOUND ON").gameObject;
+		settings.sfxOffImage = Inactive(Label("SoundOff", s, "SOUND OFF").gameObject);
+		Button("MusicButton", s, settings.MusicButtonClicked);
+		Button("SoundButton", s, settings.VolumeButtonClicked);
+		Button("MusicSelectionButton", s, settings.MusicSelectionPopUpEnable);
+		Button("ResetDataButton", s, settings.RestData);
+		settings.backButton = Button("SettingsBack", s, settings.BackButtonClicked, Activate(settings.gameObject, false)).gameObject;
+		settings.musicSelectionPopUp = Inactive(Make("MusicSelection", s));
+		Text[] tracks = Several(5, i => Label("Label", Button("Music" + (i + 1), settings.musicSelectionPopUp.transform, () => settings.ChangeMusicType(i + 1), () => SoundManeger.Instance.SelectMusic()).transform, "MUSIC " + (i + 1)));
+		settings.musicOneText = tracks[0]; settings.musicTwoText = tracks[1]; settings.musicThreeText = tracks[2];
+		settings.musicFourText = tracks[3]; settings.musicFiveText = tracks[4];
+		settings.backToSettingsButton = Inactive(Button("MusicSelectionClose", s, settings.MusicSelectionPopUpDisable).gameObject);
 	}
 
 	// ---- the world ----

@@ -250,7 +250,7 @@ public static partial class Scenes
 		shop.gameObject.SetActive(false);
 	}
 
-	/// <summary>The store screen, in the menu and in the level scenes.</summary>
+	/// <summary>The store screen, in the menu and in the level scenes; a run's (no menu) has the continue button.</summary>
 	static StoreUIManager Store(Transform parent, GameObject mainMenuScreen, MainMenuUIManager menu)
 	{
 		StoreUIManager store = Make("Store", parent).AddComponent<StoreUIManager>();
@@ -263,6 +263,7 @@ public static partial class Scenes
 		store.upgradesBtnTglr = Button("UpgradesTab", s, store.UpdatesTabPressed).gameObject.AddComponent<BtnBGToggler>();
 		store.upgradesBtnTglr.GetComponent<Button>().onClick.AddListener(store.upgradesBtnTglr.OnClickOnthis);
 		BtnBGToggler capsTab = Button("CapsTab", s, store.CoinsTabPressed).gameObject.AddComponent<BtnBGToggler>();
+		store.buttonToggler = capsTab.gameObject;
 		capsTab.GetComponent<Button>().onClick.AddListener(capsTab.OnClickOnthis);
 		store.upgradesBtnTglr.thisBtnImage = capsTab.otherBtnImage = store.upgradesBtnTglr.gameObject.AddComponent<Image>();
 		capsTab.thisBtnImage = store.upgradesBtnTglr.otherBtnImage = capsTab.gameObject.AddComponent<Image>();
@@ -311,7 +312,7 @@ public static partial class Scenes
 		Label("Message", store.storeAchievementPanel.transform, "ALL POWER-UPS UPGRADED!");
 		foreach (GameObject popUp in new[] { store.purchaseSuccessPopUp, store.coinsAddingPopUp, store.storeAchievementPanel }) popUp.SetActive(false);
 		MenuButton("StoreBack", s, store.BackButtonClicked);
-		MenuButton("StoreContinue", s, store.ContinueGame);
+		if (menu == null) MenuButton("StoreContinue", s, store.ContinueGame);
 		store.gameObject.SetActive(false);
 
 		// the billing front, which answers over the store

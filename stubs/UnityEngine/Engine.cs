@@ -38,7 +38,7 @@ namespace UnityEngine
 			pendingDestroy.Clear(); delayedDestroy.Clear(); scenes.Clear();
 			pendingScene = null; pendingOperation = null; suspendAwake = 0;
 			LateFrame = null; exceptionCount = 0; quitRequested = false;
-			Time.Reset(); Input.Clear(); Physics.Reset(); Animator.Reset(); AudioListener.Reset();
+			Time.Reset(); Input.Clear(); Physics.Reset(); Animator.Reset(); AudioListener.Reset(); Social.Reset();
 			Application.loadedLevelName = ""; PlayerPrefs.Reload();
 		}
 

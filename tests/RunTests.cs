@@ -97,6 +97,25 @@ public class RunTests
 	}
 
 	[Fact]
+	public void TheCameraFollowsTheChosenRunnerAfterTheIntroAndSwitchesViews()
+	{
+		using (Session s = Level(saved: () => Player["SelectedCharacter"] = "Female"))
+		{
+			CameraFollow follow = UnityEngine.Object.FindObjectOfType<CameraFollow>();
+			Assert.True(follow.enabled);
+			Assert.Equal("LadyRun", follow.target.name);
+			Assert.Equal(follow.target.position.z - 4, follow.transform.position.z, 0);
+			CameraController.Instance.FallDownCameraAnim();
+			Assert.Equal(-1, follow.distance);
+			CameraController.Instance.Idle();
+			Assert.Equal(-4, follow.distance);
+			CameraController.Instance.StopSmoothFollow();
+			Assert.False(follow.enabled);
+			Assert.DoesNotContain("has no receiver", s.Output);
+		}
+	}
+
+	[Fact]
 	public void KeysAndSwipesChangeLaneJumpAndSlide()
 	{
 		using (Session s = Level())

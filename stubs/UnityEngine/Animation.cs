@@ -5,17 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
-	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
-
-	public class RuntimeAnimatorController : Object { }
-
-	public struct AnimatorStateInfo
-	{
-		internal string state;
-		public float normalizedTime, length;
-		public bool IsName(string name) { return state == name || state != null && state.EndsWith("." + name); }
-	}
+	public enum AnimatorUpdateMode { Normal, UnscaledTime }
 
 	public class Animator : Behaviour
 	{
@@ -28,9 +18,7 @@ namespace UnityEngine
 		Dictionary<string, object> parameters = new Dictionary<string, object>();
 		HashSet<string> triggers = new HashSet<string>();
 		public float speed = 1;
-		public bool applyRootMotion;
 		public AnimatorUpdateMode updateMode;
-		public RuntimeAnimatorController runtimeAnimatorController;
 		public string currentState;
 
 		/// <summary>Scene wiring: after `trigger` (a trigger set or a state played), `method` is sent to this object after `delay` seconds, with `arg` if given. A null method marks a state without events.</summary>
@@ -85,20 +73,10 @@ namespace UnityEngine
 		}
 
 		public void SetTrigger(string name) { triggers.Add(name); Enter(name); }
-		public void ResetTrigger(string name) { triggers.Remove(name); }
-		public bool GetTrigger(string name) { return triggers.Contains(name); }
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0; }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) ? (int)v : 0; }
 		public void Play(string state) { Enter(state); }
-		public void Play(string state, int layer) { Enter(state); }
-		public void Play(string state, int layer, float normalizedTime) { Enter(state); }
-		public void CrossFade(string state, float duration) { Enter(state); }
 		public void StopPlayback() { }
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo { state = currentState, length = 1 }; }
 	}
 
 	public class AnimationEvent
@@ -108,63 +86,10 @@ namespace UnityEngine
 		internal object arg;
 	}
 
-	public class AnimationClip : Object
+	public class Animation : Behaviour
 	{
-		public float length = 1;
-		public WrapMode wrapMode;
+		/// <summary>The clip played last: clips are art and are not here.</summary>
+		public string playing;
+		public bool Play(string name) { playing = name; return true; }
 	}
-
-	public class AnimationState
-	{
-		public string name;
-		public float speed = 1, time, normalizedTime, length = 1, weight = 1;
-		public WrapMode wrapMode;
-		public AnimationClip clip;
-	}
-
-	public class Animation : Behaviour, System.Collections.IEnumerable
-	{
-		Dictionary<string, List<AnimationEvent>> events = new Dictionary<string, List<AnimationEvent>>();
-		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public AnimationClip clip;
-		public WrapMode wrapMode;
-		public bool playAutomatically = true;
-		string playing;
-		float playingUntil;
-
-		/// <summary>Scene wiring: playing `clipName` sends `method` to this object after `delay` seconds.</summary>
-		public void AddEvent(string clipName, string method, float delay, object arg = null)
-		{
-			Animator.AddTo(events, clipName, method, delay, arg);
-		}
-
-		public AnimationState this[string name]
-		{
-			get
-			{
-				AnimationState s;
-				if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState { name = name };
-				return s;
-			}
-		}
-		public System.Collections.IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
-		public bool Play() { return Play(clip != null ? clip.name : "Default"); }
-		public bool Play(string name)
-		{
-			AnimationState s = this[name];
-			playing = name;
-			playingUntil = s.wrapMode == WrapMode.Loop || wrapMode == WrapMode.Loop ? float.MaxValue : Time.time + s.length / (s.speed != 0 ? System.Math.Abs(s.speed) : 1);
-			Animator.Schedule(this, events, name, s.speed, false);
-			return true;
-		}
-		public bool Play(string name, PlayMode mode) { return Play(name); }
-		public void CrossFade(string name) { Play(name); }
-		public void CrossFade(string name, float fade) { Play(name); }
-		public void Stop() { playing = null; }
-		public void Stop(string name) { if (playing == name) playing = null; }
-		public bool isPlaying { get { return playing != null && Time.time < playingUntil; } }
-		public bool IsPlaying(string name) { return playing == name && isPlaying; }
-	}
-
-	public enum PlayMode { StopSameLayer, StopAll }
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
 		static List<Coroutine> coroutines = new List<Coroutine>();
 		static List<InvokeEntry> invokes = new List<InvokeEntry>();
 		static List<Object> pendingDestroy = new List<Object>();
-		static List<KeyValuePair<Object, float>> delayedDestroy = new List<KeyValuePair<Object, float>>();
 		static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static string pendingScene;
 		static AsyncOperation pendingOperation;
@@ -35,7 +34,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray())
 				if (!go.destroyed && go.transform.parentTransform == null) DestroyNow(go);
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear();
-			pendingDestroy.Clear(); delayedDestroy.Clear(); scenes.Clear();
+			pendingDestroy.Clear(); scenes.Clear();
 			pendingScene = null; pendingOperation = null; suspendAwake = 0;
 			LateFrame = null; exceptionCount = 0; quitRequested = false;
 			Time.Reset(); Input.Clear(); Physics.Reset(); Animator.Reset(); AudioListener.Reset(); Social.Reset();
@@ -43,8 +42,6 @@ namespace UnityEngine
 		}
 
 		public static void RegisterScene(string name, Action builder) { scenes[name] = builder; }
-		public static bool HasScene(string name) { return scenes.ContainsKey(name); }
-		public static IEnumerable<string> SceneNames { get { return scenes.Keys; } }
 
 		/// <summary>Loads a scene at once, as the player does with the first scene.</summary>
 		public static void LoadScene(string name)
@@ -288,10 +285,6 @@ namespace UnityEngine
 		{
 			invokes.RemoveAll(i => i.target == (object)mb && (method == null || i.method == method));
 		}
-		internal static bool IsInvoking(MonoBehaviour mb, string method)
-		{
-			return invokes.Exists(i => i.target == (object)mb && (method == null || i.method == method));
-		}
 		static void RunInvokes()
 		{
 			foreach (InvokeEntry i in invokes.ToArray())
@@ -328,8 +321,6 @@ namespace UnityEngine
 				if (mb.started && Live(mb)) Call(mb, "OnGUI");
 			RunCoroutines(true);
 			Physics.CheckTriggers();
-			foreach (KeyValuePair<Object, float> d in delayedDestroy.ToArray())
-				if (Time.time >= d.Value) { delayedDestroy.Remove(d); pendingDestroy.Add(d.Key); }
 			foreach (Object o in pendingDestroy.ToArray()) Destroy(o, true);
 			pendingDestroy.Clear();
 			behaviours.RemoveAll(b => b.destroyed);
@@ -365,11 +356,6 @@ namespace UnityEngine
 		}
 
 		// ---- Destroy and Instantiate ----
-
-		internal static void DestroyLater(Object obj, float t)
-		{
-			if (obj != null) delayedDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
-		}
 
 		internal static void Destroy(Object obj, bool now)
 		{

@@ -7,22 +7,12 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	[Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
 	public struct LayerMask
 	{
 		public int value;
 		public static implicit operator int(LayerMask m) { return m.value; }
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
-		static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-		public static int NameToLayer(string name) { return Array.IndexOf(names, name); }
-		public static string LayerToName(int layer) { return layer < names.Length ? names[layer] : ""; }
-		public static int GetMask(params string[] layers)
-		{
-			int mask = 0;
-			foreach (string l in layers) { int i = NameToLayer(l); if (i >= 0) mask |= 1 << i; }
-			return mask;
-		}
 	}
 
 	public class Collider : Component
@@ -30,7 +20,6 @@ namespace UnityEngine
 		internal bool enabledFlag = true;
 		public bool enabled { get { return enabledFlag; } set { enabledFlag = value; Physics.Changed(); } }
 		public bool isTrigger;
-		public Material material, sharedMaterial;
 		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
 		internal virtual Bounds LocalBox { get { return new Bounds(Vector3.zero, Vector3.one); } }
 		/// <summary>The world box: the local box turned and scaled with the object, then made axis-aligned.</summary>
@@ -67,42 +56,19 @@ namespace UnityEngine
 		public Vector3 center, size = Vector3.one;
 		internal override Bounds LocalBox { get { return new Bounds(center, size); } }
 	}
-	public class SphereCollider : Collider
-	{
-		public Vector3 center; public float radius = 0.5f;
-		internal override Bounds LocalBox { get { return new Bounds(center, Vector3.one * radius * 2); } }
-	}
-	public class CapsuleCollider : Collider
-	{
-		public Vector3 center; public float radius = 0.5f, height = 2;
-		internal override Bounds LocalBox { get { return new Bounds(center, new Vector3(radius * 2, height, radius * 2)); } }
-	}
-	public class MeshCollider : Collider { public Mesh sharedMesh; public bool convex; }
 
-	public class Rigidbody : Component
-	{
-		public bool isKinematic, useGravity = true, detectCollisions = true;
-		public Vector3 velocity, angularVelocity;
-		public float mass = 1, drag, angularDrag;
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode) { velocity += force; }
-		public void Sleep() { velocity = Vector3.zero; }
-		public void WakeUp() { }
-	}
+	public class Rigidbody : Component { }
 
 	public class CharacterController : Collider
 	{
-		public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f, skinWidth = 0.08f;
+		public float radius = 0.5f, height = 2, stepOffset = 0.3f;
 		public Vector3 center;
-		public bool detectCollisions = true;
 		public bool isGrounded { get; private set; }
 		public Vector3 velocity { get; private set; }
 		public CollisionFlags collisionFlags { get; private set; }
 		internal override Bounds LocalBox { get { return new Bounds(center, new Vector3(radius * 2, height, radius * 2)); } }
 
 		const float Skin = 0.001f;
-
-		public CollisionFlags SimpleMove(Vector3 speed) { return Move(speed * Time.deltaTime + Vector3.down * 0.1f); }
 
 		public CollisionFlags Move(Vector3 motion)
 		{
@@ -167,16 +133,11 @@ namespace UnityEngine
 		public Vector3 point, normal, moveDirection;
 		public float moveLength;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public class Collision
 	{
 		public Collider collider;
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Vector3 relativeVelocity;
 	}
 
 	public struct RaycastHit
@@ -185,15 +146,12 @@ namespace UnityEngine
 		public Vector3 point, normal;
 		public float distance;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
 
 	public static class Physics
 	{
 		public const int IgnoreRaycastLayer = 1 << 2;
 		public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-		public const int AllLayers = ~0;
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		// Ignored pairs, dropped when either collider is switched off or deactivated, as in Unity.
 		static Dictionary<long, Collider[]> ignored = new Dictionary<long, Collider[]>();
 		static Dictionary<long, Collider[]> touching = new Dictionary<long, Collider[]>();
@@ -248,15 +206,7 @@ namespace UnityEngine
 			return list;
 		}
 
-		public static bool Raycast(Vector3 origin, Vector3 direction) { RaycastHit h; return Raycast(origin, direction, out h, Mathf.Infinity, DefaultRaycastLayers); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit h; return Raycast(origin, direction, out h, distance, DefaultRaycastLayers); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask) { RaycastHit h; return Raycast(origin, direction, out h, distance, layerMask); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, Mathf.Infinity, DefaultRaycastLayers); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { return Raycast(origin, direction, out hit, distance, DefaultRaycastLayers); }
-		public static bool Raycast(Ray ray) { RaycastHit h; return Raycast(ray.origin, ray.direction, out h, Mathf.Infinity, DefaultRaycastLayers); }
-		public static bool Raycast(Ray ray, float distance) { RaycastHit h; return Raycast(ray.origin, ray.direction, out h, distance, DefaultRaycastLayers); }
-		public static bool Raycast(Ray ray, float distance, int layerMask) { RaycastHit h; return Raycast(ray.origin, ray.direction, out h, distance, layerMask); }
-		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray.origin, ray.direction, out hit, Mathf.Infinity, DefaultRaycastLayers); }
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { return Raycast(ray.origin, ray.direction, out hit, distance, DefaultRaycastLayers); }
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask) { return Raycast(ray.origin, ray.direction, out hit, distance, layerMask); }
 

@@ -10,16 +10,13 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float timeScale = 1, maximumDeltaTime = 1f / 3f, fixedDeltaTime = 0.02f;
+		public static float timeScale = 1, maximumDeltaTime = 1f / 3f;
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static float time { get; private set; }
-		public static float unscaledTime { get { return realtimeSinceStartup; } }
 		public static float realtimeSinceStartup { get; private set; }
-		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
 		public static int frameCount { get; private set; }
-		internal static float levelLoadTime;
 
 		internal static void Advance()
 		{
@@ -32,23 +29,17 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			timeScale = 1; maximumDeltaTime = 1f / 3f; deltaTime = 0; unscaledDeltaTime = 0;
-			time = 0; realtimeSinceStartup = 0; frameCount = 0; levelLoadTime = 0;
+			time = 0; realtimeSinceStartup = 0; frameCount = 0;
 		}
 	}
 
-	public enum SystemLanguage { English, French, German, Spanish, Italian, Portuguese, Russian, Chinese, Japanese, Korean, Unknown }
-	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer, WindowsEditor, OSXEditor }
+	public enum SystemLanguage { English }
 
 	public static class Application
 	{
 		public static string loadedLevelName = "";
 		public static int targetFrameRate = -1;
-		public static bool runInBackground;
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-		public static bool isPlaying { get { return true; } }
-		public static bool isEditor { get { return false; } }
-		public static bool isLoadingLevel { get { return false; } }
 		// Set by the environment variable GAME_DATA_PATH; saved progress lives there.
 		public static string persistentDataPath
 		{
@@ -98,13 +89,8 @@ namespace UnityEngine
 
 		public static void SetString(string key, string value) { Remove(key); Data.strings[key] = value; Save(); }
 		public static void SetInt(string key, int value) { Remove(key); Data.ints[key] = value; Save(); }
-		public static void SetFloat(string key, float value) { Remove(key); Data.floats[key] = value; Save(); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Data.strings.TryGetValue(key, out v) ? v : defaultValue; }
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) { int v; return Data.ints.TryGetValue(key, out v) ? v : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
-		public static float GetFloat(string key, float defaultValue) { float v; return Data.floats.TryGetValue(key, out v) ? v : defaultValue; }
 		public static bool HasKey(string key) { return Data.strings.ContainsKey(key) || Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key); }
 		public static void DeleteKey(string key) { Remove(key); Save(); }
 		public static void DeleteAll() { store = new Store(); Save(); }
@@ -123,12 +109,10 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public string text;
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 	}
 
 	public static class Resources
 	{
-		public static Object Load(string path) { return Load(path, typeof(TextAsset)); }
 		public static Object Load(string path, Type type)
 		{
 			if (type != typeof(TextAsset)) return null;
@@ -144,28 +128,19 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return true; } }
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
-		public static void LogError(object message, Object context) { LogError(message); }
-		public static void LogException(Exception e) { Engine.LogException(e); }
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void Break() { }
 	}
 
 	public enum KeyCode
 	{
-		None, Backspace, Tab, Return, Escape, Space,
+		Escape, Space,
 		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
 		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		UpArrow, DownArrow, RightArrow, LeftArrow, LeftShift, RightShift, LeftControl, RightControl,
-		Mouse0, Mouse1
+		UpArrow, DownArrow, RightArrow, LeftArrow, LeftShift, RightShift
 	}
 
 	public static class Input
@@ -176,20 +151,12 @@ namespace UnityEngine
 		internal static void Clear() { down.Clear(); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyDown(string key) { KeyCode k; return Enum.TryParse(key, true, out k) && down.Contains(k); }
-		public static bool GetKey(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return false; }
-		public static int touchCount { get { return 0; } }
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButton(int button) { return false; }
 	}
 
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
 		public static int seed { set { rng = new System.Random(value); } }
-		public static void InitState(int s) { seed = s; }
-		public static float value { get { return (float)rng.NextDouble(); } }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 	}
@@ -197,10 +164,6 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int width = 1280, height = 720;
-		public static float dpi = 320;
-		public static int sleepTimeout;
-		public static bool fullScreen = true;
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
 	}
 
 	public class YieldInstruction { }
@@ -210,12 +173,9 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; }
-		public bool allowSceneActivation = true;
-		public int priority;
 	}
 }

@@ -12,9 +12,6 @@ namespace UnityEngine.Events
 	{
 		List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
-		public int GetListenerCount() { return listeners.Count; }
 		public void Invoke()
 		{
 			foreach (UnityAction a in listeners.ToArray())
@@ -28,8 +25,6 @@ namespace UnityEngine.Events
 	public class UnityEvent<T0>
 	{
 		List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 		public void Invoke(T0 arg)
 		{
 			foreach (UnityAction<T0> a in listeners.ToArray())
@@ -48,20 +43,7 @@ namespace UnityEngine
 		bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera);
 	}
 
-	public class RectTransform : Transform
-	{
-		public Vector2 anchoredPosition, sizeDelta, anchorMin, anchorMax, pivot;
-	}
-
-	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-
-	public class Canvas : Behaviour
-	{
-		public RenderMode renderMode;
-		public Camera worldCamera;
-		public int sortingOrder;
-		public float planeDistance = 100;
-	}
+	public class Canvas : Behaviour { }
 }
 
 namespace UnityEngine.UI
@@ -73,8 +55,6 @@ namespace UnityEngine.UI
 	public class Graphic : UIBehaviour
 	{
 		public Color color = Color.white;
-		public Material material;
-		public bool raycastTarget = true;
 	}
 
 	public class MaskableGraphic : Graphic { }
@@ -82,39 +62,25 @@ namespace UnityEngine.UI
 	public class Text : MaskableGraphic
 	{
 		public string text = "";
-		public int fontSize = 14;
-		public FontStyle fontStyle;
-		public TextAnchor alignment;
-		public Font font;
 	}
 
 	public class Image : MaskableGraphic
 	{
-		public enum Type { Simple, Sliced, Tiled, Filled }
-		public Sprite sprite, overrideSprite;
+		public enum Type { Simple, Filled }
+		public Sprite sprite;
 		public float fillAmount = 1;
 		public Type type;
-		public bool preserveAspect;
 	}
-
-	public class RawImage : MaskableGraphic { public Texture texture; }
 
 	public class Selectable : UIBehaviour
 	{
 		public bool interactable = true;
-		public Graphic targetGraphic;
-		public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
 	}
 
 	public class Button : Selectable
 	{
 		public class ButtonClickedEvent : UnityEvent { }
 		public ButtonClickedEvent onClick = new ButtonClickedEvent();
-	}
-
-	public class Toggle : Selectable
-	{
-		public bool isOn;
 	}
 
 	public class Slider : Selectable
@@ -136,23 +102,18 @@ namespace UnityEngine.UI
 				onValueChanged.Invoke(v);
 			}
 		}
-		public float normalizedValue { get { return maxValue == minValue ? 0 : (value - minValue) / (maxValue - minValue); } set { this.value = minValue + value * (maxValue - minValue); } }
 	}
 
 	public class Scrollbar : Selectable
 	{
-		float sizeValue = 0.2f, current;
+		float sizeValue = 0.2f;
 		public float size { get { return sizeValue; } set { sizeValue = Mathf.Clamp01(value); } }
-		public float value { get { return current; } set { current = Mathf.Clamp01(value); } }
 	}
 
 	public class ScrollRect : UIBehaviour
 	{
-		public bool horizontal = true, vertical = true;
-		public RectTransform content;
 		public Vector2 normalizedPosition;
 		public float verticalNormalizedPosition { get { return normalizedPosition.y; } set { normalizedPosition.y = Mathf.Clamp01(value); } }
-		public float horizontalNormalizedPosition { get { return normalizedPosition.x; } set { normalizedPosition.x = Mathf.Clamp01(value); } }
 	}
 
 	public class GraphicRaycaster : UIBehaviour { }
@@ -160,7 +121,6 @@ namespace UnityEngine.UI
 	public class Shadow : UIBehaviour
 	{
 		public Color effectColor = new Color(0, 0, 0, 0.5f);
-		public Vector2 effectDistance = new Vector2(1, -1);
 	}
 	public class Outline : Shadow { }
 }

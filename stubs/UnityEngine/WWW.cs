@@ -7,14 +7,13 @@ using System.Net.Http;
 
 namespace UnityEngine
 {
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		public string url { get; private set; }
 		public string error { get; private set; }
 		public string text { get; private set; }
 		public bool isDone { get; private set; }
-		public float progress { get { return isDone ? 1 : 0; } }
 
 		public WWW(string url)
 		{
@@ -39,7 +38,6 @@ namespace UnityEngine
 			}
 			isDone = true;
 		}
-		public void Dispose() { }
 	}
 
 	public class WWWForm

@@ -22,8 +22,6 @@ namespace UnityEngine
 		static Dictionary<string, MethodInfo> methodCache = new Dictionary<string, MethodInfo>();
 		// Per-frame work of the plug-in stand-ins (tweens, path movers), run after LateUpdate.
 		internal static event Action LateFrame;
-		// Called for each exception thrown by a script, after it is logged.
-		public static int exceptionCount;
 		public static bool quitRequested;
 
 		class InvokeEntry { public MonoBehaviour target; public string method; public float due, repeat; }
@@ -36,7 +34,7 @@ namespace UnityEngine
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear();
 			pendingDestroy.Clear(); scenes.Clear();
 			pendingScene = null; pendingOperation = null; suspendAwake = 0;
-			LateFrame = null; exceptionCount = 0; quitRequested = false;
+			LateFrame = null; quitRequested = false;
 			Time.Reset(); Input.Clear(); Physics.Reset(); Animator.Reset(); AudioListener.Reset(); Social.Reset();
 			Application.loadedLevelName = ""; PlayerPrefs.Reload();
 		}
@@ -108,7 +106,7 @@ namespace UnityEngine
 
 		static void Sleep(GameObject go)
 		{
-			if (go.destroyed || !go.activeSelfFlag && go.transform.parentTransform != null && false) return;
+			if (go.destroyed) return;
 			foreach (Component c in go.components.ToArray())
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
@@ -198,7 +196,6 @@ namespace UnityEngine
 
 		public static void LogException(Exception e)
 		{
-			exceptionCount++;
 			string where = "";
 			if (e.StackTrace != null)
 				foreach (string line in e.StackTrace.Split('\n'))

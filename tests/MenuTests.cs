@@ -52,6 +52,8 @@ public class MenuTests
 			Assert.Contains("AZDescription/Best: \"55\"", az);
 			Assert.DoesNotContain("LADescription", az);
 			Assert.Contains("Canvas/MainMenu/PlayButton", s.Run("click LevelBackButton", "show"));
+			s.Run("click PlayButton", "click Level3", "click LevelPlayButton", "wait 0.1");
+			Assert.Equal("AZGamePlay", Application.loadedLevelName);
 		}
 	}
 

@@ -19,7 +19,7 @@ namespace UnityEngine
 		static string pendingScene;
 		static AsyncOperation pendingOperation;
 		static int suspendAwake;
-		static Dictionary<string, MethodInfo> methodCache = new Dictionary<string, MethodInfo>();
+		static Dictionary<(Type, string, int), MethodInfo> methodCache = new Dictionary<(Type, string, int), MethodInfo>();
 		// Per-frame work of the plug-in stand-ins (tweens, path movers), run after LateUpdate.
 		internal static event Action LateFrame;
 		public static bool quitRequested;
@@ -141,7 +141,7 @@ namespace UnityEngine
 
 		public static MethodInfo FindMethod(Type type, string name, int args = -1)
 		{
-			string key = type.FullName + ":" + name + ":" + args;
+			(Type, string, int) key = (type, name, args);
 			MethodInfo found;
 			if (methodCache.TryGetValue(key, out found)) return found;
 			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)

@@ -213,16 +213,16 @@ public class PlayerManager : MonoBehaviour
 		InvokeRepeating("DeadTurnCome", 1f, 25f);
 		InvokeRepeating("powerUpCreationMode", 1f, 10f);
 		starttime = Time.time;
-		// A loaded checkpoint goes on from what SaveGameDetails wrote, once.
-		if(gameManager.shouldRestoreGame)
+		// A loaded checkpoint goes on from what SaveGameDetails wrote, once; with nothing saved the run starts from zero.
+		if(gameManager.shouldRestoreGame && (string)gameManager.savedGameDetail["IsSavedData"] == "true")
 		{
-			gameManager.shouldRestoreGame = false;
 			score = float.Parse((string)gameManager.savedGameDetail["Score"]);
 			coinCount = int.Parse((string)gameManager.savedGameDetail["Coins"]);
 			speedMove = onRunSpeed = float.Parse((string)gameManager.savedGameDetail["GameSpeed"]);
 			ObstacleManager.Instance.staticObstaclePercentage = float.Parse((string)gameManager.savedGameDetail["StaticObstaclePercentage"]);
 			ObstacleManager.Instance.dynamicObstaclePercentage = float.Parse((string)gameManager.savedGameDetail["DynamicObstaclePercentage"]);
 		}
+		gameManager.shouldRestoreGame = false;
 	}
 	private float starttime;
 	private float fraction;

@@ -96,8 +96,10 @@ public class ScreenTests
 	[Fact]
 	public void ALoadedCheckpointGoesOnFromTheSavedRunOnce()
 	{
-		using (Session s = Run(3.5f, null, "PlayGC"))
+		using (Session s = Run(3.5f, null, "LoadCheckpointButton"))
 		{
+			Assert.DoesNotContain("Error", s.Output);
+			s.Run("click PauseButton", "click MainMenu", "click MainMenuYes", "wait 1", "click PlayGC", "wait 3.5");
 			Die(s);
 			s.Run("click CapsLowClose", "click LoseSaveCheckpoint", "click SavePointYes", "click LoseLoadCheckpoint", "wait 0.1");
 			Assert.Equal("GCGamePlay", Application.loadedLevelName);

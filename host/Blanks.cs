@@ -9,6 +9,9 @@ using UnityEngine;
 
 public static class Blanks
 {
+	/// <summary>Fields that the code tests for null, which a scene leaves empty where it holds nothing.</summary>
+	static readonly HashSet<string> optional = new HashSet<string> { "LABlocks.bridge_AZ" };
+
 	/// <summary>Fills the scripts of every object that is not in `before`.</summary>
 	public static void Fill(HashSet<GameObject> before)
 	{
@@ -21,7 +24,7 @@ public static class Blanks
 		for (Type t = script.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
-				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null || f.IsInitOnly || f.GetValue(script) != null) continue;
+				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null || f.IsInitOnly || f.GetValue(script) != null || optional.Contains(t.Name + "." + f.Name)) continue;
 				object blank = Blank(f.FieldType, f.Name, script.transform);
 				if (blank != null) f.SetValue(script, blank);
 			}

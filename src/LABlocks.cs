@@ -26,7 +26,13 @@ public class LABlocks : MonoBehaviour
             powerUps.transform.position = new Vector3(PowerSpawnPoint.position.x, PowerSpawnPoint.position.y, PowerSpawnPoint.position.z);
             powerUps.transform.rotation = PowerSpawnPoint.rotation;
             powerUps.SetActive(true);
-            StartCoroutine("EnableObstacles");
+            // GC and AZ place from the placer range of this block's piece.
+            pathName = gameObject.name;
+            if (level == 2)
+                selectPlacerForCanyn();
+            else if (level == 3)
+                selectPlacerForAmazon();
+            StartCoroutine(level == 2 || level == 3 ? "EnableObstaclesOnCanyn" : "EnableObstacles");
         }
     }
 

@@ -157,6 +157,21 @@ public class RunTests
 			Assert.True(RunUntil(s, () => Math.Abs(r.forward.x) > 0.99f && !Manager.isMoveLeftRight, 30, null, true));
 			Assert.False(TouchController.Instance.isInputsDisabled);
 		}
+		// GC's pieces place from their own placers (MainPiece 0-2, CanalBridgePiece 3-5), none on the bridge.
+		using (Session s = Level("PlayGC"))
+		{
+			var placed = new System.Collections.Generic.HashSet<string>();
+			RunUntil(s, () =>
+			{
+				foreach (LABlocks block in UnityEngine.Object.FindObjectsOfType<LABlocks>())
+					for (int slot = 0; slot < 2; slot++)
+						placed.Add(block.name + slot + ":" + ObstacleManager.Instance.obstaclePlacerArray.FindIndex(p => p.transform.position == block.ObstacleSpawnPoints[slot].position));
+				return false;
+			}, 40, null, true);
+			placed.RemoveWhere(p => p.EndsWith(":-1"));
+			Assert.Equal(new[] { "CanalBridgePiece0", "MainPiece0", "MainPiece1" }, placed.Select(p => p.Split(':')[0]).Distinct().OrderBy(p => p));
+			Assert.All(placed, p => Assert.Matches("^(MainPiece[01]:[012]|CanalBridgePiece0:[345])$", p));
+		}
 	}
 
 	[Fact]

@@ -386,6 +386,8 @@ public static partial class Scenes
 
 		// The placers that LABlocks moves to its spawn points; it picks among all but the last.
 		om.obstaclePlacerArray = new List<GameObject> { Placer("PlacerA"), Placer("PlacerB"), CapPlacer(), Placer("PlacerC") };
+		// GC and AZ index six: each piece picks from its own range (LABlocks' select methods).
+		if (level != 1) om.obstaclePlacerArray.AddRange(new[] { Placer("PlacerD"), Placer("PlacerE") });
 
 		// The start: the bank's street, then two straight blocks and the curve piece.
 		StartPiece(level);
@@ -560,7 +562,7 @@ public static partial class Scenes
 		placer.level = level;
 		placer.totalpowerSpawn = Several(6, i => Point("PowerPoint" + i, blocks.powerUps.transform, new Vector3(0, 1, 10 * i)));
 		if (level == 1) People(go.transform);
-		else if (level == 2 && name == "CanalBridgePiece") Bridge(go.transform);
+		else if (level == 2 && name == "CanalBridgePiece") blocks.bridge_AZ = Bridge(go.transform);
 		else if (level == 2) Rocks(go.transform);
 		else Amazon(go.transform, name == "Amazon_A_Mdl");
 		return go;
@@ -580,7 +582,7 @@ public static partial class Scenes
 
 	/// <summary>GC's bridge: BridgeFalling's ray meets the runner's StartFalling and drops one lane,
 	/// whose fall collider (FallDown) kills a runner who lands on it.</summary>
-	static void Bridge(Transform block)
+	static GameObject Bridge(Transform block)
 	{
 		BridgeFalling bridge = Make("Bridge", block, typeof(AudioSource), typeof(Animator)).AddComponent<BridgeFalling>();
 		bridge.bridgeAnim = bridge.GetComponent<Animator>();
@@ -589,6 +591,7 @@ public static partial class Scenes
 		bridge.bridgeFallingSound = Clip("BridgeFalling", 2);
 		int[] lanes = { 1, -1, 0 };
 		bridge.fallColliders = Several(3, i => BoxObject("Fall" + i, bridge.transform, new Vector3(lanes[i] * Lane, 0.05f, 60), new Vector3(3.4f, 0.1f, 20), false, GroundLayer, "FallDown"));
+		return bridge.gameObject;
 	}
 
 	/// <summary>GC's rocks by the road: RockFalling plays a fall when StartFalling passes under its ray.</summary>

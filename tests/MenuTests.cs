@@ -105,8 +105,9 @@ public class MenuTests
 			Assert.Contains("NotEnoughCaps/Message", low);
 			Assert.Contains("Canvas/Store/CapsAndGems/BuyMugOfCaps", s.Run("click GetCaps", "show"));
 			Player["Coins"] = "6000";
-			string bought = s.Run("click StoreBack", "click Character2", "click BuyCharacter", "show");
+			string bought = s.Run("click StoreBack", "click CharactersButton", "click Character2", "click BuyCharacter", "show");
 			Assert.Contains("CharacterShop/Caps: \"1000\"", bought);
+			Assert.Contains("Canvas/MainMenu/Caps: \"1000\"", s.Run("click CharacterShopClose", "show"));
 			IDictionary characters = (IDictionary)Player["Characters"];
 			Assert.Equal("False", ((IDictionary)characters["Character2"])["IsLocked"]);
 			Assert.Equal("1", Player["CharacterSelectedMesh"]);

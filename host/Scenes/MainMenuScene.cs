@@ -63,7 +63,7 @@ public static partial class Scenes
 		LoadingUIManager loading = Make("Loading", canvas).AddComponent<LoadingUIManager>();
 		SettingsUIManager settings = Make("Settings", canvas).AddComponent<SettingsUIManager>();
 		GameObject achievements = Make("Achievements", canvas);
-		CharacterSelection shop = Make("CharacterShop", main.transform).AddComponent<CharacterSelection>();
+		CharacterSelection shop = Make("CharacterShop", canvas).AddComponent<CharacterSelection>();
 		menu.storeScreen = Store(canvas, main, menu).gameObject;
 		menu.settings = settings.gameObject;
 		menu.leaderboardScreen = achievements;
@@ -77,7 +77,7 @@ public static partial class Scenes
 		MenuButton("SettingsButton", main.transform, menu.SettingsButtonClicked);
 		MenuButton("LeaderboardsButton", main.transform, menu.LeaderBoardsButtonClicked);
 		MenuButton("LoadCheckpointButton", main.transform, menu.LoadCheckPointClicked);
-		MenuButton("CharactersButton", main.transform, Activate(shop.gameObject, true));
+		MenuButton("CharactersButton", main.transform, Activate(shop.gameObject, true), Activate(main, false));
 		MainMenu direct = Make("QuickPlay", main.transform).AddComponent<MainMenu>();
 		MenuButton("PlayLA", direct.transform, direct.LA);
 		MenuButton("PlayGC", direct.transform, direct.GC);
@@ -153,7 +153,7 @@ public static partial class Scenes
 		tournament.gameObject.SetActive(false);
 
 		Settings(settings, main);
-		CharacterShop(shop);
+		CharacterShop(shop, main);
 	}
 
 	/// <summary>A menu character with its idle animations, which pick the next idle at random.</summary>
@@ -229,7 +229,9 @@ public static partial class Scenes
 		settings.gameObject.AddComponent<TittleToggler>().DeactivateObjects = new List<GameObject> { main.transform.Find("Title").gameObject };
 	}
 
-	static void CharacterShop(CharacterSelection shop)
+	/// <summary>The character shop, a screen over the menu as the store is: the menu shows again (and reads
+	/// its caps) when the shop closes or its caps link's store goes back.</summary>
+	static void CharacterShop(CharacterSelection shop, GameObject main)
 	{
 		Transform t = shop.transform;
 		shop.coins = Label("Caps", t);
@@ -241,11 +243,11 @@ public static partial class Scenes
 			int index = i;
 			MenuButton("Character" + i, t, () => shop.CharacterSelecting(index));
 		}
-		MenuButton("CharacterShopClose", t, Activate(shop.gameObject, false));
+		MenuButton("CharacterShopClose", t, Activate(shop.gameObject, false), Activate(main, true));
 		shop.buyButtonPopUp = Make("NotEnoughCaps", t);
 		Label("Message", shop.buyButtonPopUp.transform, "NOT ENOUGH CAPS");
 		MenuButton("NotEnoughCapsClose", shop.buyButtonPopUp.transform, shop.ClosePopUp);
-		MenuButton("GetCaps", shop.buyButtonPopUp.transform, shop.ClosePopUp, shop.LinkToStore);
+		MenuButton("GetCaps", shop.buyButtonPopUp.transform, shop.ClosePopUp, shop.LinkToStore, Activate(shop.gameObject, false));
 		shop.buyButtonPopUp.SetActive(false);
 		shop.gameObject.SetActive(false);
 	}

@@ -160,15 +160,16 @@ public class GameplayUIManager : MonoBehaviour
 
 		// This local shadows the oldDate field, which is never assigned here.
 		DateTime oldDate = DateTime.Parse (systemTimeToString);
-		TimeSpan timeSpanDifference = currentDate - oldDate;
+		TimeSpan timeSpanDifference = currentDate.Date - oldDate.Date;
 		IDictionary achievementCheck = (IDictionary)gameManager.playerDetailsDict ["DailyAchievementCheck"];
 		dayCount = int.Parse (achievementCheck ["DayCount"].ToString ());
 		if (Singleton.Instance.fifteenDaysCompleted) {
-			// The gap is measured in TotalMinutes, so a session between 24 and 48 minutes after
-			// OldDate extends the streak. Any other gap resets dayCount to 0.
-			if (timeSpanDifference.TotalMinutes >= 24 && timeSpanDifference.TotalMinutes <= 48) {
+			// The gap is measured in calendar days from OldDate, which each counted day moves on:
+			// a session on the next day extends the streak, a later one resets dayCount to 0.
+			if (timeSpanDifference.Days == 1) {
 				
 				dayCount++;
+				gameManager.playerDetailsDict ["OldDate"] = currentDate.ToString ();
 				Debug.Log ("dayCount " + dayCount);
 				// Each milestone (5, 10, 15) is awarded only while its Achievements flag is still
 				// 0, then the flag is set to 1. Passing the same count again shows nothing.
@@ -221,8 +222,9 @@ public class GameplayUIManager : MonoBehaviour
 					// later enables skip the streak logic entirely.
 					Singleton.Instance.fifteenDaysCompleted = false;
 				}
-			} else {
+			} else if (timeSpanDifference.Days > 1) {
 				dayCount = 0;
+				gameManager.playerDetailsDict ["OldDate"] = currentDate.ToString ();
 			}
 		}
 		// Saved on every enable, even when nothing changed, and this save also persists the

@@ -324,7 +324,7 @@ public class RunTests
 		using (Session s = Tutorial(7, () =>
 		{
 			Player["Coins"] = "9990";
-			Player["OldDate"] = DateTime.Now.AddMinutes(-30).ToString();
+			Player["OldDate"] = DateTime.Now.AddDays(-1).ToString();
 			Player["OpenedAppForFirstTime"] = "2";
 			((IDictionary)Player["DailyAchievementCheck"])["DayCount"] = "4";
 		}))
@@ -332,6 +332,7 @@ public class RunTests
 			Assert.Contains("Social: achievement Dedicated at 100%", s.Output);
 			Assert.Contains("\"DayCount\":\"5\"", PlayerPrefs.GetString("PlayerGameDetails"));
 			Assert.Contains("\"FiveDays\":\"1\"", PlayerPrefs.GetString("PlayerGameDetails"));
+			Assert.Equal(DateTime.Today, DateTime.Parse((string)Player["OldDate"]).Date);
 			Assert.Contains("GameplayUI/Multiplier: \"2X\"", s.Run("show"));
 			string shown = s.Run("click TutorialOK", "wait 6.5", "show");
 			Assert.Contains("Collector!! Collected 10000 caps", shown);

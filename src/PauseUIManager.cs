@@ -16,7 +16,7 @@ public class PauseUIManager : MonoBehaviour
 	public GameObject restartButton;
 
 	private int playerCurrentCoinCount;
-	private int saveCheckpointsCoins;
+	private int saveCheckpointsCoins = 500;
 
 	public GameObject coinsLowPopUp;
 	public Text saveCheckpointsCoinsText;
@@ -126,7 +126,7 @@ public class PauseUIManager : MonoBehaviour
 	
 	public void SaveCheckpointButtonClicked()
 	{
-		// saveCheckpointsCoins is never assigned here, so it stays 0 and this check always passes.
+		// A player with fewer coins than the checkpoint costs gets the low-coins pop-up instead.
 		if(playerCurrentCoinCount < saveCheckpointsCoins)
 		{
 			coinsLowPopUp.SetActive(true);

@@ -26,7 +26,7 @@ public class PlayerLoseUIManager : MonoBehaviour
 	public Text playerTotalScoreText;
 	private int highscoreOfLA,highscoreOfGC;
 	private int reviveNPlayCoins;
-	private int saveCheckPointCoins;
+	private int saveCheckPointCoins = 500;
 
 	private float accuracy;
 
@@ -266,7 +266,15 @@ public class PlayerLoseUIManager : MonoBehaviour
 
 	public void SaveCheckpointButtonClicked()
 	{
-		saveCheckpointPopUpBg.SetActive(true);
+		// The save pop-up takes the checkpoint's coins, so a player with fewer gets the low-coins pop-up.
+		if(playerCurrentCoinCount < saveCheckPointCoins)
+		{
+			coinsLowPopUp.SetActive(true);
+		}
+		else
+		{
+			saveCheckpointPopUpBg.SetActive(true);
+		}
 	}
 
 	public void SaveCheckpointYesButtonClicked()

@@ -10,7 +10,7 @@ public class SavePointUIManager : MonoBehaviour
 	
 	//PlayerDetails 
 	int playerCurrentCoinCount =0;
-	int saveCheckpointsCoins =0;
+	int saveCheckpointsCoins =500;
 
 	//Save chekcpoint ui 
 	public GameObject glowImage;
@@ -69,8 +69,7 @@ public class SavePointUIManager : MonoBehaviour
 
 	public void UpdateCoinsInDict()
 	{
-		// saveCheckpointsCoins is never assigned here, so it stays 0 and the count is unchanged
-		// unless it is set elsewhere.
+		// The checkpoint costs the same coins as the pause screen's.
 		playerCurrentCoinCount -= saveCheckpointsCoins;
 		Singleton.Instance.playerDetailsDict["Coins"] = playerCurrentCoinCount.ToString();
 		string jsonString = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);

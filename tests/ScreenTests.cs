@@ -76,18 +76,24 @@ public class ScreenTests
 	[Fact]
 	public void TheSavePopUpsOfThePauseAndTheLoseScreenSaveTheRun()
 	{
-		using (Session s = Run(3.5f))
+		using (Session s = Run(3.5f, () => Player["Coins"] = "900"))
 		{
-			Assert.Contains("SaveCheckpointPopUp/SaveCheckpointYes", s.Run("click PauseButton", "click SaveCheckpoint", "show"));
+			string popUp = s.Run("click PauseButton", "click SaveCheckpoint", "show");
+			Assert.Contains("SaveCheckpointPopUp/SaveCheckpointYes", popUp);
+			Assert.Contains("SaveCheckpointPopUp/Cost: \"500 Coins", popUp);
 			Assert.DoesNotContain("SaveCheckpointPopUp", s.Run("click SaveCheckpointNo", "wait 0.6", "show"));
 			Assert.Equal("null", Saved["CurrentLevel"]);
 			s.Run("click SaveCheckpoint", "click SaveCheckpointYes", "wait 0.6");
 			Assert.Contains("\"CurrentLevel\":\"Boozeguru_Game\"", PlayerPrefs.GetString("SavedGameDetails"));
 			Assert.Equal(Score, Saved["Score"]);
+			Assert.Equal("400", Player["Coins"]);
+			Assert.DoesNotContain("SaveCheckpointPopUp", s.Run("click SaveCheckpoint", "show"));
+			Player["Coins"] = "1000";
 			s.Run("click Resume", "wait 3.5");
 			Die(s);
 			Assert.Contains("SavePointPopUp/SavePointYes", s.Run("click CapsLowClose", "click LoseSaveCheckpoint", "show"));
 			Assert.DoesNotContain("SavePointPopUp", s.Run("click SavePointYes", "show"));
+			Assert.Equal((500 + Manager.coinCount).ToString(), Player["Coins"]);
 			Assert.Equal(Score, Saved["Score"]);
 			Assert.Contains("\"Score\":\"" + Score + "\"", PlayerPrefs.GetString("SavedGameDetails"));
 		}
@@ -96,7 +102,7 @@ public class ScreenTests
 	[Fact]
 	public void ALoadedCheckpointGoesOnFromTheSavedRunOnce()
 	{
-		using (Session s = Run(3.5f, null, "LoadCheckpointButton"))
+		using (Session s = Run(3.5f, () => Player["Coins"] = "500", "LoadCheckpointButton"))
 		{
 			Assert.DoesNotContain("Error", s.Output);
 			s.Run("click PauseButton", "click MainMenu", "click MainMenuYes", "wait 1", "click PlayGC", "wait 3.5");
@@ -214,7 +220,7 @@ public class ScreenTests
 	[Fact]
 	public void TheQuitDialogClosesSavesThroughThePauseScreenAndQuits()
 	{
-		using (Session s = Run(3.5f))
+		using (Session s = Run(3.5f, () => Player["Coins"] = "500"))
 		{
 			string shown = s.Run("click PauseButton", "click Quit", "show");
 			Assert.Contains("QuitScreen/QuitYes", shown);

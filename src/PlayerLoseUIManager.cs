@@ -318,6 +318,7 @@ public class PlayerLoseUIManager : MonoBehaviour
 		playerTime = int.Parse((string)Singleton.Instance.playerDetailsDict["Time"]);
 		playerTimeText.text = "Time : " + playerTime.ToString();
 		playerCapsCollectedText.text = GameplayUIManager.Instance.coins.ToString ();
+		playerGemsCollected = int.Parse((string)Singleton.Instance.playerDetailsDict["GemsCollected"]);
 		playerGemsCollectedText.text = playerGemsCollected.ToString();
 		playerBonusScore = int.Parse((string)Singleton.Instance.playerDetailsDict["BonusScore"]);
 		playerBonusScoreText.text = "Bonus Score : " + playerBonusScore.ToString();
@@ -329,7 +330,7 @@ public class PlayerLoseUIManager : MonoBehaviour
 	{
 		gameManager.playerDetailsDict["Distance"] = playerDistance.ToString();
 		gameManager.playerDetailsDict["Time"] = playerTime.ToString();
-		gameManager.playerDetailsDict["Coins"] = playerCapsCollected.ToString();
+		gameManager.playerDetailsDict["Coins"] = playerCurrentCoinCount.ToString();
 		gameManager.playerDetailsDict["GemsCollected"] = playerGemsCollected.ToString();
 		gameManager.playerDetailsDict["BonusScore"] = playerBonusScore.ToString();
 		gameManager.playerDetailsDict["TotalScore"] = playerTotalScore.ToString();

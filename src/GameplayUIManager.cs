@@ -717,10 +717,11 @@ public class GameplayUIManager : MonoBehaviour
 
 	public void RateUsClicked ()
 	{
-		// The helper is handed the callback name and this object. The popup closes and the game
-		// pauses before the result arrives.
+		// The helper is handed the callback name and this object. The popup closes, lifts the time
+		// freeze it set, and the game pauses before the result arrives.
 		StartCoroutine (BZSingletonClass.Instance.CallCheckInternetConnection ("OnClickRateUsClicked", gameObject));
 		rateUsPopUp.SetActive (false);
+		Time.timeScale = 1.0f;
 		PauseButtonClicked ();
 	}
 

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class RateUsController : MonoBehaviour {
 
+	bool pausedHere;
+
 	void OnEnable()
 	{
 		// Pauses only when the game is running, so an existing pause is not paused again.
@@ -9,14 +11,16 @@ public class RateUsController : MonoBehaviour {
 		{
 			PlayerManager.Instance.Pause(true);
 			Time.timeScale = 0;
+			pausedHere = true;
 		}
 	}
 	
 	public void OnDisable()
 	{
 		
-		// Resumes whenever timeScale is 0 on disable, including a pause this object did not start.
-		if(Time.timeScale ==0 ) {
+		// Resumes only the pause that this object started.
+		if(pausedHere) {
+			pausedHere = false;
 			Time.timeScale = 1;
 			PlayerManager.Instance.Resume ();
 			

@@ -129,9 +129,12 @@ public class PlayerWinUIManager : MonoBehaviour {
 		for(int i = 0; i < buttons.Length; ++i)
 		{
 			buttons[i].SetActive(true);
-			// The buttons appear 0.2 scaled seconds apart; if timeScale is 0, only the first one
-			// appears.
-			yield return new WaitForSeconds(0.2f);
+			// The buttons appear 0.2 real seconds apart, so they all appear while timeScale is 0.
+			float nextButtonTime = Time.realtimeSinceStartup + 0.2f;
+			while (Time.realtimeSinceStartup < nextButtonTime)
+			{
+				yield return 0;
+			}
 		}
 	}
 
@@ -212,6 +215,8 @@ public class PlayerWinUIManager : MonoBehaviour {
 			yield return 0;
 		}
 		Debug.Log ("Next Level Button Clicked");
+		PlayerManager.Instance.Pause(false);
+		Time.timeScale = 1;
 		string currentScene = Application.loadedLevelName;
 		// Levels cycle main, then GC, then AZ, then back to main; any other scene loads nothing.
 		if (currentScene == "Boozeguru_Game")

@@ -616,9 +616,7 @@ public class GameplayUIManager : MonoBehaviour
 			if (Singleton.Instance.isTutorialBadPowerUpTequila && !PlayerManager.Instance.isDead) {
 				tutorialImage.SetActive (true);
 				tutorialText.text = "TEQUILA SHOT <color=red>SPINS</color> YOU,\n BUT ALSO <color=green>DOUBLES</color> THE CAP COUNT!!";
-				// Clears isTutorialBadPowerUp again, not isTutorialBadPowerUpTequila, so the
-				// tequila flag stays armed.
-				Singleton.Instance.isTutorialBadPowerUp = false;
+				Singleton.Instance.isTutorialBadPowerUpTequila = false;
 				StartCoroutine ("TutorialCapCollectCall");
 			}
 		}

@@ -18,7 +18,7 @@ public class HUDFPS : MonoBehaviour {
 		timeleft -= Time.deltaTime;
 		// Adds this frame's rate scaled by timeScale, so a slowed game reads lower and a paused
 		// one adds 0.
-		accum += Time.timeScale/Time.deltaTime;
+		accum += Time.deltaTime > 0 ? Time.timeScale/Time.deltaTime : 0;
 		++frames;
 		if( timeleft <= 0.0 )
 		{

@@ -304,7 +304,7 @@ public class SettingsUIManager : MonoBehaviour
 
 	}
 
-	//update the tutorial status on back button click
+	//update the tutorial status on back or close button click
 	void UpdateTutorialStatus()
 	{
 
@@ -321,6 +321,7 @@ public class SettingsUIManager : MonoBehaviour
 
 	public void CloseButtonClicked()
 	{
+		UpdateTutorialStatus();
 		if(Application.loadedLevelName == "MainMenu")
 		{
 			MainMenuUIManager.Instance.settings.SetActive(false);
@@ -333,8 +334,7 @@ public class SettingsUIManager : MonoBehaviour
 
 	public void BackButtonClicked()
 	{
-		// Saves the tutorial choice before leaving, so closing by any other path does not store
-		// it.
+		// Saves the tutorial choice before leaving, as the close button does.
 		UpdateTutorialStatus();
 		
 		mainMenu.SetActive (true);

@@ -38,6 +38,7 @@ public class BZSingletonClass :Singleton<BZSingletonClass>{
 		{
 			internetConnection = false;	
 		}
+		googleCheck.Dispose();
 		Debug.LogError("check internet connection....."+internetConnection);
 		if(internetConnection)
 		{

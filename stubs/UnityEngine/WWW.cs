@@ -7,7 +7,7 @@ using System.Net.Http;
 
 namespace UnityEngine
 {
-	public class WWW
+	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		public string url { get; private set; }
@@ -38,6 +38,8 @@ namespace UnityEngine
 			}
 			isDone = true;
 		}
+
+		public void Dispose() { }
 	}
 
 	public class WWWForm

@@ -18,7 +18,7 @@ public class BigObstaclePlacing : MonoBehaviour {
             int randomIndex = Random.Range (0, bigObstacles.Count);
             Debug.Log ("spawnPoint[randomSpawn]0-->>" +spawnPoint [randomSpawn]);
             // i-- repeats the random draw until a free spawn and an inactive obstacle both come
-            // up. spawnPoint counts are never cleared here, so each spawn is used at most once.
+            // up. OnDisable clears the spawnPoint counts, so each enable finds every spawn free.
             if (spawnPoint [randomSpawn] == 0) {
                 if (!bigObstacles [randomIndex].activeSelf) {
                     bigObstacles [randomIndex].transform.position = spawns [randomSpawn].position;
@@ -36,10 +36,11 @@ public class BigObstaclePlacing : MonoBehaviour {
     }
 
     /// <summary>
-    /// Hides every big obstacle so the next enable finds them inactive.
+    /// Hides every big obstacle and frees every spawn, so the next enable finds them unused.
     /// </summary>
     void OnDisable()
     {
+        spawnPoint = new int[3];
         foreach(GameObject bigOb in bigObstacles){
             bigOb.SetActive (false);
         }

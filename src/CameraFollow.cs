@@ -22,10 +22,7 @@ public class CameraFollow : MonoBehaviour {
 		{
 			if(target.position.z>=0)
 			{
-				// Starts a new shake coroutine every frame while z is at least 0, so the follow
-				// block below is skipped while shaking.
-				ActiveShake();
-				
+				// A shake started by ActiveShake holds the follow below until it ends.
 				if(!shake)
 				{
 					// Frame-rate-scaled easing; z instead uses speedMove straight as the lerp

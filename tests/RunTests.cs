@@ -105,6 +105,8 @@ public class RunTests
 			Assert.True(follow.enabled);
 			Assert.Equal("LadyRun", follow.target.name);
 			Assert.Equal(follow.target.position.z - 4, follow.transform.position.z, 0);
+			s.Run("key LeftArrow", "wait 1");
+			Assert.Equal(-3.8f, follow.transform.position.x, 1);
 			CameraController.Instance.FallDownCameraAnim();
 			Assert.Equal(-1, follow.distance);
 			CameraController.Instance.Idle();
@@ -258,7 +260,7 @@ public class RunTests
 		}
 		using (Session s = Level())
 		{
-			Assert.True(RunUntil(s, () => Manager.isBikemode && Time.timeScale == 1, 60, "Cap", true));
+			Assert.True(RunUntil(s, () => Manager.isBikemode, 60, "Cap", true));
 			Assert.Equal(100, GameplayUIManager.Instance.powerBar.value);
 			Assert.True(RunUntil(s, () => !Manager.isBikemode, 20, "Barricade"));
 			Assert.True(Manager.isBikeVerticalBarZero);

@@ -811,8 +811,9 @@ public class PlayerManager : MonoBehaviour
 			// restart.
 			gameManager.playerDetailsDict["TournamentStarted"] = true;
 		}
-		// Overwrites HighScore with this run's score, whether or not it is higher.
-		gameManager.playerDetailsDict["HighScore"] = ((int)System.Math.Ceiling (score)).ToString();
+		// Raises HighScore to this run's score only when the run beat it.
+		if(((int)System.Math.Ceiling (score)) > int.Parse((string)gameManager.playerDetailsDict["HighScore"]))
+			gameManager.playerDetailsDict["HighScore"] = ((int)System.Math.Ceiling (score)).ToString();
 		
 		string playerDetailsString = Json.Serialize(gameManager.playerDetailsDict);
 		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,playerDetailsString);

@@ -76,7 +76,7 @@ public class ScreenTests
 	[Fact]
 	public void TheSavePopUpsOfThePauseAndTheLoseScreenSaveTheRun()
 	{
-		using (Session s = Run(3.5f))
+		using (Session s = Run(3.5f, () => Player["HighScore"] = "99999"))
 		{
 			Assert.Contains("SaveCheckpointPopUp/SaveCheckpointYes", s.Run("click PauseButton", "click SaveCheckpoint", "show"));
 			Assert.DoesNotContain("SaveCheckpointPopUp", s.Run("click SaveCheckpointNo", "wait 0.6", "show"));
@@ -84,6 +84,7 @@ public class ScreenTests
 			s.Run("click SaveCheckpoint", "click SaveCheckpointYes", "wait 0.6");
 			Assert.Contains("\"CurrentLevel\":\"Boozeguru_Game\"", PlayerPrefs.GetString("SavedGameDetails"));
 			Assert.Equal(Score, Saved["Score"]);
+			Assert.Contains("\"HighScore\":\"99999\"", PlayerPrefs.GetString("PlayerGameDetails"));
 			s.Run("click Resume", "wait 3.5");
 			Die(s);
 			Assert.Contains("SavePointPopUp/SavePointYes", s.Run("click CapsLowClose", "click LoseSaveCheckpoint", "show"));

@@ -343,10 +343,10 @@ public class PlayerControllerMove : CharacterMainClass
             // CharacterController reaches the obstacle.
             if (animalRayPoint != null && Physics.Raycast(animalRayPoint.position, animalRayPoint.forward, out hit, 5f, layerMask) && hit.collider.gameObject.tag == "FrontDieObstacles")
             {
-                if (isInvisibleMode)
+                if (isInvisibleMode || BikeToManColiderControlMode)
                 {
-                    // While the shield is on, the obstacle seen ahead is told to ignore the
-                    // player's collider, so the later contact passes through.
+                    // While the shield or the dismount grace period is on, the obstacle seen ahead
+                    // is told to ignore the player's collider, so the later contact passes through.
                     Physics.IgnoreCollision(hit.collider, transform.collider);
 
                 }

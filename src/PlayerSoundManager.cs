@@ -546,6 +546,7 @@ public class PlayerSoundManager : MonoBehaviour
 	public void PlayBikeRidingSound()
 	{
 		audio.clip = bikeRideSound;
+		audio.loop=true;
 		audio.Play();
 	}
 

@@ -39,6 +39,7 @@ public class HiResScreenShots : MonoBehaviour {
 			RenderTexture.active = null;
 			Destroy(rt);
 			byte[] bytes = screenShot.EncodeToPNG();
+			Destroy(screenShot);
 			string filename = ScreenShotName(resWidth, resHeight);
 			// Writes into Application.dataPath; the timestamp is only to the second, so two shots
 			// in one second share a name.

@@ -110,8 +110,8 @@ public class VehicleMovement : ObstacleMainClass
 		}
 	}
 	/// <summary>
-	/// Zeroing both speeds keeps MoveVehicle from moving the vehicle even if the trigger latches
-	/// later.
+	/// animalDied keeps MoveVehicle from moving the vehicle even if the trigger latches later;
+	/// maxMovementSpeed is kept for the next use of the pooled object.
 	/// </summary>
 	public void isAnimalDead()
 	{
@@ -119,7 +119,6 @@ public class VehicleMovement : ObstacleMainClass
 		animalDied=true;
 		shouldStartSlowMovement=false;
 		shouldStartMovement=false;
-		maxMovementSpeed =0f;
 		movementSpeed =0f;
 		StartCoroutine("waitForAnimalDie");
 		audio.Stop();
@@ -146,7 +145,7 @@ public class VehicleMovement : ObstacleMainClass
 	
 	void MoveVehicle()
 	{
-		if(shouldStartMovement)
+		if(shouldStartMovement && !animalDied)
 		{
 			// Speed grows by 0.8 per frame, so the ramp depends on frame rate: max 20 is reached
 			// after 25 frames, and 19.5 becomes 20.3, up to 0.8 over max.

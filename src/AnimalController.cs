@@ -15,10 +15,10 @@ public class AnimalController : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Collision.collider names the other body, but this test reads this object's own collider.
+	/// Collision.collider names the other body: the runner plays the attack.
 	/// </summary>
 	void OnCollisionEnter(Collision collision) {
-		if(collider.name == "RonnieRun")
+		if(collision.collider.name == "RonnieRun")
 		{
 		animation.Play ("Attack");
 		}

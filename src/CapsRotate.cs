@@ -13,8 +13,9 @@ public class CapsRotate : MonoBehaviour
     {
         while (true)
         {
-            // Starts another 90-degree y tween every frame until the object is disabled.
-            iTween.RotateBy(gameObject, iTween.Hash("y", 90f, "looptype", "linear", "speed", 20f));
+            // Asks for the looping y tween every frame until the object is disabled; iTween drops
+            // a call identical to the tween already running.
+            iTween.RotateBy(gameObject, iTween.Hash("y", 90f, "looptype", "loop", "speed", 20f));
             yield return 0;
         }
     }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Adds a looping z-axis ping-pong rotation while idle, and short tilts, dips and lifts on the WASD
-/// keys; each move calls iTween.Stop first so tweens never stack.
+/// keys; each move stops this camera's tweens first so they never stack.
 /// </summary>
 public class CameraWobble : MonoBehaviour {
 
@@ -47,7 +47,7 @@ public class CameraWobble : MonoBehaviour {
 
 	void SideJumpright(){
 		wobbling = false;
-		iTween.Stop ();
+		iTween.Stop (gameObject);
 		// Tilt one way, then after 0.1 s tilt back by the same amount, so the net roll is zero.
 		iTween.RotateBy(gameObject, iTween.Hash("z", -_shakeAmount, "easetype", "easeInExpo",  "speed", _speed));
 		iTween.RotateBy(gameObject, iTween.Hash("z", _shakeAmount, "easetype", "easeInExpo", "delay", 0.1f, "speed", _speed));
@@ -56,7 +56,7 @@ public class CameraWobble : MonoBehaviour {
 
 	void SideJumpleft(){
 		wobbling = false;
-		iTween.Stop ();
+		iTween.Stop (gameObject);
 		iTween.RotateBy(gameObject, iTween.Hash("z", _shakeAmount, "easetype", "easeInExpo", "speed", _speed));
 		iTween.RotateBy(gameObject, iTween.Hash("z", -_shakeAmount, "easetype", "easeInExpo", "delay", 0.1f, "speed", _speed));
 		wobbling = true;
@@ -64,7 +64,7 @@ public class CameraWobble : MonoBehaviour {
 
 	void slidingCam(){
 		wobbling = false;
-		iTween.Stop ();
+		iTween.Stop (gameObject);
 		// Dip by 3 units, then rise 3 after 1.2 s; both moves are the same size so the camera ends
 		// where it began.
 		iTween.MoveBy(gameObject, iTween.Hash("y", -3f, "easetype", "easeInSine", "looptype", "none", "time", 1f, "speed", 10f));
@@ -77,7 +77,7 @@ public class CameraWobble : MonoBehaviour {
 
 	void jumpCam(){
 		wobbling = false;
-		iTween.Stop ();
+		iTween.Stop (gameObject);
 		iTween.MoveBy(gameObject, iTween.Hash("y", 1f, "easetype", "easeInSine", "looptype", "none", "time", 1f, "speed", 10f));
 		iTween.MoveBy (gameObject, iTween.Hash("y", -1f, "easetype", "easeOutSine", "looptype", "none", "delay", 1f, "speed", 10f));
 		temp.localPosition = _pos;

@@ -40,6 +40,8 @@ public static class iTween
 
 	/// <summary>Stops every tween, without oncomplete.</summary>
 	public static void Stop() { tweens.Clear(); }
+	/// <summary>Stops the tweens of one object, without oncomplete.</summary>
+	public static void Stop(GameObject target) { tweens.RemoveAll(t => t.target == target); }
 
 	static void Add(GameObject target, Kind kind, Hashtable args)
 	{

@@ -50,9 +50,8 @@ public class CapPlacerScript : MonoBehaviour {
 				if(go)	
 				{
 					go.transform.position = trs.position;
-					// Faces the cap opposite to this piece's yaw. trs.rotation.x and .z are
-					// quaternion parts, not angles.
-					go.transform.rotation = Quaternion.Euler(trs.rotation.x, this.transform.localEulerAngles.y + 180,trs.rotation.z);
+					// Faces the cap opposite to this piece's yaw, keeping the point's x and z tilt.
+					go.transform.rotation = Quaternion.Euler(trs.eulerAngles.x, this.transform.localEulerAngles.y + 180,trs.eulerAngles.z);
 					go.SetActive(true);
 				}
 			}

@@ -27,7 +27,7 @@ public class GameBeginning : MonoBehaviour {
 				GameObject obsName = null;
 				obsName = Instantiate(obj) as GameObject;
 				obsName.transform.position = transform.position;
-				obsName.transform.rotation = Quaternion.Euler(transform.rotation.x, this.transform.localEulerAngles.y + 180f, transform.rotation.z);
+				obsName.transform.rotation = Quaternion.Euler(transform.eulerAngles.x, this.transform.localEulerAngles.y + 180f, transform.eulerAngles.z);
 				obsName.SetActive(true);
 			} 
 		}

@@ -130,9 +130,8 @@ public class ObstaclePlacer : MonoBehaviour
 			if (generatedObstacle) 
 			{				
 				generatedObstacle.transform.position = selectedPoint.position;
-				// selectedPoint.rotation.x and .z are quaternion components, not angles; yaw faces
-				// the obstacle back along the segment.
-				generatedObstacle.transform.rotation = Quaternion.Euler (selectedPoint.rotation.x, this.transform.localEulerAngles.y + 180, selectedPoint.rotation.z);
+				// The point's pitch and roll are kept; yaw faces the obstacle back along the segment.
+				generatedObstacle.transform.rotation = Quaternion.Euler (selectedPoint.eulerAngles.x, this.transform.localEulerAngles.y + 180, selectedPoint.eulerAngles.z);
 				generatedObstacle.SetActive (true);			
 			}
 		}

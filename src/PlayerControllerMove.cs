@@ -186,7 +186,7 @@ public class PlayerControllerMove : CharacterMainClass
 		    // jumping or sliding.
 		    if (characterController.velocity.magnitude > 0.3f &&currentState!=CharacterState.Jumping && currentState!=CharacterState.Sliding &&!PlayerManager.Instance.isDead&&!PlayerManager.Instance.isBikemode)
 			   {
-				GetComponent<AudioSource>().PlayOneShot(footStepSound[UnityEngine.Random.Range(0,footStepSound.Length-1)]);
+				GetComponent<AudioSource>().PlayOneShot(footStepSound[UnityEngine.Random.Range(0,footStepSound.Length)]);
 					// The step interval is inversely proportional to speed. At speed 60 a step
 					// plays every 0.2 s, and at 40 every 0.3 s.
 					footStepLength = 12/PlayerManager.Instance.speedMove;

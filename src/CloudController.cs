@@ -17,10 +17,10 @@ public class CloudController : MonoBehaviour {
    {
       // The int overload excludes maxSpeed, so the speed is a whole number of seconds per pass.
       speed = Random.Range(minSpeed, maxSpeed);
-      StartCoroutine("Start");
+      StartCoroutine("MoveLoop");
    }
     
-   IEnumerator Start()
+   IEnumerator MoveLoop()
    {
       // The start is taken once, so every pass restarts from the first position.
       Vector3 pointA = transform.localPosition;

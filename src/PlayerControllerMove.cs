@@ -186,7 +186,7 @@ public class PlayerControllerMove : CharacterMainClass
 		    // jumping or sliding.
 		    if (characterController.velocity.magnitude > 0.3f &&currentState!=CharacterState.Jumping && currentState!=CharacterState.Sliding &&!PlayerManager.Instance.isDead&&!PlayerManager.Instance.isBikemode)
 			   {
-				GetComponent<AudioSource>().PlayOneShot(footStepSound[UnityEngine.Random.Range(0,footStepSound.Length-1)]);
+				GetComponent<AudioSource>().PlayOneShot(footStepSound[UnityEngine.Random.Range(0,footStepSound.Length)]);
 					// The step interval is inversely proportional to speed. At speed 60 a step
 					// plays every 0.2 s, and at 40 every 0.3 s.
 					footStepLength = 12/PlayerManager.Instance.speedMove;
@@ -343,10 +343,10 @@ public class PlayerControllerMove : CharacterMainClass
             // CharacterController reaches the obstacle.
             if (animalRayPoint != null && Physics.Raycast(animalRayPoint.position, animalRayPoint.forward, out hit, 5f, layerMask) && hit.collider.gameObject.tag == "FrontDieObstacles")
             {
-                if (isInvisibleMode)
+                if (isInvisibleMode || BikeToManColiderControlMode)
                 {
-                    // While the shield is on, the obstacle seen ahead is told to ignore the
-                    // player's collider, so the later contact passes through.
+                    // While the shield or the dismount grace period is on, the obstacle seen ahead
+                    // is told to ignore the player's collider, so the later contact passes through.
                     Physics.IgnoreCollision(hit.collider, transform.collider);
 
                 }

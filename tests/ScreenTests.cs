@@ -76,7 +76,7 @@ public class ScreenTests
 	[Fact]
 	public void TheSavePopUpsOfThePauseAndTheLoseScreenSaveTheRun()
 	{
-		using (Session s = Run(3.5f, () => Player["Coins"] = "900"))
+		using (Session s = Run(3.5f, () => { Player["Coins"] = "900"; Player["HighScore"] = "99999"; }))
 		{
 			string popUp = s.Run("click PauseButton", "click SaveCheckpoint", "show");
 			Assert.Contains("SaveCheckpointPopUp/SaveCheckpointYes", popUp);
@@ -87,6 +87,7 @@ public class ScreenTests
 			Assert.Contains("\"CurrentLevel\":\"Boozeguru_Game\"", PlayerPrefs.GetString("SavedGameDetails"));
 			Assert.Equal(Score, Saved["Score"]);
 			Assert.Equal("400", Player["Coins"]);
+			Assert.Contains("\"HighScore\":\"99999\"", PlayerPrefs.GetString("PlayerGameDetails"));
 			Assert.DoesNotContain("SaveCheckpointPopUp", s.Run("click SaveCheckpoint", "show"));
 			Player["Coins"] = "1000";
 			s.Run("click Resume", "wait 3.5");

@@ -146,7 +146,8 @@ public class RunTests
 	[Fact]
 	public void BlocksObstaclesCapsAndPowerUpsArePlacedAheadAndCurvesTurnTheRunner()
 	{
-		using (Session s = Level())
+		// Under seed 4 the draws put an obstacle, caps and a pickup ahead at 12 s.
+		using (Session s = Level(saved: () => UnityEngine.Random.seed = 4))
 		{
 			Transform r = Runner.transform;
 			s.Run("key L", "wait 8", "key L", "wait 4");
@@ -194,7 +195,8 @@ public class RunTests
 	[Fact]
 	public void AGemCountsIsSavedAndGivesItsAchievementAtFifty()
 	{
-		using (Session s = Level("PlayLA", true, 4, () => Player["GemsCollected"] = "49"))
+		// Under seed 3 a gem is placed within the minute.
+		using (Session s = Level("PlayLA", true, 4, () => { Player["GemsCollected"] = "49"; UnityEngine.Random.seed = 3; }))
 		{
 			Assert.True(RunUntil(s, () => Manager.Gems == 50, 60, "Gems(Clone)", true));
 			s.Run("wait 0.1");
@@ -229,7 +231,8 @@ public class RunTests
 	[Fact]
 	public void PlacedPickupsAreTouchedTheirBarDrainsAndBadOnesArePlacedToo()
 	{
-		using (Session s = Level())
+		// Under seed 3 a good pickup is placed within the minute.
+		using (Session s = Level(saved: () => UnityEngine.Random.seed = 3))
 		{
 			Assert.True(RunUntil(s, () => GameplayUIManager.Instance.powerUPBar.activeSelf, 60, "Magnet(|Shield(|CapsDoubler(|BonusScore(", true));
 			Assert.Contains("PowerUpBar/PowerUpTimer [fill 0.98]", s.Run("wait 0.2", "show"));

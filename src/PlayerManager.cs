@@ -399,9 +399,9 @@ public class PlayerManager : MonoBehaviour
 			BikeVerticalBar (value);
 		}
 
-			// Exact equality: if a doubled pickup jumps past 10000 the achievement is not awarded
-			// this run.
-			if(collect10000Caps==true && collectedTenThousand==(playerCurrentCoinCount + coinCount))
+			// Awarded when this pickup takes the total to or past the threshold, so a doubled
+			// pickup that jumps past it counts too.
+			if(collect10000Caps==true && collectedTenThousand>(playerCurrentCoinCount + coinCount - value) && collectedTenThousand<=(playerCurrentCoinCount + coinCount))
 			{
 				int UnlockedAchievement=int.Parse((string)gameManager.playerDetailsDict["UnlockAllAchievement"]);
 				
@@ -425,7 +425,7 @@ public class PlayerManager : MonoBehaviour
 				}
 				
 			}
-			if(collect25000Caps==true && collectedTwentyFiveThousand==(playerCurrentCoinCount + coinCount))
+			if(collect25000Caps==true && collectedTwentyFiveThousand>(playerCurrentCoinCount + coinCount - value) && collectedTwentyFiveThousand<=(playerCurrentCoinCount + coinCount))
 			{
 				
 				int UnlockedAchievement=int.Parse((string)gameManager.playerDetailsDict["UnlockAllAchievement"]);
@@ -446,7 +446,7 @@ public class PlayerManager : MonoBehaviour
 				}
 				
 			}
-			if(collect50000Caps==true && collectedFiftyThousand==(playerCurrentCoinCount + coinCount))
+			if(collect50000Caps==true && collectedFiftyThousand>(playerCurrentCoinCount + coinCount - value) && collectedFiftyThousand<=(playerCurrentCoinCount + coinCount))
 			{
 				
 				int UnlockedAchievement=int.Parse((string)gameManager.playerDetailsDict["UnlockAllAchievement"]);

@@ -266,8 +266,9 @@ public class PlayerLoseUIManager : MonoBehaviour
 
 	public void SaveCheckpointButtonClicked()
 	{
-		// The save pop-up takes the checkpoint's coins, so a player with fewer gets the low-coins pop-up.
-		if(playerCurrentCoinCount < saveCheckPointCoins)
+		// The save pop-up takes the checkpoint's coins, so a player with fewer (as saved now, after
+		// any earlier save) gets the low-coins pop-up.
+		if(int.Parse((string)Singleton.Instance.playerDetailsDict["Coins"]) < saveCheckPointCoins)
 		{
 			coinsLowPopUp.SetActive(true);
 		}

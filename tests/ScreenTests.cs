@@ -250,7 +250,8 @@ public class ScreenTests
 			Assert.True(Manager.after > 0);
 			Assert.Contains("\"RateUsStatus\":\"1\"", PlayerPrefs.GetString("PlayerGameDetails"));
 		}
-		using (Session s = Run(1, RateUsNext))
+		// As in a fresh start, no PlayerManager of an earlier run is left for the pop-up to pause.
+		using (Session s = Run(1, () => { RateUsNext(); PlayerManager.Instance = null; }))
 		{
 			string offline = s.Run("click RateUs", "wait 0.5", "show");
 			Assert.Contains("NoInternet/Message: \"NO INTERNET", offline);

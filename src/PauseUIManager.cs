@@ -16,7 +16,9 @@ public class PauseUIManager : MonoBehaviour
 	public GameObject restartButton;
 
 	private int playerCurrentCoinCount;
-	private int saveCheckpointsCoins = 500;
+	// What a saved checkpoint costs, on the pause and the lose screens alike.
+	public const int SaveCheckpointCost = 500;
+	private int saveCheckpointsCoins = SaveCheckpointCost;
 
 	public GameObject coinsLowPopUp;
 	public Text saveCheckpointsCoinsText;

@@ -26,7 +26,7 @@ public class PlayerLoseUIManager : MonoBehaviour
 	public Text playerTotalScoreText;
 	private int highscoreOfLA,highscoreOfGC;
 	private int reviveNPlayCoins;
-	private int saveCheckPointCoins = 500;
+	private int saveCheckPointCoins = PauseUIManager.SaveCheckpointCost;
 
 	private float accuracy;
 

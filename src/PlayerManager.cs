@@ -401,7 +401,8 @@ public class PlayerManager : MonoBehaviour
 
 			// Awarded when this pickup takes the total to or past the threshold, so a doubled
 			// pickup that jumps past it counts too.
-			if(collect10000Caps==true && collectedTenThousand>(playerCurrentCoinCount + coinCount - value) && collectedTenThousand<=(playerCurrentCoinCount + coinCount))
+			int totalCaps = playerCurrentCoinCount + coinCount;
+			if(collect10000Caps==true && collectedTenThousand>totalCaps - value && collectedTenThousand<=totalCaps)
 			{
 				int UnlockedAchievement=int.Parse((string)gameManager.playerDetailsDict["UnlockAllAchievement"]);
 				
@@ -425,7 +426,7 @@ public class PlayerManager : MonoBehaviour
 				}
 				
 			}
-			if(collect25000Caps==true && collectedTwentyFiveThousand>(playerCurrentCoinCount + coinCount - value) && collectedTwentyFiveThousand<=(playerCurrentCoinCount + coinCount))
+			if(collect25000Caps==true && collectedTwentyFiveThousand>totalCaps - value && collectedTwentyFiveThousand<=totalCaps)
 			{
 				
 				int UnlockedAchievement=int.Parse((string)gameManager.playerDetailsDict["UnlockAllAchievement"]);
@@ -446,7 +447,7 @@ public class PlayerManager : MonoBehaviour
 				}
 				
 			}
-			if(collect50000Caps==true && collectedFiftyThousand>(playerCurrentCoinCount + coinCount - value) && collectedFiftyThousand<=(playerCurrentCoinCount + coinCount))
+			if(collect50000Caps==true && collectedFiftyThousand>totalCaps - value && collectedFiftyThousand<=totalCaps)
 			{
 				
 				int UnlockedAchievement=int.Parse((string)gameManager.playerDetailsDict["UnlockAllAchievement"]);
@@ -812,8 +813,9 @@ public class PlayerManager : MonoBehaviour
 			gameManager.playerDetailsDict["TournamentStarted"] = true;
 		}
 		// Raises HighScore to this run's score only when the run beat it.
-		if(((int)System.Math.Ceiling (score)) > int.Parse((string)gameManager.playerDetailsDict["HighScore"]))
-			gameManager.playerDetailsDict["HighScore"] = ((int)System.Math.Ceiling (score)).ToString();
+		int runScore = (int)System.Math.Ceiling (score);
+		if(runScore > int.Parse((string)gameManager.playerDetailsDict["HighScore"]))
+			gameManager.playerDetailsDict["HighScore"] = runScore.ToString();
 		
 		string playerDetailsString = Json.Serialize(gameManager.playerDetailsDict);
 		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,playerDetailsString);

@@ -10,7 +10,7 @@ public class SavePointUIManager : MonoBehaviour
 	
 	//PlayerDetails 
 	int playerCurrentCoinCount =0;
-	int saveCheckpointsCoins =500;
+	int saveCheckpointsCoins =PauseUIManager.SaveCheckpointCost;
 
 	//Save chekcpoint ui 
 	public GameObject glowImage;

@@ -208,22 +208,22 @@ public class PlayerControllerMove : CharacterMainClass
         {
             Transform playerTransform = PlayerManager.Instance.playerControllerObjRef.transform;
 
-            Vector3 tempV3 = transform.position;
+            Vector3 position = transform.position;
             if (playerTransform.transform.forward == Vector3.right)
             {
-                PlacePlayer(tempV3, true);
+                PlacePlayer(position, true);
             }
             if (playerTransform.transform.forward == Vector3.left)
             {
-                PlacePlayer(tempV3, true);
+                PlacePlayer(position, true);
             }
             if (playerTransform.transform.forward == Vector3.forward)
             {
-                PlacePlayer(tempV3, false);
+                PlacePlayer(position, false);
             }
             if (playerTransform.transform.forward == Vector3.back)
             {
-                PlacePlayer(tempV3, false);
+                PlacePlayer(position, false);
             }
         }
         TouchController.Instance.isInputsDisabled = false;
@@ -234,22 +234,22 @@ public class PlayerControllerMove : CharacterMainClass
     /// </summary>
     public void KeepPlayerOnTrack() 
     {
-        Vector3 tempV3 = transform.position;
+        Vector3 position = transform.position;
         if (transform.forward == Vector3.right)
         {
-            PlacePlayer(tempV3, true);
+            PlacePlayer(position, true);
         }
         if (transform.forward == Vector3.left)
         {
-            PlacePlayer(tempV3, true);
+            PlacePlayer(position, true);
         }
         if (transform.forward == Vector3.forward)
         {
-            PlacePlayer(tempV3, false);
+            PlacePlayer(position, false);
         }
         if (transform.forward == Vector3.back)
         {
-            PlacePlayer(tempV3, false);
+            PlacePlayer(position, false);
         }
     }
 
@@ -258,7 +258,7 @@ public class PlayerControllerMove : CharacterMainClass
     /// value leaves the position unchanged. isZ means the runner faces along x, so the lane offset
     /// is on z.
     /// </summary>
-    public void PlacePlayer(Vector3 temp,bool isZ)
+    public void PlacePlayer(Vector3 position,bool isZ)
     {
       
         if(isZ)
@@ -266,17 +266,17 @@ public class PlayerControllerMove : CharacterMainClass
             if (playerMoveCount == -1)
             {
                 playerMoveCount = -1;
-                temp.z = PlayerManager.Instance.midPointLaneZ1;
+                position.z = PlayerManager.Instance.midPointLaneZ1;
             }
             else if (playerMoveCount == 0)
             {
                 playerMoveCount = 0;
-                temp.z = PlayerManager.Instance.midPointLaneZ2;
+                position.z = PlayerManager.Instance.midPointLaneZ2;
             }
             else if (playerMoveCount == 1)
             {
                 playerMoveCount = 1;
-                temp.z = PlayerManager.Instance.midPointLaneZ3;
+                position.z = PlayerManager.Instance.midPointLaneZ3;
             }
         }
         else
@@ -284,29 +284,28 @@ public class PlayerControllerMove : CharacterMainClass
             if (playerMoveCount == -1)
             {
                 playerMoveCount = -1;
-                temp.x = PlayerManager.Instance.midPointLaneX1;
+                position.x = PlayerManager.Instance.midPointLaneX1;
             }
             else if (playerMoveCount == 0)
             {
                 playerMoveCount = 0;
-                temp.x = PlayerManager.Instance.midPointLaneX2;
+                position.x = PlayerManager.Instance.midPointLaneX2;
             }
             else if (playerMoveCount == 1)
             {
                 playerMoveCount = 1;
-                temp.x = PlayerManager.Instance.midPointLaneX3;
+                position.x = PlayerManager.Instance.midPointLaneX3;
             }
 
         }
 
-        transform.position = temp;
+        transform.position = position;
     }
     public float GetHealthValue(string powerupName, int levelNumber)
     {
-        IDictionary buildingDict = (IDictionary)gameManager.powerupDetailsDict[powerupName];
-        IDictionary dataDict = (IDictionary)buildingDict["Level" + levelNumber];
-        string LevelValue = (string)dataDict["Value"];
-        return float.Parse(LevelValue);
+        IDictionary powerupLevels = (IDictionary)gameManager.powerupDetailsDict[powerupName];
+        IDictionary dataDict = (IDictionary)powerupLevels["Level" + levelNumber];
+        return float.Parse((string)dataDict["Value"]);
     }
 
     /// <summary>
@@ -318,7 +317,7 @@ public class PlayerControllerMove : CharacterMainClass
         
         while (true)
         {
-            ZZPowerUpActive();
+            CheckDebugKeys();
             
             // The bar only drains while a timed power-up is running and the game is not paused.
             // Tequila and Sprites never clear stopTimer here, so they do not drain this bar.
@@ -416,8 +415,8 @@ public class PlayerControllerMove : CharacterMainClass
                 GameplayUIManager.Instance.powerUPBar.SetActive(false);
                 // This removes the same Multiplier value that the pickup added. It only balances
                 // out if bonusScoreLevel and maximumLevels still hold the values from that pickup.
-                int clipCapacity = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
-                PlayerManager.Instance.multiplier = PlayerManager.Instance.multiplier - clipCapacity;
+                int multiplierValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
+                PlayerManager.Instance.multiplier = PlayerManager.Instance.multiplier - multiplierValue;
                 GameplayUIManager.Instance.MultiplierText.text = PlayerManager.Instance.multiplier.ToString() + "X";
                 BikeToManColiderControlMode = false;
 
@@ -845,7 +844,7 @@ public class PlayerControllerMove : CharacterMainClass
         LeftSwipeParticleEffects.SetActive(false);
     }
 	//Debug keys for power ups....
-	void ZZPowerUpActive()
+	void CheckDebugKeys()
 	{
         if (Input.GetKeyDown(KeyCode.Escape))
         {
@@ -947,19 +946,19 @@ public class PlayerControllerMove : CharacterMainClass
             Singleton.Instance.tequilaAnimPlaying = true;
 
 
-            IDictionary buildingDict = (IDictionary)gameManager.powerupDetailsDict["Tequila"];
-            maximumLevels = buildingDict.Count;
+            IDictionary powerupLevels = (IDictionary)gameManager.powerupDetailsDict["Tequila"];
+            maximumLevels = powerupLevels.Count;
 
             IDictionary levelDict = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
             tequilaLevel = int.Parse((string)levelDict["Tequila"]);
             // Both branches run the same lookup.
             if (maximumLevels != tequilaLevel)
             {
-                gameManager.tequilaDurationValue = int.Parse(GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels).ToString());
+                gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
             }
             else
             {
-                gameManager.tequilaDurationValue = int.Parse(GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels).ToString());
+                gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
             }
             CamController.Instance.EnableTequilaAnim();
             SoundManeger.Instance.playerSoundManager.PlaySound("powerUpCrateBreakingSound");
@@ -991,18 +990,18 @@ public class PlayerControllerMove : CharacterMainClass
             magnetParticleEffectMale.SetActive(false);
         }
         
-        IDictionary buildingDict = (IDictionary)gameManager.powerupDetailsDict["Magnet"];
-        maximumLevels = buildingDict.Count;
+        IDictionary powerupLevels = (IDictionary)gameManager.powerupDetailsDict["Magnet"];
+        maximumLevels = powerupLevels.Count;
 
         IDictionary levelDict = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
         magnetLevel = int.Parse((string)levelDict["Magnet"]);
         if (maximumLevels!=magnetLevel)
         {
-            gameManager.magnetDurationValue = int.Parse(GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels).ToString());
+            gameManager.magnetDurationValue = GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
         }
         else
         {
-            gameManager.magnetDurationValue = int.Parse(GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels).ToString());
+            gameManager.magnetDurationValue = GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
         }
         currentDuration = gameManager.magnetDurationValue;
         minusDuration = 0f;
@@ -1031,18 +1030,18 @@ public class PlayerControllerMove : CharacterMainClass
             capsDoublerParticleEffectMale.SetActive(false);
         }
 
-        IDictionary buildingDict = (IDictionary)gameManager.powerupDetailsDict["CapsDoubler"];
-        maximumLevels = buildingDict.Count;
+        IDictionary powerupLevels = (IDictionary)gameManager.powerupDetailsDict["CapsDoubler"];
+        maximumLevels = powerupLevels.Count;
 
         IDictionary levelDict = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
         capsDoublerLevel = int.Parse((string)levelDict["CapsDoubler"]);
         if (maximumLevels != capsDoublerLevel)
         {
-            gameManager.capsDoublerDurationValue = int.Parse(GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels).ToString());
+            gameManager.capsDoublerDurationValue = GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
         }
         else
         {
-            gameManager.capsDoublerDurationValue = int.Parse(GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels).ToString());
+            gameManager.capsDoublerDurationValue = GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
         }
         currentDuration = gameManager.capsDoublerDurationValue;
         Debug.Log("Current duration  ------------->" + currentDuration);
@@ -1065,18 +1064,18 @@ public class PlayerControllerMove : CharacterMainClass
         {
             shieldParticleEffectFemale.SetActive(true);
         }
-        IDictionary buildingDict = (IDictionary)gameManager.powerupDetailsDict["Shield"];
-        maximumLevels = buildingDict.Count;
+        IDictionary powerupLevels = (IDictionary)gameManager.powerupDetailsDict["Shield"];
+        maximumLevels = powerupLevels.Count;
 
         IDictionary levelDict = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
         shieldLevel = int.Parse((string)levelDict["Shield"]);
         if (maximumLevels != shieldLevel)
         {
-            gameManager.shieldDurationValue = int.Parse(GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels).ToString());
+            gameManager.shieldDurationValue = GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
         }
         else
         {
-            gameManager.shieldDurationValue = int.Parse(GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels).ToString());
+            gameManager.shieldDurationValue = GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
         }
         currentDuration = gameManager.shieldDurationValue;
 
@@ -1136,24 +1135,24 @@ public class PlayerControllerMove : CharacterMainClass
             bonusScoParticleEffectMale.SetActive(false);
         }
 
-        IDictionary buildingDict = (IDictionary)gameManager.powerupDetailsDict["BonusScore"];
-        maximumLevels = buildingDict.Count;
+        IDictionary powerupLevels = (IDictionary)gameManager.powerupDetailsDict["BonusScore"];
+        maximumLevels = powerupLevels.Count;
 
         IDictionary levelDict = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
         bonusScoreLevel = int.Parse((string)levelDict["BonusScore"]);
         if (maximumLevels != bonusScoreLevel)
         {
-            gameManager.bonusScoreValue = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels).ToString());
+            gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
         }
         else
         {
-            gameManager.bonusScoreValue = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels).ToString());
+            gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
         }
         currentDuration = gameManager.bonusScoreValue;
         Debug.Log("Current duration  ------------->" + currentDuration);
         minusDuration = 0f;
         minusDuration = (float)(0.032 / currentDuration);
-        int multipliervalue = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
+        int multipliervalue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
         // The matching subtraction happens in powerUpDisable under BonusScore, so the multiplier
         // returns to its old value when the bar empties.
         PlayerManager.Instance.multiplier = PlayerManager.Instance.multiplier + multipliervalue;
@@ -1178,10 +1177,9 @@ public class PlayerControllerMove : CharacterMainClass
         {
           return 0;
         }
-        IDictionary buildingDict = (IDictionary)gameManager.powerupDetailsDict[powerupName];
-        IDictionary dataDict = (IDictionary)buildingDict["Level" + levelNumber];
-        string itemFetchValue = (string)dataDict[keyString];
-        return int.Parse(itemFetchValue);
+        IDictionary powerupLevels = (IDictionary)gameManager.powerupDetailsDict[powerupName];
+        IDictionary dataDict = (IDictionary)powerupLevels["Level" + levelNumber];
+        return int.Parse((string)dataDict[keyString]);
     }
 	/// <summary>
 	/// This unsubscribes the handler added in OnEnable, so re-enabling the component does not
@@ -1258,8 +1256,8 @@ public class PlayerControllerMove : CharacterMainClass
 
         // The multiplier is saved with the player record when the lose screen opens.
         gameManager.playerDetailsDict["MultiplierValue"] = PlayerManager.Instance.multiplier.ToString();
-        string playerMulitplierValue = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
-        DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey, playerMulitplierValue);
+        string playerDetailsJson = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
+        DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey, playerDetailsJson);
     }
 
     public void ReviveNPlayValueShow()
@@ -1368,9 +1366,9 @@ public class PlayerControllerMove : CharacterMainClass
             CamController.Instance.DisableSprintAnimEvent();
         }
         CamController.Instance.ResetMainCam();
-        // The integer overload excludes the upper bound, so s is 0, 1 or 2. The values 1 and 2
+        // The integer overload excludes the upper bound, so frontDieVariant is 0, 1 or 2. The values 1 and 2
         // choose a specific front-death animation, and 0 uses FrontDieV3.
-        int s = UnityEngine.Random.Range(0, 3);
+        int frontDieVariant = UnityEngine.Random.Range(0, 3);
         if (!isRagDoll)
         {
             Vector3 tempPos = transform.position;
@@ -1406,11 +1404,11 @@ public class PlayerControllerMove : CharacterMainClass
      
             SoundManeger.Instance.playerSoundManager.PlaySound("defeatedSound");
             CameraController.Instance.FrontDieAnmation();
-            if (s == 1)
+            if (frontDieVariant == 1)
             {
                 animator.SetTrigger("FallDown");
             }
-            else if (s == 2)
+            else if (frontDieVariant == 2)
             {
                 
                 animator.SetTrigger("FrontDieV2");
@@ -1646,18 +1644,18 @@ public class PlayerControllerMove : CharacterMainClass
                     Singleton.Instance.tequilaAnimPlaying = true;
 
 
-                    IDictionary buildingDict = (IDictionary)gameManager.powerupDetailsDict["Tequila"];
-                    maximumLevels = buildingDict.Count;
+                    IDictionary powerupLevels = (IDictionary)gameManager.powerupDetailsDict["Tequila"];
+                    maximumLevels = powerupLevels.Count;
 
                     IDictionary levelDict = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
                     tequilaLevel = int.Parse((string)levelDict["Tequila"]);
                     if (maximumLevels != tequilaLevel)
                     {
-                        gameManager.tequilaDurationValue = int.Parse(GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels).ToString());
+                        gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
                     }
                     else
                     {
-                        gameManager.tequilaDurationValue = int.Parse(GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels).ToString());
+                        gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
                     }
                     CamController.Instance.EnableTequilaAnim();
                     SoundManeger.Instance.playerSoundManager.PlaySound("powerUpCrateBreakingSound");
@@ -1675,18 +1673,18 @@ public class PlayerControllerMove : CharacterMainClass
                     Singleton.Instance.tequilaAnimPlaying = true;
 
 
-                    IDictionary buildingDict = (IDictionary)gameManager.powerupDetailsDict["Tequila"];
-                    maximumLevels = buildingDict.Count;
+                    IDictionary powerupLevels = (IDictionary)gameManager.powerupDetailsDict["Tequila"];
+                    maximumLevels = powerupLevels.Count;
 
                     IDictionary levelDict = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
                     tequilaLevel = int.Parse((string)levelDict["Tequila"]);
                     if (maximumLevels != tequilaLevel)
                     {
-                        gameManager.tequilaDurationValue = int.Parse(GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels).ToString());
+                        gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
                     }
                     else
                     {
-                        gameManager.tequilaDurationValue = int.Parse(GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels).ToString());
+                        gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
                     }
                     CamController.Instance.EnableTequilaAnim();
                     SoundManeger.Instance.playerSoundManager.PlaySound("powerUpCrateBreakingSound");
@@ -1753,18 +1751,18 @@ public class PlayerControllerMove : CharacterMainClass
                     magnetParticleEffectMale.SetActive(false);
                 }
 
-                IDictionary buildingDict1 = (IDictionary)gameManager.powerupDetailsDict["Magnet"];
-                maximumLevels = buildingDict1.Count;
+                IDictionary powerupLevels1 = (IDictionary)gameManager.powerupDetailsDict["Magnet"];
+                maximumLevels = powerupLevels1.Count;
 
                 IDictionary levelDict1 = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
                 magnetLevel = int.Parse((string)levelDict1["Magnet"]);
                 if (maximumLevels != magnetLevel)
                 {
-                    gameManager.magnetDurationValue = int.Parse(GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels).ToString());
+                    gameManager.magnetDurationValue = GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
                 }
                 else
                 {
-                    gameManager.magnetDurationValue = int.Parse(GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels).ToString());
+                    gameManager.magnetDurationValue = GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
                 }
                 currentDuration = gameManager.magnetDurationValue;
                 minusDuration = 0f;
@@ -1791,18 +1789,18 @@ public class PlayerControllerMove : CharacterMainClass
                     shieldParticleEffectFemale.SetActive(true);
                 }
 
-                IDictionary buildingDict2 = (IDictionary)gameManager.powerupDetailsDict["Shield"];
-                maximumLevels = buildingDict2.Count;
+                IDictionary powerupLevels2 = (IDictionary)gameManager.powerupDetailsDict["Shield"];
+                maximumLevels = powerupLevels2.Count;
 
                 IDictionary levelDict2 = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
                 shieldLevel = int.Parse((string)levelDict2["Shield"]);
                 if (maximumLevels != shieldLevel)
                 {
-                    gameManager.shieldDurationValue = int.Parse(GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels).ToString());
+                    gameManager.shieldDurationValue = GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
                 }
                 else
                 {
-                    gameManager.shieldDurationValue = int.Parse(GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels).ToString());
+                    gameManager.shieldDurationValue = GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
                 }
                 currentDuration = gameManager.shieldDurationValue;
                 minusDuration = 0f;
@@ -1831,18 +1829,18 @@ public class PlayerControllerMove : CharacterMainClass
                     capsDoublerParticleEffectMale.SetActive(false);
                 }
 
-                IDictionary buildingDict3 = (IDictionary)gameManager.powerupDetailsDict["CapsDoubler"];
-                maximumLevels = buildingDict3.Count;
+                IDictionary powerupLevels3 = (IDictionary)gameManager.powerupDetailsDict["CapsDoubler"];
+                maximumLevels = powerupLevels3.Count;
 
                 IDictionary levelDict3 = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
                 capsDoublerLevel = int.Parse((string)levelDict3["CapsDoubler"]);
                 if (maximumLevels != capsDoublerLevel)
                 {
-                    gameManager.capsDoublerDurationValue = int.Parse(GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels).ToString());
+                    gameManager.capsDoublerDurationValue = GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
                 }
                 else
                 {
-                    gameManager.capsDoublerDurationValue = int.Parse(GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels).ToString());
+                    gameManager.capsDoublerDurationValue = GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
                 }
                 currentDuration = gameManager.capsDoublerDurationValue;
                 minusDuration = 0f;
@@ -1874,23 +1872,23 @@ public class PlayerControllerMove : CharacterMainClass
                     bonusScoParticleEffectFemale.SetActive(true);
                     bonusScoParticleEffectMale.SetActive(false);
                 }
-                IDictionary buildingDict4 = (IDictionary)gameManager.powerupDetailsDict["BonusScore"];
-                maximumLevels = buildingDict4.Count;
+                IDictionary powerupLevels4 = (IDictionary)gameManager.powerupDetailsDict["BonusScore"];
+                maximumLevels = powerupLevels4.Count;
 
                 IDictionary levelDict4 = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
                 bonusScoreLevel = int.Parse((string)levelDict4["BonusScore"]);
                 if (maximumLevels != bonusScoreLevel)
                 {
-                    gameManager.bonusScoreValue = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels).ToString());
+                    gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
                 }
                 else
                 {
-                    gameManager.bonusScoreValue = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels).ToString());
+                    gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
                 }
                 currentDuration = gameManager.bonusScoreValue;
                 minusDuration = 0f;
                 minusDuration = (float)(0.032 / currentDuration);
-                int multipliervalue1 = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
+                int multipliervalue1 = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
                 PlayerManager.Instance.multiplier = PlayerManager.Instance.multiplier + multipliervalue1;
                 GameplayUIManager.Instance.MultiplierText.text = PlayerManager.Instance.multiplier.ToString() + "X";
                 stopTimer = false;
@@ -1919,23 +1917,23 @@ public class PlayerControllerMove : CharacterMainClass
                     bonusScoParticleEffectFemale.SetActive(true);
                     bonusScoParticleEffectMale.SetActive(false);
                 }
-                IDictionary buildingDict5 = (IDictionary)gameManager.powerupDetailsDict["BonusScore"];
-                maximumLevels = buildingDict5.Count;
+                IDictionary powerupLevels5 = (IDictionary)gameManager.powerupDetailsDict["BonusScore"];
+                maximumLevels = powerupLevels5.Count;
 
                 IDictionary levelDict5 = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
                 bonusScoreLevel = int.Parse((string)levelDict5["BonusScore"]);
                 if (maximumLevels != bonusScoreLevel)
                 {
-                    gameManager.bonusScoreValue = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels).ToString());
+                    gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
                 }
                 else
                 {
-                    gameManager.bonusScoreValue = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels).ToString());
+                    gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
                 }
                     currentDuration = gameManager.bonusScoreValue;
                 minusDuration = 0f;
                 minusDuration = (float)(0.032 / currentDuration);
-                int multipliervalue2 = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
+                int multipliervalue2 = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
                 PlayerManager.Instance.multiplier = PlayerManager.Instance.multiplier + multipliervalue2;
                 GameplayUIManager.Instance.MultiplierText.text = PlayerManager.Instance.multiplier.ToString() + "X";
                 stopTimer = false;
@@ -2024,22 +2022,22 @@ public class PlayerControllerMove : CharacterMainClass
     /// Collecting the same power-up again reuses the sprite level fields for whatever powerName is
     /// given.
     /// </summary>
-    private void GetSamePowerPowerUP(string powerName,Collider powerUPGameObject)
+    private void GetSamePowerPowerUP(string powerName,Collider powerUpCollider)
     {
-        powerUPGameObject.collider.gameObject.SetActive(false);
+        powerUpCollider.collider.gameObject.SetActive(false);
 
-        IDictionary buildingDict = (IDictionary)gameManager.powerupDetailsDict[powerName];
-        maximumLevels = buildingDict.Count;
+        IDictionary powerupLevels = (IDictionary)gameManager.powerupDetailsDict[powerName];
+        maximumLevels = powerupLevels.Count;
 
         IDictionary levelDict = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
         spriteLevel = int.Parse((string)levelDict[powerName]);
         if (maximumLevels != spriteLevel)
         {
-            gameManager.spritesDurationValue = int.Parse(GetClipCapacityForPowerup(powerName, spriteLevel, "Duration", maximumLevels).ToString());
+            gameManager.spritesDurationValue = GetClipCapacityForPowerup(powerName, spriteLevel, "Duration", maximumLevels);
         }
         else
         {
-            gameManager.spritesDurationValue = int.Parse(GetClipCapacityForPowerup(powerName, spriteLevel, "Duration", maximumLevels).ToString());
+            gameManager.spritesDurationValue = GetClipCapacityForPowerup(powerName, spriteLevel, "Duration", maximumLevels);
         }
         stopTimer = false;
             // The duration is added to what remains rather than replacing it, so a repeat pickup
@@ -2058,11 +2056,10 @@ public class PlayerControllerMove : CharacterMainClass
 	//Constant method for getting string or int value
 	public int GetClipValue(string powerupName,int levelNumber,string key)
 	{
-		IDictionary buildingDict=(IDictionary)gameManager.powerupDetailsDict[powerupName];
-		IDictionary dataDict=(IDictionary)buildingDict["Level"+levelNumber];
+		IDictionary powerupLevels=(IDictionary)gameManager.powerupDetailsDict[powerupName];
+		IDictionary dataDict=(IDictionary)powerupLevels["Level"+levelNumber];
 		
-		string itemFetchValue=(string)dataDict[key];
-		return int.Parse(itemFetchValue);
+		return int.Parse((string)dataDict[key]);
 	}
 
 

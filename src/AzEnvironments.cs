@@ -45,12 +45,12 @@ public class AzEnvironments : MonoBehaviour {
 		// this never ends.
 		for(int i = 0;i <monkeys.Length; i++)
 		{
-			int temp = 	Random.Range(0,monkeyPoints.Length); 
-			if(!monkeyPoints[temp].gameObject.activeSelf)
+			int pointIndex = 	Random.Range(0,monkeyPoints.Length); 
+			if(!monkeyPoints[pointIndex].gameObject.activeSelf)
 			{
 				monkeys[i].SetActive(false);
 				monkeys[i].name = "Monkey";
-				if(monkeyPoints [temp].name == "OnTree" )
+				if(monkeyPoints [pointIndex].name == "OnTree" )
 				{
 				 	// When a bridge is present, the monkey stays inactive but its tree point is
 				 	// still left free.
@@ -58,9 +58,9 @@ public class AzEnvironments : MonoBehaviour {
 					continue;	
 					monkeys[i].name = "MonkeyOnTree";
 				}
-				monkeyPoints[temp].gameObject.SetActive(true);
-				monkeys[i].transform.position = monkeyPoints[temp].transform.position;
-				monkeys[i].transform.rotation = monkeyPoints[temp].transform.rotation;
+				monkeyPoints[pointIndex].gameObject.SetActive(true);
+				monkeys[i].transform.position = monkeyPoints[pointIndex].transform.position;
+				monkeys[i].transform.rotation = monkeyPoints[pointIndex].transform.rotation;
 				monkeys[i].SetActive(true);
 			}
 			else
@@ -75,12 +75,12 @@ public class AzEnvironments : MonoBehaviour {
 	{
 		for(int i = 0;i <lightRays.Length; i++)
 		{
-			int temp = 	Random.Range(0,lightRayPoints.Length); 
-			if(!lightRayPoints[temp].gameObject.activeSelf)
+			int pointIndex = 	Random.Range(0,lightRayPoints.Length); 
+			if(!lightRayPoints[pointIndex].gameObject.activeSelf)
 			{
-				lightRayPoints[temp].gameObject.SetActive(true);
-				lightRays[i].transform.position = lightRayPoints[temp].transform.position;
-				lightRays[i].transform.rotation = lightRayPoints[temp].transform.rotation;
+				lightRayPoints[pointIndex].gameObject.SetActive(true);
+				lightRays[i].transform.position = lightRayPoints[pointIndex].transform.position;
+				lightRays[i].transform.rotation = lightRayPoints[pointIndex].transform.rotation;
 				lightRays[i].SetActive(true);
 			}
 			else

@@ -48,8 +48,8 @@ public class CharacterScript : MonoBehaviour {
 		}
 		// Values 0 and 2 both use the first spawn set, so it is chosen two times in three and the
 		// second set one time in three.
-		int temp = Random.Range(0,3);
-		if(temp == 1)
+		int spawnSet = Random.Range(0,3);
+		if(spawnSet == 1)
 		{
 			for( int i = 0; i < NPCspawns2.Count; i++)
 			{
@@ -57,7 +57,7 @@ public class CharacterScript : MonoBehaviour {
 				ObjList[i].transform.rotation = NPCspawns2[i].rotation;
 			}
 		}
-		else if(temp == 2)
+		else if(spawnSet == 2)
 		{
 			for( int i = 0; i < NPCspawns1.Count; i++)
 			{
@@ -73,21 +73,21 @@ public class CharacterScript : MonoBehaviour {
 				ObjList[i].transform.rotation = NPCspawns1[i].rotation;
 			}
 		}
-		foreach(GameObject temptemp in ObjList)
+		foreach(GameObject person in ObjList)
 		{
-			temptemp.SetActive(true);
+			person.SetActive(true);
 			int EngulerY = 0;
 			// Only people facing 0 or 180 degrees walk; CeilToInt turns 179.9 into 180, while 0.1
 			// becomes 1 and does not walk.
-			EngulerY = Mathf.CeilToInt(temptemp.gameObject.transform.eulerAngles.y);
+			EngulerY = Mathf.CeilToInt(person.gameObject.transform.eulerAngles.y);
 			
 			if(EngulerY == 180 || EngulerY == -180 || EngulerY == 0)
 			{
-				temptemp.GetComponent<CharacterMovement>().canwalk = true;
+				person.GetComponent<CharacterMovement>().canwalk = true;
 			}
 			else
 			{
-				temptemp.GetComponent<CharacterMovement>().canwalk = false;
+				person.GetComponent<CharacterMovement>().canwalk = false;
 			}
 		}
 	}

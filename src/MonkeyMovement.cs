@@ -7,22 +7,22 @@ public class MonkeyMovement : MonoBehaviour {
 		if(gameObject.transform.parent.name == "MonkeyOnTree")
 		{
 			// Value 0 and value 4 both play Action@V4, so that clip is chosen two times in five.
-			int temp = Random.Range(0,5);
-			if(temp == 1)
+			int randomClip = Random.Range(0,5);
+			if(randomClip == 1)
 			{
 				animation.Play("Action@V1");
 			}
-			else if(temp == 2)
+			else if(randomClip == 2)
 			{
 				animation.Play("Action@V2");
 				
 			}
-			else if(temp == 3)
+			else if(randomClip == 3)
 			{
 				animation.Play("Action@V3");
 				
 			}
-			else if(temp == 4)
+			else if(randomClip == 4)
 			{
 				animation.Play("Action@V4");
 				
@@ -36,13 +36,13 @@ public class MonkeyMovement : MonoBehaviour {
 		else
 		{
 
-		int temp = Random.Range(0,3);
-		if(temp == 1)
+		int randomClip = Random.Range(0,3);
+		if(randomClip == 1)
 		{
 			animation.Play("Jump@V1");
 
 		}
-		else if(temp == 2)
+		else if(randomClip == 2)
 		{
 			animation.Play("Action@V5");
 		}

@@ -8,9 +8,9 @@ public class WorldManager : MonoBehaviour {
 	/// Activates every path when the scene wakes; Instance is never assigned here.
 	/// </summary>
 	void Awake () {
-		foreach(GameObject Temp in Paths)
+		foreach(GameObject path in Paths)
 		{
-			Temp.SetActive(true);
+			path.SetActive(true);
 		}
 	
 	}

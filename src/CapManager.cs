@@ -27,11 +27,11 @@ public class CapManager : MonoBehaviour {
 
 	void GenerateCaps(List<GameObject> fromList,List<GameObject> toAddList,int totalNumber)
 	{
-		int a = fromList.Count;
+		int prefabCount = fromList.Count;
 		// Makes totalNumber clones, each picked at random from the prefabs; fromList must not be
 		// empty.
 		for (int i = 1; i <= totalNumber; i++) {
-			int randIndex = Random.Range (0, a);
+			int randIndex = Random.Range (0, prefabCount);
 			GameObject go = (GameObject)Instantiate (fromList [randIndex]);
 			toAddList.Add (go);
 			go.transform.parent = capsHolder;			

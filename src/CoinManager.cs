@@ -36,22 +36,22 @@ public class CoinManager : MonoBehaviour {
 	{
 		for(int i = 1;i <= totalNumber;i++)
 		{
-			CoinContoller temp = Instantiate(coinPrefab)as CoinContoller;
-			coinPrefabList.Add(temp);
-			temp.transform.parent = coinHolder;
+			CoinContoller coin = Instantiate(coinPrefab)as CoinContoller;
+			coinPrefabList.Add(coin);
+			coin.transform.parent = coinHolder;
 			// Pooled coins start inactive, because an inactive object is what marks it as free for
 			// GetCoin.
-			temp.gameObject.SetActive(false);
+			coin.gameObject.SetActive(false);
 		}
 	}
 	void GenerateBigCoins(int totalNumber)
 	{
 		for(int i = 1;i <= totalNumber;i++)
 		{
-			CoinContoller temp = Instantiate(bigCoinPrefab) as CoinContoller;
-			bigCoinPrefabList.Add(temp);
-			temp.transform.parent = coinHolder;
-			temp.gameObject.SetActive(false);
+			CoinContoller bigCoin = Instantiate(bigCoinPrefab) as CoinContoller;
+			bigCoinPrefabList.Add(bigCoin);
+			bigCoin.transform.parent = coinHolder;
+			bigCoin.gameObject.SetActive(false);
 		}
 	}
 
@@ -104,11 +104,11 @@ public class CoinManager : MonoBehaviour {
 		CoinContoller _coin = GetCoin(coinType, coinValue);
 		if(_coin)
 		{
-			Vector3 temp = pos.position;
+			Vector3 coinPosition = pos.position;
 			// The coin is lifted one unit along the marker's own up axis, so on a tilted marker it
 			// follows the slope.
-			temp += pos.transform.up * 1.0f;
-			_coin.transform.position = temp;
+			coinPosition += pos.transform.up * 1.0f;
+			_coin.transform.position = coinPosition;
 			_coin.transform.rotation = pos.rotation;
 			_coin.gameObject.SetActive(true);
 		}

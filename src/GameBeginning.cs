@@ -16,19 +16,19 @@ public class GameBeginning : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Makes a copy of every static obstacle whose name matches. The cart's rotation x and z are
-	/// Quaternion components, not angles; the yaw is this object's yaw plus 180.
+	/// Makes a copy of every static obstacle whose name matches. The cart keeps its spawn point's
+	/// x and z angles; the yaw is this object's yaw plus 180.
 	/// </summary>
-	void GenerateObstacle(Transform transform, string obstacleName)
+	void GenerateObstacle(Transform spawnPoint, string obstacleName)
 	{
 		foreach(GameObject  obj in ObstacleManager.Instance.staticObstacles)
 		{
 			if (obj.transform.name.Equals (obstacleName)) {				
-				GameObject obsName = null;
-				obsName = Instantiate(obj) as GameObject;
-				obsName.transform.position = transform.position;
-				obsName.transform.rotation = Quaternion.Euler(transform.eulerAngles.x, this.transform.localEulerAngles.y + 180f, transform.eulerAngles.z);
-				obsName.SetActive(true);
+				GameObject obstacle = null;
+				obstacle = Instantiate(obj) as GameObject;
+				obstacle.transform.position = spawnPoint.position;
+				obstacle.transform.rotation = Quaternion.Euler(spawnPoint.eulerAngles.x, this.transform.localEulerAngles.y + 180f, spawnPoint.eulerAngles.z);
+				obstacle.SetActive(true);
 			} 
 		}
 	}

@@ -76,8 +76,6 @@ public class ObstacleManager : MonoBehaviour
 	/// <param name="totalNumber">Total number.</param>
 	void GenerateCaps(List<GameObject> fromList, List<GameObject> toAddList, int totalNumber)
 	{
-		int listCount = fromList.Count;
-
 		for (int i = 1; i <= totalNumber; i++) 
 		{
 			// Range(1, 5) yields 1 to 4, so about one cap in four is built from fromList[0] and
@@ -85,18 +83,14 @@ public class ObstacleManager : MonoBehaviour
 			int randomTypeNumber = Random.Range (1, 5);
 			if(randomTypeNumber==1)
 			{
-				int randomNumber = 0;
-				
-				GameObject obstacleToAdd = (GameObject)Instantiate (fromList [randomNumber]);
+				GameObject obstacleToAdd = (GameObject)Instantiate (fromList [0]);
 				toAddList.Add (obstacleToAdd);
 				obstacleToAdd.transform.parent = obstacleHolder;
 				obstacleToAdd.SetActive (false);
 			}
 			else
 			{
-				int randomNumber = 1;
-				
-				GameObject obstacleToAdd = (GameObject)Instantiate (fromList [randomNumber]);
+				GameObject obstacleToAdd = (GameObject)Instantiate (fromList [1]);
 				toAddList.Add (obstacleToAdd);
 				obstacleToAdd.transform.parent = obstacleHolder;
 				obstacleToAdd.SetActive (false);
@@ -219,8 +213,8 @@ public class ObstacleManager : MonoBehaviour
 	/// </summary>
 	/// <returns>The caps object.</returns>
 	/// <param name="gameobjectList">Gameobject list.</param>
-	/// <param name="capsCount">Caps count.</param>
-	GameObject getCapsObject(List<GameObject> gameobjectList,string capsCount)
+	/// <param name="placePointName">Place point name.</param>
+	GameObject getCapsObject(List<GameObject> gameobjectList,string placePointName)
 	{
 		foreach (GameObject _gameObject in gameobjectList) 
 		{
@@ -231,7 +225,7 @@ public class ObstacleManager : MonoBehaviour
 				// only handed out in car mode.
 				if(PlayerManager.Instance.isBikemode) // True (Bike)
 				{					
-					if(capsCount == "Coin5" || capsCount=="Ushape"  )
+					if(placePointName == "Coin5" || placePointName=="Ushape"  )
 					{
 						if(_gameObject.transform.name=="Caps5Prefab(Clone)"  )
 						{
@@ -239,7 +233,7 @@ public class ObstacleManager : MonoBehaviour
 						}
 					}
 					
-					if(capsCount == "Coin3")
+					if(placePointName == "Coin3")
 					{
 						if(_gameObject.transform.name=="Caps3Prefab(Clone)" )
 						{
@@ -249,7 +243,7 @@ public class ObstacleManager : MonoBehaviour
 				}
 				else //False (Car)
 				{
-					if(capsCount == "Coin3")
+					if(placePointName == "Coin3")
 					{
 						if(_gameObject.transform.name=="Caps3Prefab(Clone)" )
 						{
@@ -258,7 +252,7 @@ public class ObstacleManager : MonoBehaviour
 					}
 					
 
-					if(capsCount == "Coin5")
+					if(placePointName == "Coin5")
 					{
 						if(_gameObject.transform.name=="Caps5Prefab(Clone)" )
 						{
@@ -266,7 +260,7 @@ public class ObstacleManager : MonoBehaviour
 						}
 					}
 
-					if(capsCount == "Ushape")
+					if(placePointName == "Ushape")
 					{
 						if(_gameObject.transform.name=="UShapeCapsWithBaricadeObstacles(Clone)" )
 						{

@@ -54,8 +54,8 @@ public class ObstaclePlacer : MonoBehaviour
 		numberOfStaticPointsToChoose = (int)((staticObstaclePointsList.Count / 100.0f) * ObstacleManager.Instance.staticObstaclePercentage);
 		for (int i = 0; i < numberOfStaticPointsToChoose; i++) 
 		{
-			int chosenTransform = Random.Range(0,staticObstaclePointsList.Count);
-			Transform obstacleTransform = staticObstaclePointsList[chosenTransform]; 
+			int chosenIndex = Random.Range(0,staticObstaclePointsList.Count);
+			Transform obstacleTransform = staticObstaclePointsList[chosenIndex]; 
 			
 			if( !chosenStaticList.Contains(obstacleTransform))
 			{
@@ -72,8 +72,8 @@ public class ObstaclePlacer : MonoBehaviour
         numberOfDynamicPointsToChoose = (int)((dynamicObstaclePointsList.Count / 100.0f) * ObstacleManager.Instance.dynamicObstaclePercentage);
         for (int i = 0; i < numberOfDynamicPointsToChoose; i++) 
 		{
-			int chosenTransform = Random.Range(0,dynamicObstaclePointsList.Count);
-			Transform dynamicTransform = dynamicObstaclePointsList[chosenTransform]; 
+			int chosenIndex = Random.Range(0,dynamicObstaclePointsList.Count);
+			Transform dynamicTransform = dynamicObstaclePointsList[chosenIndex]; 
 			
 			if( !chosenDynamicList.Contains(dynamicTransform))
 			{
@@ -106,8 +106,8 @@ public class ObstaclePlacer : MonoBehaviour
 		numberOfPoint = (int)((fromPoint.Count / 100.0f) * percentage);
 		for (int i = 0; i < numberOfPoint; i++) 
 		{
-			int chosenTransform = Random.Range(0,fromPoint.Count);
-			Transform fromPointTransform = fromPoint[chosenTransform]; 
+			int chosenIndex = Random.Range(0,fromPoint.Count);
+			Transform fromPointTransform = fromPoint[chosenIndex]; 
 			
 			if( !toPoint.Contains(fromPointTransform))
 			{
@@ -170,11 +170,11 @@ public class ObstaclePlacer : MonoBehaviour
 
 				// Child caps collected during an earlier use are switched back on when the pooled
 				// group is reused.
-				foreach(Transform Caps in generatedObstacle.transform)
+				foreach(Transform cap in generatedObstacle.transform)
 				{
-					if(!Caps.gameObject.activeSelf)
+					if(!cap.gameObject.activeSelf)
 					{
-						Caps.gameObject.SetActive(true);		
+						cap.gameObject.SetActive(true);		
 					}
 				}
 			}			

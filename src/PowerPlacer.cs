@@ -55,13 +55,13 @@ public class PowerPlacer : MonoBehaviour
 		// chosen points. The i-- retry loops only end if there are enough distinct points: e.g.
 		// with 6 spawns and 4 candidates, 2 come from indices 0-2 and 2 from 3-5. If a half holds
 		// fewer free points than it must supply, the loop never ends.
-		int selectedPowerupPoints = PowerUpManager.Instance.spawnPercent;
+		int numberOfCandidatePoints = PowerUpManager.Instance.spawnPercent;
 		int numberOfPointsChosen =	PowerUpManager.Instance.powerPercent;
 		
 		if (numberOfPointsChosen > 1) {
-		for (int i = 0; i < selectedPowerupPoints; i++) {
+		for (int i = 0; i < numberOfCandidatePoints; i++) {
 			int selected;
-			if (i < selectedPowerupPoints / 2)
+			if (i < numberOfCandidatePoints / 2)
 				selected = Random.Range (0, totalpowerSpawn.Length / 2);
 			else 
 				selected = Random.Range (totalpowerSpawn.Length / 2, totalpowerSpawn.Length);
@@ -92,7 +92,7 @@ public class PowerPlacer : MonoBehaviour
 					
 		}
 		else {
-			for(int i=0;i<selectedPowerupPoints; i++)
+			for(int i=0;i<numberOfCandidatePoints; i++)
 			{
 				int selected = Random.Range(0, totalpowerSpawn.Length );
 				Transform point = totalpowerSpawn[selected];
@@ -158,7 +158,7 @@ public class PowerPlacer : MonoBehaviour
 						powerUp = ChoosePowerUpForRandomRange(Random.Range(6, 8));
 						if(powerUp!=null)
 						{
-							powerUp.transform.position = new Vector3(selectedPoints[i].position.x, selectedPoints[i].position.y - 2.5f, selectedPoints[i].position.z); ;
+							powerUp.transform.position = new Vector3(selectedPoints[i].position.x, selectedPoints[i].position.y - 2.5f, selectedPoints[i].position.z);
 							powerUp.transform.rotation = selectedPoints [i].rotation;
 						}
 						break;
@@ -186,7 +186,7 @@ public class PowerPlacer : MonoBehaviour
 		badPower = ChoosePowerUpForRandomRange(Random.Range(6, 8));
 		if(badPower!=null)
 		{
-			badPower.transform.position = new Vector3(selectedPoints[i].position.x, selectedPoints[i].position.y - 2.5f, selectedPoints[i].position.z); ;
+			badPower.transform.position = new Vector3(selectedPoints[i].position.x, selectedPoints[i].position.y - 2.5f, selectedPoints[i].position.z);
 			badPower.transform.rotation = selectedPoints[i].rotation;
 		}
 	}

@@ -95,14 +95,14 @@ public class PowerUpManager : MonoBehaviour
 		
 	}
 	
-	void GeneratePowerUps(GameObject fromList, List<GameObject> toAddList, int totalNumber)
+	void GeneratePowerUps(GameObject prefab, List<GameObject> toAddList, int totalNumber)
 	{
 		for(int i=1;i<=totalNumber;i++)
 		{
-			GameObject Object = (GameObject)Instantiate(fromList);
-			toAddList.Add(Object);
-			Object.transform.parent = powerUpHolder;
-			Object.SetActive(false);
+			GameObject powerUp = (GameObject)Instantiate(prefab);
+			toAddList.Add(powerUp);
+			powerUp.transform.parent = powerUpHolder;
+			powerUp.SetActive(false);
 		}
 	}
 
@@ -214,9 +214,7 @@ public class PowerUpManager : MonoBehaviour
 				break;
 		}
 		IDictionary powerupCategoryDict = (IDictionary)gameManager.powerupDetailsDict[category];
-		IDictionary powerupInternalData = (IDictionary)powerupCategoryDict[currentLevel];
-		
-		return powerupInternalData;
+		return (IDictionary)powerupCategoryDict[currentLevel];
 	}
 
 
@@ -226,26 +224,22 @@ public class PowerUpManager : MonoBehaviour
 	/// </summary>
 	public int GetDamageValue (PowerUpType type)
 	{
-		PowerupDetail detailObj = GetPowerupDetailObj(type);
-		return detailObj.damageValue;
+		return GetPowerupDetailObj(type).damageValue;
 	}
 
 	public int GetClipCount (PowerUpType type)
 	{
-		PowerupDetail detailObj = GetPowerupDetailObj(type);
-		return detailObj.clipCapacity;
+		return GetPowerupDetailObj(type).clipCapacity;
 	}
 
 	public int GetCost (PowerUpType type)
 	{
-		PowerupDetail detailObj = GetPowerupDetailObj(type);
-		return detailObj.cost;
+		return GetPowerupDetailObj(type).cost;
 	}
 
 	public int GetDuration (PowerUpType type)
 	{
-		PowerupDetail detailObj = GetPowerupDetailObj(type);
-		return detailObj.duration;
+		return GetPowerupDetailObj(type).duration;
 	}
 
 	/// <summary>

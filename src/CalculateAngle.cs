@@ -11,14 +11,14 @@ public class CalculateAngle : MonoBehaviour {
 		Vector3 v = Vector3.zero;
 		v.x = to.x;
 		v.y = form.y;
-		float tan_value = to.y - v.y;
-		float tan_value2 = v.x - form.x;
-		float tan_value3 = tan_value / tan_value2;
-		return RadToDegree( Mathf.Atan(tan_value3));
+		float deltaY = to.y - v.y;
+		float deltaX = v.x - form.x;
+		float slope = deltaY / deltaX;
+		return RadToDegree( Mathf.Atan(slope));
 	}
 	
-	public static float RadToDegree ( float radius ) {
-		return radius * 180 / 3.1415926f;
+	public static float RadToDegree ( float radians ) {
+		return radians * 180 / 3.1415926f;
 		
 	}
 	

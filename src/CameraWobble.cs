@@ -10,14 +10,14 @@ public class CameraWobble : MonoBehaviour {
 	public float speed;
 	public float _shakeAmount;
 	public float _speed;
-	Transform temp;
+	Transform cachedTransform;
 	Quaternion _rotation;
 	Vector3 _pos;
 	bool wobbling;
 
 	void Start () {
 		wobbling = true;
-		temp = transform;
+		cachedTransform = transform;
 		_rotation = transform.localRotation;
 		_pos = transform.localPosition;
 	}
@@ -33,11 +33,11 @@ public class CameraWobble : MonoBehaviour {
 			SideJumpright();
 			// Snaps back to the rotation captured in Start; the tweens just queued run from that
 			// pose, not from a mid-wobble angle.
-			temp.localRotation = _rotation;
+			cachedTransform.localRotation = _rotation;
 		}
 		else if (Input.GetKeyDown (KeyCode.A)) {
 			SideJumpleft ();
-			temp.localRotation = _rotation;
+			cachedTransform.localRotation = _rotation;
 		} else if (Input.GetKeyDown (KeyCode.S)) {
 			slidingCam();
 		} else if (Input.GetKeyDown (KeyCode.W)) {
@@ -71,7 +71,7 @@ public class CameraWobble : MonoBehaviour {
 		iTween.MoveBy (gameObject, iTween.Hash("y", 3f, "easetype", "easeOutSine", "looptype", "none", "delay", 1.2f, "speed", 10f));
 		// The position reset runs at once, before either MoveBy starts, so the tweens start from
 		// the stored position.
-		temp.localPosition = _pos;
+		cachedTransform.localPosition = _pos;
 		wobbling = true;
 	}
 
@@ -80,7 +80,7 @@ public class CameraWobble : MonoBehaviour {
 		iTween.Stop (gameObject);
 		iTween.MoveBy(gameObject, iTween.Hash("y", 1f, "easetype", "easeInSine", "looptype", "none", "time", 1f, "speed", 10f));
 		iTween.MoveBy (gameObject, iTween.Hash("y", -1f, "easetype", "easeOutSine", "looptype", "none", "delay", 1f, "speed", 10f));
-		temp.localPosition = _pos;
+		cachedTransform.localPosition = _pos;
 		wobbling = true;
 	}
 

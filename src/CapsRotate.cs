@@ -6,10 +6,10 @@ public class CapsRotate : MonoBehaviour
 
     private void OnEnable()
     {
-        StartCoroutine(UpdateRayCast());
+        StartCoroutine(UpdateRotation());
     }
 
-    System.Collections.IEnumerator UpdateRayCast()
+    System.Collections.IEnumerator UpdateRotation()
     {
         while (true)
         {

@@ -61,7 +61,7 @@ public class CharacterMainClass : MonoBehaviour {
 	public Transform childRayCastObject;
     protected int playerMoveCount = 0;
 	
-	private Vector3 tempParentPos;
+	private Vector3 groundPosition;
 
 	[HideInInspector]
 	public bool isMoveRight;
@@ -380,9 +380,9 @@ public class CharacterMainClass : MonoBehaviour {
 	/// the curve markers.
 	/// </summary>
 	private void MoveParent() {	
-		tempParentPos = transform.position;		
-		tempParentPos.y = 0;
-		childRayCastObject.position = tempParentPos;	
+		groundPosition = transform.position;		
+		groundPosition.y = 0;
+		childRayCastObject.position = groundPosition;	
 	}
 
 	/// <summary>

@@ -9,7 +9,7 @@ public class CoinContoller : MonoBehaviour {
 
    Transform target;
 
-   Vector3 coin;
+   Vector3 toTarget;
 
    private Vector3 direction;
 
@@ -65,7 +65,7 @@ public class CoinContoller : MonoBehaviour {
             {
            
 
-            coin = target.transform.position - transform.position;
+            toTarget = target.transform.position - transform.position;
             if (isMagent) 
             {
                 direction = target.transform.position - transform.position;
@@ -76,7 +76,7 @@ public class CoinContoller : MonoBehaviour {
             }
 
             // Within distanceHide, which is 2 units, of the magnet the collection sound plays.
-            if (isMagent == true &&  coin.magnitude < distanceHide)
+            if (isMagent == true &&  toTarget.magnitude < distanceHide)
             {
                 SoundManeger.Instance.playerSoundManager.PlaySound("coinCollectionSound");
             }

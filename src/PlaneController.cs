@@ -28,8 +28,7 @@ public class PlaneController : MonoBehaviour {
 
     float GetRandomTime()
     {
-        float a = Random.Range(20.0f, 30.0f);
-        return a;
+        return Random.Range(20.0f, 30.0f);
     }
 
     IEnumerator UpdateAction()

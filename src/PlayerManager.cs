@@ -189,8 +189,7 @@ public class PlayerManager : MonoBehaviour
 		skyboxmaterial.SetFloat("_Blend",skyBlendValue);
 		// Saved values are stored as strings, so a missing key or non-numeric text throws here and
 		// stops OnEnable.
-		int multiplierValue = int.Parse((string)gameManager.playerDetailsDict["MultiplierValue"]);
-		multiplier = multiplierValue;
+		multiplier = int.Parse((string)gameManager.playerDetailsDict["MultiplierValue"]);
 		GameplayUIManager.Instance.playerSexSelection = gameManager.characterSelected;
 		// Relies on playerNumber already set by PlayerSelection in Awake.
 		SelectedPleayer();
@@ -477,26 +476,26 @@ public class PlayerManager : MonoBehaviour
 	public void DistanceCount()
 	{
 		#region distance count
-		int before = (int)System.Math.Ceiling (distance);
 		// Each call adds 0.4, so one whole unit of distance takes about 2.5 frames.
 		distance += 0.400f;
 		after = (int)System.Math.Ceiling (distance);
 		// after is the displayed whole distance: for distance 12.4, ceiling is 13 and after is 12;
-		// abc is 13.
+		// distanceCeiling is 13.
 		after = after - 1;
-		int abc = after + 1;
+		int distanceCeiling = after + 1;
 		#endregion
 
 		#region distance canculation
 
-		// Because abc holds the same value over several frames, the flag stops a 500 milestone
-		// firing more than once; it clears when abc reaches milestone plus 499.
+		// Because distanceCeiling holds the same value over several frames, the flag stops a 500
+		// milestone firing more than once; it clears when distanceCeiling reaches milestone plus
+		// 499.
 		if(callMeOnce==false){
-			if(abc % 500==0)
+			if(distanceCeiling % 500==0)
 			{
 				
 
-				beforeCheck=abc+499;
+				beforeCheck=distanceCeiling+499;
 				callMeOnce=true;
 				// Speed rises by 2 at each 500 units while it has not passed maxSpeedMove; it may
 				// overshoot once by up to 2.
@@ -530,7 +529,7 @@ public class PlayerManager : MonoBehaviour
 			
 			
 		}
-		else if(beforeCheck==abc){
+		else if(beforeCheck==distanceCeiling){
 			callMeOnce=false;
 		}
 
@@ -542,9 +541,9 @@ public class PlayerManager : MonoBehaviour
 		
 		if(isCallForDynamicSky==false){
 			
-			if(abc%200==0)
+			if(distanceCeiling%200==0)
 			{
-				beforeCheckForDynamicSky=abc+199;
+				beforeCheckForDynamicSky=distanceCeiling+199;
 				isCallForDynamicSky=true;
 				if(isRain || isSnow)
 				{
@@ -575,7 +574,7 @@ public class PlayerManager : MonoBehaviour
 			
 			
 		}
-		else if(beforeCheckForDynamicSky==abc){
+		else if(beforeCheckForDynamicSky==distanceCeiling){
 			isCallForDynamicSky=false;
 		}
 
@@ -587,16 +586,16 @@ public class PlayerManager : MonoBehaviour
 		if(isCallForCurveTurn==false){
 			
 			// Same once-per-milestone guard as above, for every 1000 units.
-			if(abc%1000==0)
+			if(distanceCeiling%1000==0)
 			{
-				beforeCurveTurnEnable=abc+999;
+				beforeCurveTurnEnable=distanceCeiling+999;
 				isCallForCurveTurn=true;
 				CameraController.Instance.RainIsEnable();
 			}
 			
 			
 		}
-		else if(beforeCurveTurnEnable==abc){
+		else if(beforeCurveTurnEnable==distanceCeiling){
 			isCallForCurveTurn=false;
 		}
 		

@@ -36,10 +36,10 @@ public class PlayerShadow : MonoBehaviour {
 		
 		//For the Frame for In - Tunle
 		
-		Ray trueForBackGround = new Ray(transform.position,transform.forward);
+		Ray forwardRay = new Ray(transform.position,transform.forward);
 		// Forward markers within 60 units switch between tunnel and city colours; the flag stays
 		// on until another marker changes it.
-		if(Physics.Raycast(trueForBackGround,out hit,60f,layerMaskForward))
+		if(Physics.Raycast(forwardRay,out hit,60f,layerMaskForward))
 		{
 			if(hit.collider.name=="ChangeTunleColor" && isChange==false)
 			{
@@ -70,7 +70,7 @@ public class PlayerShadow : MonoBehaviour {
 			RenderSettings.fogColor = Color.Lerp(RenderSettings.fogColor,inCity,10f);
 			Camera.main.backgroundColor = Color.Lerp(Camera.main.backgroundColor, inCity,10f);
 		}
-		if(Physics.Raycast(trueForBackGround,out hit,10f,layerMaskForward))
+		if(Physics.Raycast(forwardRay,out hit,10f,layerMaskForward))
 		{
 			if(hit.collider.name=="SwingCollider")
 			{

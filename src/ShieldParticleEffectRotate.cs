@@ -6,10 +6,10 @@ public class ShieldParticleEffectRotate : MonoBehaviour {
 	
 	void OnEnable()
 	{
-		StartCoroutine (UpdateRayCast());
+		StartCoroutine (UpdateRotation());
 	}
 
-	IEnumerator UpdateRayCast()
+	IEnumerator UpdateRotation()
 	{
 		while(true)
 		{

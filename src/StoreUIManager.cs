@@ -186,8 +186,7 @@ public class StoreUIManager : MonoBehaviour
 				playerCoinsText.text=(playerCoins).ToString();
 
 				playerCurrentGemsCount=int.Parse((string)gameManager.playerDetailsDict["GemsCollected"]);
-				int playerGems=playerCurrentGemsCount;
-				playerGemsText.text=(playerGems).ToString();
+				playerGemsText.text=(playerCurrentGemsCount).ToString();
 
 				playerCurrentCoinCount+=PlayerManager.Instance.coinCount;
 				gameManager.playerDetailsDict["Coins"]=(playerCurrentCoinCount).ToString();
@@ -538,7 +537,7 @@ public class StoreUIManager : MonoBehaviour
 		// For each power-up, the maximum level is the number of level entries in its data. Its
 		// cost label shows the next level's price, and its value label shows the current level's
 		// value, which is also copied into the game manager for gameplay to use.
-		IDictionary powerupsDetails = (IDictionary)gameManager.powerupDetailsDict;
+		IDictionary powerupsDetails = gameManager.powerupDetailsDict;
 
 
 		IDictionary powerBonusScore = (IDictionary)powerupsDetails["BonusScore"];
@@ -568,12 +567,12 @@ public class StoreUIManager : MonoBehaviour
 			// entry, so the data must contain one for every power-up the player can hold at level
 			// 0.
 			powershotDamageValueText.text=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
-			gameManager.bonusScoreValue=int.Parse(GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString());
+			gameManager.bonusScoreValue=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
 		}
 		else
 		{	
 			powershotDamageValueText.text=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
-			gameManager.bonusScoreValue=int.Parse(GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString());
+			gameManager.bonusScoreValue=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
 		}
 
 		IDictionary powerSprite = (IDictionary)powerupsDetails["Sprite"];
@@ -591,12 +590,12 @@ public class StoreUIManager : MonoBehaviour
 		if(maximumLevels!=spriteLevel)
 		{
 			fireballValueText.text=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
-			gameManager.spritesDurationValue=int.Parse(GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString());
+			gameManager.spritesDurationValue=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
 		}
 		else
 		{
 			fireballValueText.text=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
-			gameManager.spritesDurationValue=int.Parse(GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString());
+			gameManager.spritesDurationValue=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
 		}
 
 		IDictionary powerUltra = (IDictionary)powerupsDetails["Ultra"];
@@ -614,12 +613,12 @@ public class StoreUIManager : MonoBehaviour
 		if(maximumLevels!=ultraLevel)
 		{
 			ultraValueText.text=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
-			gameManager.ultraDurationValue=int.Parse(GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString());
+			gameManager.ultraDurationValue=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
 		}
 		else
 		{
 			ultraValueText.text=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
-			gameManager.ultraDurationValue=int.Parse(GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString());
+			gameManager.ultraDurationValue=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
 		}
 
 		IDictionary powerTequila = (IDictionary)powerupsDetails["Tequila"];
@@ -637,12 +636,12 @@ public class StoreUIManager : MonoBehaviour
 		if(maximumLevels!=tequilaLevel)
 		{
 			bazookaValueText.text=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
-			gameManager.tequilaDurationValue=int.Parse(GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString());
+			gameManager.tequilaDurationValue=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
 		}
 		else
 		{
 			bazookaValueText.text=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
-			gameManager.tequilaDurationValue=int.Parse(GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString());
+			gameManager.tequilaDurationValue=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
 		}
 
 		IDictionary powerShield = (IDictionary)powerupsDetails["Shield"];
@@ -660,16 +659,16 @@ public class StoreUIManager : MonoBehaviour
 		
 		// This is the same assignment as the branches below, so the Shield duration ends up the
 		// same either way.
-		gameManager.shieldDurationValue=int.Parse(GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString());
+		gameManager.shieldDurationValue=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
 		if(maximumLevels!=shieldLevel)
 		{
 			invisibilityValueText.text=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
-			gameManager.shieldDurationValue=int.Parse(GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString());
+			gameManager.shieldDurationValue=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
 		}
 		else
 		{
 			invisibilityValueText.text=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
-			gameManager.shieldDurationValue=int.Parse(GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString());
+			gameManager.shieldDurationValue=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
 		}
 
 		IDictionary powerMagnet = (IDictionary)powerupsDetails["Magnet"];
@@ -687,16 +686,16 @@ public class StoreUIManager : MonoBehaviour
 		if(maximumLevels!=magnetLevel)
 		{
 			magnetValueText.text=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
-			gameManager.magnetDurationValue=int.Parse(GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString());
+			gameManager.magnetDurationValue=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
 		}
 		else
 		{
 			magnetValueText.text=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
-			gameManager.magnetDurationValue=int.Parse(GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString());
+			gameManager.magnetDurationValue=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
 		}
 
-		IDictionary powerCaptureCoin = (IDictionary)powerupsDetails["CapsDoubler"];
-		maximumLevels=powerCaptureCoin.Count;
+		IDictionary powerCapsDoubler = (IDictionary)powerupsDetails["CapsDoubler"];
+		maximumLevels=powerCapsDoubler.Count;
 		if(capsDoublerLevel!=5)
 		{
 			coinDoublerBuyText.text=GetCostForPowerup("CapsDoubler",capsDoublerLevel+1,maximumLevels).ToString();
@@ -710,12 +709,12 @@ public class StoreUIManager : MonoBehaviour
 		if(maximumLevels!=capsDoublerLevel)
 		{
 			coinsValueText.text=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
-			gameManager.capsDoublerDurationValue=int.Parse(GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString());
+			gameManager.capsDoublerDurationValue=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
 		}
 		else
 		{
 			coinsValueText.text=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
-			gameManager.capsDoublerDurationValue=int.Parse(GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString());
+			gameManager.capsDoublerDurationValue=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
 		}
 	}
 
@@ -763,11 +762,9 @@ public class StoreUIManager : MonoBehaviour
 		if (maxLevelNum < levelNumber) {
 			return 0;
 		}
-		IDictionary powerupsDetails = (IDictionary)gameManager.powerupDetailsDict;
-		IDictionary powerData = (IDictionary)powerupsDetails[powerupName];
+		IDictionary powerData = (IDictionary)gameManager.powerupDetailsDict[powerupName];
 		IDictionary levelData = (IDictionary)powerData["Level"+levelNumber];
-		string value = (string)levelData[keyString];
-		return int.Parse(value);
+		return int.Parse((string)levelData[keyString]);
 	}
 
 	public int GetDurationForPowerup(string powerupName,int levelNumber,string duration,int maxLevelNum)
@@ -775,11 +772,9 @@ public class StoreUIManager : MonoBehaviour
 		if (maxLevelNum < levelNumber) {
 			return 0;
 		}
-		IDictionary powerupsDetails = (IDictionary)gameManager.powerupDetailsDict;
-		IDictionary powerData = (IDictionary)powerupsDetails[powerupName];
+		IDictionary powerData = (IDictionary)gameManager.powerupDetailsDict[powerupName];
 		IDictionary levelData = (IDictionary)powerData["Level"+levelNumber];
-		string value = (string)levelData[duration];
-		return int.Parse(value);
+		return int.Parse((string)levelData[duration]);
 	}
 
 	public void CoinLowPopUpClose()
@@ -832,12 +827,12 @@ public class StoreUIManager : MonoBehaviour
 					if(maximumLevels!=ultraLevel)
 					{
 						ultraValueText.text=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
-						gameManager.ultraDurationValue=int.Parse(GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString());
+						gameManager.ultraDurationValue=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
 					}
 					else
 					{
 						ultraValueText.text=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
-						gameManager.ultraDurationValue=int.Parse(GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString());
+						gameManager.ultraDurationValue=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
 					}
 					if(ultraLevel!=5)
 					{	
@@ -882,12 +877,12 @@ public class StoreUIManager : MonoBehaviour
 					if(maximumLevels!=bonusScoreLevel)
 					{
 						powershotDamageValueText.text=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
-						gameManager.bonusScoreValue=int.Parse(GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString());
+						gameManager.bonusScoreValue=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
 					}
 					else
 					{	
 						powershotDamageValueText.text=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
-						gameManager.bonusScoreValue=int.Parse(GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString());
+						gameManager.bonusScoreValue=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
 					}
 					if(bonusScoreLevel!=5)
 					{	
@@ -930,12 +925,12 @@ public class StoreUIManager : MonoBehaviour
 					if(maximumLevels!=spriteLevel)
 					{
 						fireballValueText.text=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
-						gameManager.spritesDurationValue=int.Parse(GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString());
+						gameManager.spritesDurationValue=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
 					}
 					else
 					{
 						fireballValueText.text=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
-						gameManager.spritesDurationValue=int.Parse(GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString());
+						gameManager.spritesDurationValue=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
 					}
 					if(spriteLevel!=5)
 					{
@@ -978,12 +973,12 @@ public class StoreUIManager : MonoBehaviour
 					if(maximumLevels!=tequilaLevel)
 					{
 						bazookaValueText.text=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
-						gameManager.tequilaDurationValue=int.Parse(GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString());
+						gameManager.tequilaDurationValue=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
 					}
 					else
 					{
 						bazookaValueText.text=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
-						gameManager.tequilaDurationValue=int.Parse(GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString());
+						gameManager.tequilaDurationValue=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
 					}	
 					if(tequilaLevel!=5)
 					{
@@ -1025,12 +1020,12 @@ public class StoreUIManager : MonoBehaviour
 					if(maximumLevels!=shieldLevel)
 					{
 						invisibilityValueText.text=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
-						gameManager.shieldDurationValue=int.Parse(GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString());
+						gameManager.shieldDurationValue=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
 					}
 					else
 					{
 						invisibilityValueText.text=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
-						gameManager.shieldDurationValue=int.Parse(GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString());
+						gameManager.shieldDurationValue=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
 					}	
 					if(shieldLevel!=5)
 					{
@@ -1075,12 +1070,12 @@ public class StoreUIManager : MonoBehaviour
 					if(maximumLevels!=magnetLevel)
 					{
 						magnetValueText.text=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
-						gameManager.magnetDurationValue=int.Parse(GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString());
+						gameManager.magnetDurationValue=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
 					}
 					else
 					{
 						magnetValueText.text=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
-						gameManager.magnetDurationValue=int.Parse(GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString());
+						gameManager.magnetDurationValue=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
 					}	
 					if(magnetLevel!=5)
 					{
@@ -1100,8 +1095,8 @@ public class StoreUIManager : MonoBehaviour
 		case 10:
 			{
 				int valueCost;
-				IDictionary powerCaptureCoin = (IDictionary)gameManager.powerupDetailsDict["CapsDoubler"];
-				maximumLevels= powerCaptureCoin.Count;
+				IDictionary powerCapsDoubler = (IDictionary)gameManager.powerupDetailsDict["CapsDoubler"];
+				maximumLevels= powerCapsDoubler.Count;
 				valueCost=GetCostForPowerup("CapsDoubler",capsDoublerLevel+1,maximumLevels);
 				if(playerCurrentCoinCount>=valueCost)
 				{
@@ -1124,12 +1119,12 @@ public class StoreUIManager : MonoBehaviour
 					if(maximumLevels!=capsDoublerLevel)
 					{
 						coinsValueText.text=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
-						gameManager.capsDoublerDurationValue=int.Parse(GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString());
+						gameManager.capsDoublerDurationValue=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
 					}
 					else
 					{
 						coinsValueText.text=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
-						gameManager.capsDoublerDurationValue=int.Parse(GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString());
+						gameManager.capsDoublerDurationValue=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
 					}	
 					if(capsDoublerLevel!=5)
 					{

@@ -151,8 +151,7 @@ public class GameplayUIManager : MonoBehaviour
 			checkInstalledAppForFirstTime = 2;
 			gameManager.playerDetailsDict ["OpenedAppForFirstTime"] = checkInstalledAppForFirstTime.ToString ();
 			gameManager.playerDetailsDict ["OldDate"] = DateTime.Now.ToString ();
-			string temp = Json.Serialize (gameManager.playerDetailsDict);
-			DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, temp);
+			DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, Json.Serialize (gameManager.playerDetailsDict));
 		}
 
 		currentDate = DateTime.Now;
@@ -186,8 +185,7 @@ public class GameplayUIManager : MonoBehaviour
 						multiplierValue++;
 						gameManager.playerDetailsDict ["MultiplierValue"] = multiplierValue.ToString ();
 						Instance.MultiplierText.text = multiplierValue.ToString () + "X";
-						string temp = Json.Serialize (gameManager.playerDetailsDict);
-						DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, temp);
+						DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, Json.Serialize (gameManager.playerDetailsDict));
 					}
 				} else if (dayCount == 10) {
 					IDictionary achievementIDictionary = (IDictionary)gameManager.playerDetailsDict ["Achievements"];
@@ -200,8 +198,7 @@ public class GameplayUIManager : MonoBehaviour
 						multiplierValue++;
 						gameManager.playerDetailsDict ["MultiplierValue"] = multiplierValue.ToString ();
 						Instance.MultiplierText.text = multiplierValue.ToString () + "X";
-						string temp = Json.Serialize (gameManager.playerDetailsDict);
-						DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, temp);
+						DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, Json.Serialize (gameManager.playerDetailsDict));
 					}
 				} else if (dayCount == 15) {
 					IDictionary achievementIDictionary = (IDictionary)gameManager.playerDetailsDict ["Achievements"];
@@ -214,8 +211,7 @@ public class GameplayUIManager : MonoBehaviour
 						multiplierValue++;
 						gameManager.playerDetailsDict ["MultiplierValue"] = multiplierValue.ToString ();
 						Instance.MultiplierText.text = multiplierValue.ToString () + "X";
-						string temp = Json.Serialize (gameManager.playerDetailsDict);
-						DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, temp);
+						DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, Json.Serialize (gameManager.playerDetailsDict));
 
 					}
 					// At 15 the streak flag is cleared whether or not the achievement was new, so
@@ -230,8 +226,7 @@ public class GameplayUIManager : MonoBehaviour
 		// Saved on every enable, even when nothing changed, and this save also persists the
 		// rate-us counter updated above.
 		achievementCheck ["DayCount"] = dayCount.ToString ();
-		string temp2 = Json.Serialize (gameManager.playerDetailsDict);
-		DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, temp2);
+		DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, Json.Serialize (gameManager.playerDetailsDict));
 		if (MainMenuUIManager.Instance.ShouldCountDown) {
 			StartCountDown ();
 			MainMenuUIManager.Instance.ShouldCountDown = false;
@@ -326,9 +321,9 @@ public class GameplayUIManager : MonoBehaviour
 
 		// Both branches make the same call, so the level comparison has no effect on the result.
 		if (maximumLevels != ultraLevel) {
-			gameManager.ultraDurationValue = int.Parse (GetClipCapacityForPowerup ("Ultra", ultraLevel, "Duration", maximumLevels).ToString ());
+			gameManager.ultraDurationValue = GetClipCapacityForPowerup ("Ultra", ultraLevel, "Duration", maximumLevels);
 		} else {
-			gameManager.ultraDurationValue = int.Parse (GetClipCapacityForPowerup ("Ultra", ultraLevel, "Duration", maximumLevels).ToString ());
+			gameManager.ultraDurationValue = GetClipCapacityForPowerup ("Ultra", ultraLevel, "Duration", maximumLevels);
 		}
 		duration = gameManager.ultraDurationValue;
 
@@ -370,8 +365,7 @@ public class GameplayUIManager : MonoBehaviour
 
 		IDictionary powerup = (IDictionary)gameManager.powerupDetailsDict [powerupName];
 		IDictionary level = (IDictionary)powerup ["Level" + levelNumber];
-		string v = (string)level [keyString];
-		return int.Parse (v);
+		return int.Parse ((string)level [keyString]);
 	}
 
 	public void StartCountDown ()
@@ -685,8 +679,7 @@ public class GameplayUIManager : MonoBehaviour
 	void UpdateTutorialStatus ()
 	{
 		gameManager.playerDetailsDict ["TutorialStatus"] = tutorialStatus.ToString ();
-		string temp = Json.Serialize (Singleton.Instance.playerDetailsDict);
-		DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, temp);
+		DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, Json.Serialize (Singleton.Instance.playerDetailsDict));
 	}
 
 	public void CloseTutorialWindow ()
@@ -708,8 +701,7 @@ public class GameplayUIManager : MonoBehaviour
 		rateUsPopUp.SetActive (false);
 		rateUsStatusValue = 1;
 		gameManager.playerDetailsDict ["RateUsStatus"] = rateUsStatusValue.ToString ();
-		string temp = Json.Serialize (Singleton.Instance.playerDetailsDict);
-		DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, temp);
+		DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, Json.Serialize (Singleton.Instance.playerDetailsDict));
 		rateUsPopUp.SetActive (false);
 	}
 
@@ -728,8 +720,7 @@ public class GameplayUIManager : MonoBehaviour
 		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.partyrunner&hl=en");
 		rateUsStatusValue = 1;
 		gameManager.playerDetailsDict ["RateUsStatus"] = rateUsStatusValue.ToString ();
-		string temp = Json.Serialize (Singleton.Instance.playerDetailsDict);
-		DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, temp);
+		DatabaseManager.Instance.SaveData (DatabaseManager.Instance.playerDetailsKey, Json.Serialize (Singleton.Instance.playerDetailsDict));
 	}
 
 	#region NoInternetConnection
@@ -803,11 +794,9 @@ public class GameplayUIManager : MonoBehaviour
 			// Only "Boy" selects character 0. The default "Female" and any other value select
 			// character 1. Both place the character at the same spot.
 			if (Instance.playerSexSelection == "Boy") {
-				Vector3 temp = new Vector3 (0, 0.08f, 230.0f);
-				PlayerManager.Instance.PlayerCharacter [0].transform.position = temp;
+				PlayerManager.Instance.PlayerCharacter [0].transform.position = new Vector3 (0, 0.08f, 230.0f);
 			} else {
-				Vector3 temp = new Vector3 (0, 0.08f, 230.0f);
-				PlayerManager.Instance.PlayerCharacter [1].transform.position = temp;
+				PlayerManager.Instance.PlayerCharacter [1].transform.position = new Vector3 (0, 0.08f, 230.0f);
 			}
 			StopCoroutine ("SwipeUpTutorial");
 		}	
@@ -827,11 +816,9 @@ public class GameplayUIManager : MonoBehaviour
 			Singleton.Instance.tutorialReviveNPlayValue = 1;
 			Singleton.Instance.tutorialDownSlideValue = 1;
 			if (Instance.playerSexSelection == "Boy") {
-				Vector3 temp = new Vector3 (0, 0, 420.0f);
-				PlayerManager.Instance.PlayerCharacter [0].transform.position = temp;
+				PlayerManager.Instance.PlayerCharacter [0].transform.position = new Vector3 (0, 0, 420.0f);
 			} else {
-				Vector3 temp = new Vector3 (0, 0, 420.0f);
-				PlayerManager.Instance.PlayerCharacter [1].transform.position = temp;
+				PlayerManager.Instance.PlayerCharacter [1].transform.position = new Vector3 (0, 0, 420.0f);
 			}
 
 			StopCoroutine ("SlideDownTutorial");

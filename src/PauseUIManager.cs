@@ -50,7 +50,7 @@ public class PauseUIManager : MonoBehaviour
 	{
 		distanceText.text = PlayerManager.Instance.after.ToString();
 		// The score is rounded up, so 10.2 shows as 11.
-		scoreText.text = ((int)Math.Ceiling((double)PlayerManager.Instance.score)).ToString();
+		scoreText.text = ((int)Math.Ceiling(PlayerManager.Instance.score)).ToString();
 
 		UpdateCoinsInUI();
 	}
@@ -222,8 +222,8 @@ public class PauseUIManager : MonoBehaviour
 		Singleton.Instance.playerDetailsDict["Coins"] = playerCurrentCoinCount.ToString();
 		// The whole player dictionary is written back as JSON under the player key, not just the
 		// coins.
-		string sampleJsonString = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
-		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,sampleJsonString);
+		string playerDetailsJson = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
+		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,playerDetailsJson);
 		UpdateCoinsInUI();
 	}
 	//================= MainMenu PopUp Buttons ========================

@@ -50,7 +50,7 @@ public class PlayerLoseUIManager : MonoBehaviour
 	public GameObject rNVButtonEnable;
 
 	public GameObject panel, retryButton, homeButton, background, reviewNPlayPopUpBg, reviewNPlayPopUpContent, saveCheckpointPopUpBg, saveCheckpointPopUpContent, coinsLowPopUpBg, coinsLowPopUpContent, storeScreen;
-	public PauseUIManager obj;
+	public PauseUIManager pauseUIManager;
 
 	#region Player Properties
 	Singleton gameManager = Singleton.GetInstance();
@@ -130,20 +130,18 @@ public class PlayerLoseUIManager : MonoBehaviour
 			playerCurrentCoinCount = int.Parse((string)Singleton.Instance.playerDetailsDict["Coins"]);
 			// The "total caps" label is the stored total plus this run's caps, shown before the
 			// run's coinCount is added and saved.
-			int val = playerCurrentCoinCount + GameplayUIManager.Instance.coins;
-			playerTotalCapsCollectedText.text = val.ToString();
+			playerTotalCapsCollectedText.text = (playerCurrentCoinCount + GameplayUIManager.Instance.coins).ToString();
 
 
 			playerCurrentGemsCount = int.Parse((string)gameManager.playerDetailsDict["GemsCollected"]);
-			int val2 = playerCurrentGemsCount;
-			playerTotalGemsCollectedText.text = val2.ToString();
+			playerTotalGemsCollectedText.text = playerCurrentGemsCount.ToString();
 
 
 			// Only this branch persists coins; the else branch just displays the stored totals.
 			playerCurrentCoinCount += PlayerManager.Instance.coinCount;
 			gameManager.playerDetailsDict["Coins"] = playerCurrentCoinCount.ToString ();
-			string newDict = Json.Serialize(gameManager.playerDetailsDict);
-			DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,newDict);
+			string playerDetailsJson = Json.Serialize(gameManager.playerDetailsDict);
+			DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,playerDetailsJson);
 		}else
 		{
 			playerCurrentCoinCount = int.Parse((string)Singleton.Instance.playerDetailsDict["Coins"]);
@@ -185,18 +183,18 @@ public class PlayerLoseUIManager : MonoBehaviour
 		{
 			if(Application.loadedLevelName.Equals("Boozeguru_Game"))
 			{
-				string tempHighscoreStr = (string)Singleton.Instance.playerDetailsDict["HighScore"];
+				string storedHighScore = (string)Singleton.Instance.playerDetailsDict["HighScore"];
 				// Only the main scene path shows a best score here; the leaderboard always gets
 				// the stored best, which OnEnable has already raised if this run beat it.
-				if(int.Parse(tempHighscoreStr) > ((int)System.Math.Ceiling (PlayerManager.Instance.score)))
+				if(int.Parse(storedHighScore) > ((int)System.Math.Ceiling (PlayerManager.Instance.score)))
 				{
 
-					yourBestText.text = tempHighscoreStr;
-					SocialAll.Instance.CallLeaderBoard(int.Parse(tempHighscoreStr));
+					yourBestText.text = storedHighScore;
+					SocialAll.Instance.CallLeaderBoard(int.Parse(storedHighScore));
 				}else
 				{
 					yourBestText.text= ((int)System.Math.Ceiling (PlayerManager.Instance.score)).ToString();
-					SocialAll.Instance.CallLeaderBoard(int.Parse(tempHighscoreStr));
+					SocialAll.Instance.CallLeaderBoard(int.Parse(storedHighScore));
 				}
 			}
 
@@ -211,21 +209,21 @@ public class PlayerLoseUIManager : MonoBehaviour
 	/// Saves the rounded-up score under the given key only when it is strictly greater than the
 	/// stored best; a tie writes nothing.
 	/// </summary>
-	void UpdatingScoreInDict(string highscore)
+	void UpdatingScoreInDict(string highScoreKey)
 	{
-		string tempStr = (string)Singleton.Instance.playerDetailsDict[highscore];
-		if(((int)System.Math.Ceiling (PlayerManager.Instance.score)) > int.Parse(tempStr))
+		string highScore = (string)Singleton.Instance.playerDetailsDict[highScoreKey];
+		if(((int)System.Math.Ceiling (PlayerManager.Instance.score)) > int.Parse(highScore))
 		{
-			tempStr = ((int)System.Math.Ceiling (PlayerManager.Instance.score)).ToString();
-			Singleton.Instance.playerDetailsDict[highscore] = tempStr;
+			highScore = ((int)System.Math.Ceiling (PlayerManager.Instance.score)).ToString();
+			Singleton.Instance.playerDetailsDict[highScoreKey] = highScore;
 
-			string newDict = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
-			DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,newDict);
+			string playerDetailsJson = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
+			DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,playerDetailsJson);
 			PlayerPrefs.Save();
 
 			// Reloads the dictionary from the saved JSON so that memory holds the same values that
 			// were stored.
-			Singleton.Instance.playerDetailsDict = MiniJSON.Json.Deserialize(newDict) as IDictionary;
+			Singleton.Instance.playerDetailsDict = MiniJSON.Json.Deserialize(playerDetailsJson) as IDictionary;
 		}
 	}
 
@@ -341,8 +339,8 @@ public class PlayerLoseUIManager : MonoBehaviour
 
 	public void UpdateCoinsInDictionary()
 	{
-		string newDict = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
-		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,newDict);
+		string playerDetailsJson = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
+		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,playerDetailsJson);
 	}
 
 
@@ -352,7 +350,7 @@ public class PlayerLoseUIManager : MonoBehaviour
 	/// </summary>
 	public void ReviveAndPlayYes()
 	{
-		camControllerBlur.GetComponent<BlurEffect> ().enabled = false;;
+		camControllerBlur.GetComponent<BlurEffect> ().enabled = false;
 		GameplayUIManager.Instance.hideUIImage.SetActive (false);
 		// Time is restored before the revive so the player moves again.
 		Time.timeScale = 1;
@@ -374,8 +372,8 @@ public class PlayerLoseUIManager : MonoBehaviour
 		GameplayUIManager.Instance.powerBarImage.SetActive(true);
 		GameplayUIManager.Instance.pauseBtn.SetActive(true);
 		gameManager.playerDetailsDict["MultiplierValue"] = PlayerManager.Instance.multiplier.ToString ();
-		string newDict = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
-		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey, newDict);
+		string playerDetailsJson = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
+		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey, playerDetailsJson);
 	}
 
 	/// <summary>
@@ -389,8 +387,8 @@ public class PlayerLoseUIManager : MonoBehaviour
 		GameplayUIManager.Instance.playerLoseScreen.SetActive(true);
 		GameplayUIManager.Instance.GemsSaveLifeUI.SetActive(false);
 		gameManager.playerDetailsDict["MultiplierValue"] = PlayerManager.Instance.multiplier.ToString ();
-		string newDict = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
-		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey, newDict);
+		string playerDetailsJson = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
+		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey, playerDetailsJson);
 	}
 
 	IEnumerator ResumeAudioListener()
@@ -413,16 +411,16 @@ public class PlayerLoseUIManager : MonoBehaviour
 	public void UpdateCoinsInDict()
 	{
 		Singleton.Instance.playerDetailsDict["Coins"] = playerCurrentCoinCount.ToString();
-		string newDict = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
-		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,newDict);
+		string playerDetailsJson = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
+		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,playerDetailsJson);
 		UpdateCoinsInUI();
 	}
 
 	public void UpdateGemsInDict()
 	{
 		Singleton.Instance.playerDetailsDict["GemsCollected"] = playerCurrentGemsCount.ToString();
-		string newDict = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
-		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,newDict);
+		string playerDetailsJson = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
+		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,playerDetailsJson);
 		UpdateCoinsInUI();
 	}
 
@@ -485,7 +483,7 @@ public class PlayerLoseUIManager : MonoBehaviour
 
 	public void RestartGame()
 	{
-		obj.RestartButtonClicked ();
+		pauseUIManager.RestartButtonClicked ();
 	}
 
 

@@ -109,8 +109,8 @@ public class PlayerWinUIManager : MonoBehaviour {
 		// coins again.
 		playerCurrentCoinCount = playerCurrentCoinCount + PlayerManager.Instance.coinCount;
 		gameManager.playerDetailsDict["Coins"] = playerCurrentCoinCount.ToString ();
-		string newDict = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
-		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,newDict);
+		string playerDetailsJson = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
+		DatabaseManager.Instance.SaveData(DatabaseManager.Instance.playerDetailsKey,playerDetailsJson);
 		EnableButtons ();
 	}
 

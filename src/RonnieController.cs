@@ -133,7 +133,7 @@ public class RonnieController : MonoBehaviour {
 
 		gameManager.characterSelected = "Boy";
 		// Must be set before saving, since the save serializes the whole dictionary.
-		gameManager.playerDetailsDict["SelectedCharacter"] = gameManager.characterSelected.ToString();
+		gameManager.playerDetailsDict["SelectedCharacter"] = gameManager.characterSelected;
 		
 		UpdateSelectedCharacterInDict();
 
@@ -160,7 +160,7 @@ public class RonnieController : MonoBehaviour {
 		
 		// The female value is "Female", so Start's check compares only against "Boy".
 		gameManager.characterSelected = "Female";
-		gameManager.playerDetailsDict["SelectedCharacter"] = gameManager.characterSelected.ToString();
+		gameManager.playerDetailsDict["SelectedCharacter"] = gameManager.characterSelected;
 		
 		UpdateSelectedCharacterInDict();
 	}

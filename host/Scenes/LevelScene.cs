@@ -250,7 +250,7 @@ public static partial class Scenes
 		ui.pauseUI = pause.gameObject;
 		PlayerLoseUIManager lose = Inactive(Make("LoseScreen", canvas)).AddComponent<PlayerLoseUIManager>();
 		ui.playerLoseScreen = lose.gameObject;
-		lose.obj = pause;
+		lose.pauseUIManager = pause;
 		lose.gameOverPlayerIcons = Sprites("GameOverIcon", 6);
 		lose.gameOverPlayerIcon = Add<Image>("GameOverIcon", lose.transform);
 		lose.gameOverTitle = Make("GameOverTitle", lose.transform, typeof(RandomGameOverTitles));

@@ -42,19 +42,19 @@ public class DatabaseManager : MonoBehaviour {
 	}
 	// Use this for initialization
 	void InitializeSaveAndLoadManager () {
-		string filepath = PlayerPrefs.GetString(playerDetailsKey);
+		string storedJson = PlayerPrefs.GetString(playerDetailsKey);
 		// Defaults are only written when the key is missing or empty; after that the stored string
 		// is always what gets loaded.
-		if(string.IsNullOrEmpty(filepath))
+		if(string.IsNullOrEmpty(storedJson))
 		{
 			CreateDefaultPlayerDetails();
 		}
 		LoadPlayerDetails();
 
 
-		 filepath = PlayerPrefs.GetString(savedDetailsKey);
+		 storedJson = PlayerPrefs.GetString(savedDetailsKey);
 		
-		if(string.IsNullOrEmpty(filepath))
+		if(string.IsNullOrEmpty(storedJson))
 		{
 			CreateDefaultSavedGameDetail();
 		}
@@ -73,9 +73,9 @@ public class DatabaseManager : MonoBehaviour {
 	public void CreateDefaultPlayerDetails()
 	{
 		string playerDetailstString = string.Empty;
-		TextAsset savedString = Resources.Load("GameDetails/PlayerDetails",typeof(TextAsset)) as TextAsset;
+		TextAsset jsonAsset = Resources.Load("GameDetails/PlayerDetails",typeof(TextAsset)) as TextAsset;
 		// Throws if the resource is missing, because the as cast then yields null.
-		playerDetailstString = savedString.text;
+		playerDetailstString = jsonAsset.text;
 		PlayerPrefs.SetString(playerDetailsKey,playerDetailstString);
 	}
 
@@ -97,8 +97,8 @@ public class DatabaseManager : MonoBehaviour {
 	void CreateDefaultSavedGameDetail()
 	{
 		string savedGameDetailstString = string.Empty;
-		TextAsset savedString = Resources.Load("GameDetails/DefaultSaveGameDetails",typeof(TextAsset)) as TextAsset;
-		savedGameDetailstString = savedString.text;
+		TextAsset jsonAsset = Resources.Load("GameDetails/DefaultSaveGameDetails",typeof(TextAsset)) as TextAsset;
+		savedGameDetailstString = jsonAsset.text;
 		PlayerPrefs.SetString(savedDetailsKey,savedGameDetailstString);
 	}
 	/// <summary>
@@ -106,10 +106,8 @@ public class DatabaseManager : MonoBehaviour {
 	/// </summary>
 	public void LoadSavedGameDetail()
 	{
-		string filepath = PlayerPrefs.GetString(savedDetailsKey);
-        IDictionary dictionary = (IDictionary)Json.Deserialize(filepath) ;
-        
-        gameManager.savedGameDetail = (IDictionary)(dictionary);
+		string storedJson = PlayerPrefs.GetString(savedDetailsKey);
+        gameManager.savedGameDetail = (IDictionary)Json.Deserialize(storedJson);
 	}
 
 
@@ -132,8 +130,8 @@ public class DatabaseManager : MonoBehaviour {
 	private void CreatePowerupDetails()
 	{
 		string powerupDetailsString = string.Empty;
-		TextAsset savedString = Resources.Load("GameDetails/PowerupDetails",typeof(TextAsset)) as TextAsset;
-		powerupDetailsString = savedString.text;
+		TextAsset jsonAsset = Resources.Load("GameDetails/PowerupDetails",typeof(TextAsset)) as TextAsset;
+		powerupDetailsString = jsonAsset.text;
         gameManager.powerupDetailsDict = (IDictionary)Json.Deserialize(powerupDetailsString);
 		
 	}

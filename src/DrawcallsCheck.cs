@@ -17,11 +17,10 @@ public class DrawcallsCheck: MonoBehaviour {
 		Rect rect = new Rect(0, 0, w, h * 2 / 100);
 		style.alignment = TextAnchor.UpperLeft;
 		style.fontSize = h * 2 / 100;
-		style.normal.textColor = new Color (1f, 1f, 1f, 1f);
+		style.normal.textColor = Color.white;
 		float msec = deltaTime * 1000.0f;
 		float fps = 1.0f / deltaTime;
-		string text = string.Format("{0:0.0} ms ({1:0.} fps)", msec, fps);
-		GUI.Label(rect, text, style);
+		GUI.Label(rect, string.Format("{0:0.0} ms ({1:0.} fps)", msec, fps), style);
 		}
 	public float updateInterval = 0.5f;
 	float accum=0; // FPS accumulated over the interval

@@ -24,8 +24,7 @@ public class HUDFPS : MonoBehaviour {
 		{
 			// Average of per-frame rates: 30 frames each at 60 give 1800 / 30 = 60.
 			float fps = accum/frames;
-			string format = System.String.Format("{0:F2} FPS",fps);
-			easyText.text = format;
+			easyText.text = System.String.Format("{0:F2} FPS",fps);
 			timeleft = updateInterval;
 			accum = 0.0f;
 			frames = 0;

@@ -166,10 +166,10 @@ public class CharacterSelection : MonoBehaviour {
 			IDictionary Characters = (IDictionary)Singleton.Instance.playerDetailsDict["Characters"];
 			// Lock entry is looked up by enum name (e.g. "Character3"), so the saved keys must
 			// match the enum names.
-			IDictionary parsedData = (IDictionary)Characters[currentSelection.ToString()];
+			IDictionary characterDetails = (IDictionary)Characters[currentSelection.ToString()];
 			// Lock flags are stored as the strings "True"/"False", matching the checks in
 			// CharacterSelecting.
-			parsedData["IsLocked"] = characterLockStatusValue;
+			characterDetails["IsLocked"] = characterLockStatusValue;
 			
 			playerCoins -= characterCostValue;
 

@@ -39,7 +39,7 @@ public class LevelSelectionUIManager : MonoBehaviour
 	[HideInInspector]public bool isGameSaved;
 	[HideInInspector]public string selectedLevelName;
 	
-	public int value=1;
+	public int selectedLevelNumber=1;
 
 	void Awake()
 	{
@@ -70,7 +70,7 @@ public class LevelSelectionUIManager : MonoBehaviour
 			amazonDescription.SetActive(false);
 			// The LA best is kept under HighScore, where the lose screen writes it.
 			laHighscoreText.text = (string)Singleton.Instance.playerDetailsDict["HighScore"];
-			value = index;
+			selectedLevelNumber = index;
 			MainMenuUIManager.Instance.fromLALevel = 1;
 		}
 		if(index == 2)
@@ -80,7 +80,7 @@ public class LevelSelectionUIManager : MonoBehaviour
 			grandCanyonDescription.SetActive(true);
 			amazonDescription.SetActive(false);
 			gcHighscoreText.text = (string)Singleton.Instance.playerDetailsDict["GCHighScore"];
-			value = index;
+			selectedLevelNumber = index;
 			MainMenuUIManager.Instance.fromGCLevel = 2;
 		}
 		if(index == 3)
@@ -90,7 +90,7 @@ public class LevelSelectionUIManager : MonoBehaviour
 			grandCanyonDescription.SetActive(false);
 			amazonDescription.SetActive(true);
 			azHighscoreText.text = (string)Singleton.Instance.playerDetailsDict["AZHighScore"];
-			value = index;
+			selectedLevelNumber = index;
 			MainMenuUIManager.Instance.fromAZLevel = 3;
 		}
 	}

@@ -57,10 +57,10 @@ public class LoadingUIManager : MonoBehaviour
 
 	private string RndomTip ()
 	{
-		// Random.Range with ints excludes the upper bound, so a is 1 to 14, one per tip; adding a
-		// fifteenth tip means raising 15 to 16.
-		int a = UnityEngine.Random.Range(1, 15);
-		switch (a) 
+		// Random.Range with ints excludes the upper bound, so tipNumber is 1 to 14, one per tip;
+		// adding a fifteenth tip means raising 15 to 16.
+		int tipNumber = UnityEngine.Random.Range(1, 15);
+		switch (tipNumber) 
 		{
 		case 1 :
 			{

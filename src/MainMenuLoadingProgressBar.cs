@@ -31,10 +31,10 @@ public class MainMenuLoadingProgressBar : MonoBehaviour {
 			levelName = "MainMenu";
 		}
 		Debug.Log (levelName);
-		StartCoroutine (NewGame ());
+		StartCoroutine (LoadMainMenu ());
 	}
 
-	IEnumerator NewGame ()
+	IEnumerator LoadMainMenu ()
 	{
 		AsyncOperation async = Application.LoadLevelAsync (levelName);
 		

@@ -46,7 +46,7 @@ public class MainMenuUIManager : MonoBehaviour {
 	public GameObject lNTButtons;
 	public GameObject aviodTouchImage;
 	public Canvas mainBG;
-	public StoreUIManager obj;
+	public StoreUIManager storeUIManager;
 
 	private int tutorialStatus = 1;
 	

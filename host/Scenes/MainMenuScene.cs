@@ -68,7 +68,7 @@ public static partial class Scenes
 		menu.settings = settings.gameObject;
 		menu.leaderboardScreen = achievements;
 		menu.loadingScreen = loading.gameObject;
-		menu.obj = menu.storeScreen.GetComponent<StoreUIManager>();
+		menu.storeUIManager = menu.storeScreen.GetComponent<StoreUIManager>();
 
 		// the menu's buttons
 		MenuButton("PlayButton", main.transform, Activate(levels.gameObject, true));

@@ -415,7 +415,7 @@ public class PlayerControllerMove : CharacterMainClass
                 GameplayUIManager.Instance.powerUPBar.SetActive(false);
                 // This removes the same Multiplier value that the pickup added. It only balances
                 // out if bonusScoreLevel and maximumLevels still hold the values from that pickup.
-                int multiplierValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
+                int multiplierValue = GetLevelValueForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
                 PlayerManager.Instance.multiplier = PlayerManager.Instance.multiplier - multiplierValue;
                 GameplayUIManager.Instance.MultiplierText.text = PlayerManager.Instance.multiplier.ToString() + "X";
                 BikeToManColiderControlMode = false;
@@ -954,11 +954,11 @@ public class PlayerControllerMove : CharacterMainClass
             // Both branches run the same lookup.
             if (maximumLevels != tequilaLevel)
             {
-                gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
+                gameManager.tequilaDurationValue = GetLevelValueForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
             }
             else
             {
-                gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
+                gameManager.tequilaDurationValue = GetLevelValueForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
             }
             CamController.Instance.EnableTequilaAnim();
             SoundManeger.Instance.playerSoundManager.PlaySound("powerUpCrateBreakingSound");
@@ -997,11 +997,11 @@ public class PlayerControllerMove : CharacterMainClass
         magnetLevel = int.Parse((string)levelDict["Magnet"]);
         if (maximumLevels!=magnetLevel)
         {
-            gameManager.magnetDurationValue = GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
+            gameManager.magnetDurationValue = GetLevelValueForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
         }
         else
         {
-            gameManager.magnetDurationValue = GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
+            gameManager.magnetDurationValue = GetLevelValueForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
         }
         currentDuration = gameManager.magnetDurationValue;
         minusDuration = 0f;
@@ -1037,11 +1037,11 @@ public class PlayerControllerMove : CharacterMainClass
         capsDoublerLevel = int.Parse((string)levelDict["CapsDoubler"]);
         if (maximumLevels != capsDoublerLevel)
         {
-            gameManager.capsDoublerDurationValue = GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
+            gameManager.capsDoublerDurationValue = GetLevelValueForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
         }
         else
         {
-            gameManager.capsDoublerDurationValue = GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
+            gameManager.capsDoublerDurationValue = GetLevelValueForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
         }
         currentDuration = gameManager.capsDoublerDurationValue;
         Debug.Log("Current duration  ------------->" + currentDuration);
@@ -1071,11 +1071,11 @@ public class PlayerControllerMove : CharacterMainClass
         shieldLevel = int.Parse((string)levelDict["Shield"]);
         if (maximumLevels != shieldLevel)
         {
-            gameManager.shieldDurationValue = GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
+            gameManager.shieldDurationValue = GetLevelValueForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
         }
         else
         {
-            gameManager.shieldDurationValue = GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
+            gameManager.shieldDurationValue = GetLevelValueForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
         }
         currentDuration = gameManager.shieldDurationValue;
 
@@ -1142,17 +1142,17 @@ public class PlayerControllerMove : CharacterMainClass
         bonusScoreLevel = int.Parse((string)levelDict["BonusScore"]);
         if (maximumLevels != bonusScoreLevel)
         {
-            gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
+            gameManager.bonusScoreValue = GetLevelValueForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
         }
         else
         {
-            gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
+            gameManager.bonusScoreValue = GetLevelValueForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
         }
         currentDuration = gameManager.bonusScoreValue;
         Debug.Log("Current duration  ------------->" + currentDuration);
         minusDuration = 0f;
         minusDuration = (float)(0.032 / currentDuration);
-        int multipliervalue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
+        int multipliervalue = GetLevelValueForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
         // The matching subtraction happens in powerUpDisable under BonusScore, so the multiplier
         // returns to its old value when the bar empties.
         PlayerManager.Instance.multiplier = PlayerManager.Instance.multiplier + multipliervalue;
@@ -1166,7 +1166,7 @@ public class PlayerControllerMove : CharacterMainClass
 
 
 	//Constant method for getting string or int value
-    public int GetClipCapacityForPowerup(string powerupName, int levelNumber, string keyString, int maxLevelNum)
+    public int GetLevelValueForPowerup(string powerupName, int levelNumber, string keyString, int maxLevelNum)
     {
 
         // A level above the table's level count returns 0 without a lookup. Otherwise the row is
@@ -1651,11 +1651,11 @@ public class PlayerControllerMove : CharacterMainClass
                     tequilaLevel = int.Parse((string)levelDict["Tequila"]);
                     if (maximumLevels != tequilaLevel)
                     {
-                        gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
+                        gameManager.tequilaDurationValue = GetLevelValueForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
                     }
                     else
                     {
-                        gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
+                        gameManager.tequilaDurationValue = GetLevelValueForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
                     }
                     CamController.Instance.EnableTequilaAnim();
                     SoundManeger.Instance.playerSoundManager.PlaySound("powerUpCrateBreakingSound");
@@ -1680,11 +1680,11 @@ public class PlayerControllerMove : CharacterMainClass
                     tequilaLevel = int.Parse((string)levelDict["Tequila"]);
                     if (maximumLevels != tequilaLevel)
                     {
-                        gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
+                        gameManager.tequilaDurationValue = GetLevelValueForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
                     }
                     else
                     {
-                        gameManager.tequilaDurationValue = GetClipCapacityForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
+                        gameManager.tequilaDurationValue = GetLevelValueForPowerup("Tequila", tequilaLevel, "Duration", maximumLevels);
                     }
                     CamController.Instance.EnableTequilaAnim();
                     SoundManeger.Instance.playerSoundManager.PlaySound("powerUpCrateBreakingSound");
@@ -1758,11 +1758,11 @@ public class PlayerControllerMove : CharacterMainClass
                 magnetLevel = int.Parse((string)levelDict1["Magnet"]);
                 if (maximumLevels != magnetLevel)
                 {
-                    gameManager.magnetDurationValue = GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
+                    gameManager.magnetDurationValue = GetLevelValueForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
                 }
                 else
                 {
-                    gameManager.magnetDurationValue = GetClipCapacityForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
+                    gameManager.magnetDurationValue = GetLevelValueForPowerup("Magnet", magnetLevel, "Duration", maximumLevels);
                 }
                 currentDuration = gameManager.magnetDurationValue;
                 minusDuration = 0f;
@@ -1796,11 +1796,11 @@ public class PlayerControllerMove : CharacterMainClass
                 shieldLevel = int.Parse((string)levelDict2["Shield"]);
                 if (maximumLevels != shieldLevel)
                 {
-                    gameManager.shieldDurationValue = GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
+                    gameManager.shieldDurationValue = GetLevelValueForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
                 }
                 else
                 {
-                    gameManager.shieldDurationValue = GetClipCapacityForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
+                    gameManager.shieldDurationValue = GetLevelValueForPowerup("Shield", shieldLevel, "Duration", maximumLevels);
                 }
                 currentDuration = gameManager.shieldDurationValue;
                 minusDuration = 0f;
@@ -1836,11 +1836,11 @@ public class PlayerControllerMove : CharacterMainClass
                 capsDoublerLevel = int.Parse((string)levelDict3["CapsDoubler"]);
                 if (maximumLevels != capsDoublerLevel)
                 {
-                    gameManager.capsDoublerDurationValue = GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
+                    gameManager.capsDoublerDurationValue = GetLevelValueForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
                 }
                 else
                 {
-                    gameManager.capsDoublerDurationValue = GetClipCapacityForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
+                    gameManager.capsDoublerDurationValue = GetLevelValueForPowerup("CapsDoubler", capsDoublerLevel, "Duration", maximumLevels);
                 }
                 currentDuration = gameManager.capsDoublerDurationValue;
                 minusDuration = 0f;
@@ -1879,16 +1879,16 @@ public class PlayerControllerMove : CharacterMainClass
                 bonusScoreLevel = int.Parse((string)levelDict4["BonusScore"]);
                 if (maximumLevels != bonusScoreLevel)
                 {
-                    gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
+                    gameManager.bonusScoreValue = GetLevelValueForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
                 }
                 else
                 {
-                    gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
+                    gameManager.bonusScoreValue = GetLevelValueForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
                 }
                 currentDuration = gameManager.bonusScoreValue;
                 minusDuration = 0f;
                 minusDuration = (float)(0.032 / currentDuration);
-                int multipliervalue1 = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
+                int multipliervalue1 = GetLevelValueForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
                 PlayerManager.Instance.multiplier = PlayerManager.Instance.multiplier + multipliervalue1;
                 GameplayUIManager.Instance.MultiplierText.text = PlayerManager.Instance.multiplier.ToString() + "X";
                 stopTimer = false;
@@ -1924,16 +1924,16 @@ public class PlayerControllerMove : CharacterMainClass
                 bonusScoreLevel = int.Parse((string)levelDict5["BonusScore"]);
                 if (maximumLevels != bonusScoreLevel)
                 {
-                    gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
+                    gameManager.bonusScoreValue = GetLevelValueForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
                 }
                 else
                 {
-                    gameManager.bonusScoreValue = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
+                    gameManager.bonusScoreValue = GetLevelValueForPowerup("BonusScore", bonusScoreLevel, "Duration", maximumLevels);
                 }
                     currentDuration = gameManager.bonusScoreValue;
                 minusDuration = 0f;
                 minusDuration = (float)(0.032 / currentDuration);
-                int multipliervalue2 = GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
+                int multipliervalue2 = GetLevelValueForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels);
                 PlayerManager.Instance.multiplier = PlayerManager.Instance.multiplier + multipliervalue2;
                 GameplayUIManager.Instance.MultiplierText.text = PlayerManager.Instance.multiplier.ToString() + "X";
                 stopTimer = false;
@@ -2033,11 +2033,11 @@ public class PlayerControllerMove : CharacterMainClass
         spriteLevel = int.Parse((string)levelDict[powerName]);
         if (maximumLevels != spriteLevel)
         {
-            gameManager.spritesDurationValue = GetClipCapacityForPowerup(powerName, spriteLevel, "Duration", maximumLevels);
+            gameManager.spritesDurationValue = GetLevelValueForPowerup(powerName, spriteLevel, "Duration", maximumLevels);
         }
         else
         {
-            gameManager.spritesDurationValue = GetClipCapacityForPowerup(powerName, spriteLevel, "Duration", maximumLevels);
+            gameManager.spritesDurationValue = GetLevelValueForPowerup(powerName, spriteLevel, "Duration", maximumLevels);
         }
         stopTimer = false;
             // The duration is added to what remains rather than replacing it, so a repeat pickup

@@ -321,9 +321,9 @@ public class GameplayUIManager : MonoBehaviour
 
 		// Both branches make the same call, so the level comparison has no effect on the result.
 		if (maximumLevels != ultraLevel) {
-			gameManager.ultraDurationValue = GetClipCapacityForPowerup ("Ultra", ultraLevel, "Duration", maximumLevels);
+			gameManager.ultraDurationValue = GetLevelValueForPowerup ("Ultra", ultraLevel, "Duration", maximumLevels);
 		} else {
-			gameManager.ultraDurationValue = GetClipCapacityForPowerup ("Ultra", ultraLevel, "Duration", maximumLevels);
+			gameManager.ultraDurationValue = GetLevelValueForPowerup ("Ultra", ultraLevel, "Duration", maximumLevels);
 		}
 		duration = gameManager.ultraDurationValue;
 
@@ -354,8 +354,8 @@ public class GameplayUIManager : MonoBehaviour
 		return 0.0f;
 	}
 
-	//GETTING TOTAL CLIP CAPACITY OF DIFFERENT POWERUPS
-	public int GetClipCapacityForPowerup (string powerupName, int levelNumber, string keyString, int maxLevelNum)
+	//GETTING A LEVEL VALUE OF DIFFERENT POWERUPS
+	public int GetLevelValueForPowerup (string powerupName, int levelNumber, string keyString, int maxLevelNum)
 	{
 		// A level above the maximum returns 0 instead of throwing. A level key that is missing
 		// from the table still throws.

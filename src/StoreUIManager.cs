@@ -566,13 +566,13 @@ public class StoreUIManager : MonoBehaviour
 			// The value is read from the current level's entry. At level 0 it reads a Level0
 			// entry, so the data must contain one for every power-up the player can hold at level
 			// 0.
-			powershotDamageValueText.text=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
-			gameManager.bonusScoreValue=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
+			powershotDamageValueText.text=GetLevelValueForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
+			gameManager.bonusScoreValue=GetLevelValueForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
 		}
 		else
 		{	
-			powershotDamageValueText.text=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
-			gameManager.bonusScoreValue=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
+			powershotDamageValueText.text=GetLevelValueForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
+			gameManager.bonusScoreValue=GetLevelValueForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
 		}
 
 		IDictionary powerSprite = (IDictionary)powerupsDetails["Sprite"];
@@ -589,13 +589,13 @@ public class StoreUIManager : MonoBehaviour
 		}
 		if(maximumLevels!=spriteLevel)
 		{
-			fireballValueText.text=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
-			gameManager.spritesDurationValue=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
+			fireballValueText.text=GetLevelValueForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
+			gameManager.spritesDurationValue=GetLevelValueForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
 		}
 		else
 		{
-			fireballValueText.text=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
-			gameManager.spritesDurationValue=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
+			fireballValueText.text=GetLevelValueForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
+			gameManager.spritesDurationValue=GetLevelValueForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
 		}
 
 		IDictionary powerUltra = (IDictionary)powerupsDetails["Ultra"];
@@ -612,13 +612,13 @@ public class StoreUIManager : MonoBehaviour
 		}
 		if(maximumLevels!=ultraLevel)
 		{
-			ultraValueText.text=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
-			gameManager.ultraDurationValue=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
+			ultraValueText.text=GetLevelValueForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
+			gameManager.ultraDurationValue=GetLevelValueForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
 		}
 		else
 		{
-			ultraValueText.text=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
-			gameManager.ultraDurationValue=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
+			ultraValueText.text=GetLevelValueForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
+			gameManager.ultraDurationValue=GetLevelValueForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
 		}
 
 		IDictionary powerTequila = (IDictionary)powerupsDetails["Tequila"];
@@ -635,13 +635,13 @@ public class StoreUIManager : MonoBehaviour
 		}
 		if(maximumLevels!=tequilaLevel)
 		{
-			bazookaValueText.text=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
-			gameManager.tequilaDurationValue=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
+			bazookaValueText.text=GetLevelValueForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
+			gameManager.tequilaDurationValue=GetLevelValueForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
 		}
 		else
 		{
-			bazookaValueText.text=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
-			gameManager.tequilaDurationValue=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
+			bazookaValueText.text=GetLevelValueForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
+			gameManager.tequilaDurationValue=GetLevelValueForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
 		}
 
 		IDictionary powerShield = (IDictionary)powerupsDetails["Shield"];
@@ -659,16 +659,16 @@ public class StoreUIManager : MonoBehaviour
 		
 		// This is the same assignment as the branches below, so the Shield duration ends up the
 		// same either way.
-		gameManager.shieldDurationValue=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
+		gameManager.shieldDurationValue=GetLevelValueForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
 		if(maximumLevels!=shieldLevel)
 		{
-			invisibilityValueText.text=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
-			gameManager.shieldDurationValue=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
+			invisibilityValueText.text=GetLevelValueForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
+			gameManager.shieldDurationValue=GetLevelValueForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
 		}
 		else
 		{
-			invisibilityValueText.text=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
-			gameManager.shieldDurationValue=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
+			invisibilityValueText.text=GetLevelValueForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
+			gameManager.shieldDurationValue=GetLevelValueForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
 		}
 
 		IDictionary powerMagnet = (IDictionary)powerupsDetails["Magnet"];
@@ -685,13 +685,13 @@ public class StoreUIManager : MonoBehaviour
 		}
 		if(maximumLevels!=magnetLevel)
 		{
-			magnetValueText.text=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
-			gameManager.magnetDurationValue=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
+			magnetValueText.text=GetLevelValueForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
+			gameManager.magnetDurationValue=GetLevelValueForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
 		}
 		else
 		{
-			magnetValueText.text=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
-			gameManager.magnetDurationValue=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
+			magnetValueText.text=GetLevelValueForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
+			gameManager.magnetDurationValue=GetLevelValueForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
 		}
 
 		IDictionary powerCapsDoubler = (IDictionary)powerupsDetails["CapsDoubler"];
@@ -708,13 +708,13 @@ public class StoreUIManager : MonoBehaviour
 		}
 		if(maximumLevels!=capsDoublerLevel)
 		{
-			coinsValueText.text=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
-			gameManager.capsDoublerDurationValue=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
+			coinsValueText.text=GetLevelValueForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
+			gameManager.capsDoublerDurationValue=GetLevelValueForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
 		}
 		else
 		{
-			coinsValueText.text=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
-			gameManager.capsDoublerDurationValue=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
+			coinsValueText.text=GetLevelValueForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
+			gameManager.capsDoublerDurationValue=GetLevelValueForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
 		}
 	}
 
@@ -757,7 +757,7 @@ public class StoreUIManager : MonoBehaviour
 	/// This is a general lookup of any numeric field, such as Duration or Multiplier, for one
 	/// level. It has the same bounds rule as GetCostForPowerup.
 	/// </summary>
-	public int GetClipCapacityForPowerup(string powerupName,int levelNumber,string keyString,int maxLevelNum)
+	public int GetLevelValueForPowerup(string powerupName,int levelNumber,string keyString,int maxLevelNum)
 	{
 		if (maxLevelNum < levelNumber) {
 			return 0;
@@ -826,13 +826,13 @@ public class StoreUIManager : MonoBehaviour
 					UpdateUltraSlider(ultraLevel);
 					if(maximumLevels!=ultraLevel)
 					{
-						ultraValueText.text=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
-						gameManager.ultraDurationValue=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
+						ultraValueText.text=GetLevelValueForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
+						gameManager.ultraDurationValue=GetLevelValueForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
 					}
 					else
 					{
-						ultraValueText.text=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
-						gameManager.ultraDurationValue=GetClipCapacityForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
+						ultraValueText.text=GetLevelValueForPowerup("Ultra",ultraLevel,"Duration",maximumLevels).ToString();
+						gameManager.ultraDurationValue=GetLevelValueForPowerup("Ultra",ultraLevel,"Duration",maximumLevels);
 					}
 					if(ultraLevel!=5)
 					{	
@@ -876,13 +876,13 @@ public class StoreUIManager : MonoBehaviour
 					UpdatePowershotSlider(bonusScoreLevel);
 					if(maximumLevels!=bonusScoreLevel)
 					{
-						powershotDamageValueText.text=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
-						gameManager.bonusScoreValue=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
+						powershotDamageValueText.text=GetLevelValueForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
+						gameManager.bonusScoreValue=GetLevelValueForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
 					}
 					else
 					{	
-						powershotDamageValueText.text=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
-						gameManager.bonusScoreValue=GetClipCapacityForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
+						powershotDamageValueText.text=GetLevelValueForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels).ToString()+" X";
+						gameManager.bonusScoreValue=GetLevelValueForPowerup("BonusScore",bonusScoreLevel,"Multiplier",maximumLevels);
 					}
 					if(bonusScoreLevel!=5)
 					{	
@@ -924,13 +924,13 @@ public class StoreUIManager : MonoBehaviour
 					UpdateFireballSlider(spriteLevel);
 					if(maximumLevels!=spriteLevel)
 					{
-						fireballValueText.text=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
-						gameManager.spritesDurationValue=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
+						fireballValueText.text=GetLevelValueForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
+						gameManager.spritesDurationValue=GetLevelValueForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
 					}
 					else
 					{
-						fireballValueText.text=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
-						gameManager.spritesDurationValue=GetClipCapacityForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
+						fireballValueText.text=GetLevelValueForPowerup("Sprite",spriteLevel,"Duration",maximumLevels).ToString();
+						gameManager.spritesDurationValue=GetLevelValueForPowerup("Sprite",spriteLevel,"Duration",maximumLevels);
 					}
 					if(spriteLevel!=5)
 					{
@@ -972,13 +972,13 @@ public class StoreUIManager : MonoBehaviour
 					UpdateBazookaSlider(tequilaLevel);
 					if(maximumLevels!=tequilaLevel)
 					{
-						bazookaValueText.text=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
-						gameManager.tequilaDurationValue=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
+						bazookaValueText.text=GetLevelValueForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
+						gameManager.tequilaDurationValue=GetLevelValueForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
 					}
 					else
 					{
-						bazookaValueText.text=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
-						gameManager.tequilaDurationValue=GetClipCapacityForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
+						bazookaValueText.text=GetLevelValueForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels).ToString();
+						gameManager.tequilaDurationValue=GetLevelValueForPowerup("Tequila",tequilaLevel,"Duration",maximumLevels);
 					}	
 					if(tequilaLevel!=5)
 					{
@@ -1019,13 +1019,13 @@ public class StoreUIManager : MonoBehaviour
 					UpdateInvisiblitySlider(shieldLevel);
 					if(maximumLevels!=shieldLevel)
 					{
-						invisibilityValueText.text=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
-						gameManager.shieldDurationValue=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
+						invisibilityValueText.text=GetLevelValueForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
+						gameManager.shieldDurationValue=GetLevelValueForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
 					}
 					else
 					{
-						invisibilityValueText.text=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
-						gameManager.shieldDurationValue=GetClipCapacityForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
+						invisibilityValueText.text=GetLevelValueForPowerup("Shield",shieldLevel,"Duration",maximumLevels).ToString();
+						gameManager.shieldDurationValue=GetLevelValueForPowerup("Shield",shieldLevel,"Duration",maximumLevels);
 					}	
 					if(shieldLevel!=5)
 					{
@@ -1069,13 +1069,13 @@ public class StoreUIManager : MonoBehaviour
 					UpdateMagnetSlider(magnetLevel);
 					if(maximumLevels!=magnetLevel)
 					{
-						magnetValueText.text=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
-						gameManager.magnetDurationValue=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
+						magnetValueText.text=GetLevelValueForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
+						gameManager.magnetDurationValue=GetLevelValueForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
 					}
 					else
 					{
-						magnetValueText.text=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
-						gameManager.magnetDurationValue=GetClipCapacityForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
+						magnetValueText.text=GetLevelValueForPowerup("Magnet",magnetLevel,"Duration",maximumLevels).ToString();
+						gameManager.magnetDurationValue=GetLevelValueForPowerup("Magnet",magnetLevel,"Duration",maximumLevels);
 					}	
 					if(magnetLevel!=5)
 					{
@@ -1118,13 +1118,13 @@ public class StoreUIManager : MonoBehaviour
 					UpdateCoinDoublerSlider(capsDoublerLevel);
 					if(maximumLevels!=capsDoublerLevel)
 					{
-						coinsValueText.text=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
-						gameManager.capsDoublerDurationValue=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
+						coinsValueText.text=GetLevelValueForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
+						gameManager.capsDoublerDurationValue=GetLevelValueForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
 					}
 					else
 					{
-						coinsValueText.text=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
-						gameManager.capsDoublerDurationValue=GetClipCapacityForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
+						coinsValueText.text=GetLevelValueForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels).ToString();
+						gameManager.capsDoublerDurationValue=GetLevelValueForPowerup("CapsDoubler",capsDoublerLevel,"Duration",maximumLevels);
 					}	
 					if(capsDoublerLevel!=5)
 					{

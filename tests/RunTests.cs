@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The run in the level scenes (issue 7), started from the menu as a user does.
+// The run in the level scenes, started from the menu as a user does.
 public class RunTests
 {
 	static IDictionary Player { get { return Singleton.Instance.playerDetailsDict; } }

@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine;
 using Xunit;
 
-// The screens of a run (issue 8): pause, checkpoints, lose screen, sharing, settings, quit, rate-us.
+// The screens of a run: pause, checkpoints, lose screen, sharing, settings, quit, rate-us.
 public class ScreenTests
 {
 	static IDictionary Player { get { return Singleton.Instance.playerDetailsDict; } }

@@ -101,6 +101,30 @@ public class ScreenTests
 	}
 
 	[Fact]
+	public void TooFewCapsForTheCheckpointShowTheLowCapsPopUpsWhichClose()
+	{
+		using (Session s = Run(3.5f, () => Player["Coins"] = "499"))
+		{
+			string low = s.Run("click PauseButton", "click SaveCheckpoint", "show");
+			Assert.Contains("PauseScreen/CheckpointCapsLow/Message: \"NOT ENOUGH CAPS", low);
+			Assert.DoesNotContain("SaveCheckpointPopUp", low);
+			Assert.DoesNotContain("CheckpointCapsLow", s.Run("click CheckpointCapsLowClose", "wait 0.6", "show"));
+			Assert.Contains("PauseScreen/CheckpointCapsLow/CheckpointCapsLowClose", s.Run("click Quit", "click QuitSaveCheckpoint", "show"));
+			Player["Coins"] = "0";
+			s.Run("click CheckpointCapsLowClose", "wait 0.6", "click Resume", "wait 3.5");
+			Die(s);
+			low = s.Run("click CapsLowClose", "click LoseSaveCheckpoint", "show");
+			Assert.Contains("LoseScreen/LoseCheckpointCapsLow/Message: \"NOT ENOUGH CAPS", low);
+			Assert.DoesNotContain("SavePointPopUp", low);
+			Assert.DoesNotContain("CheckpointCapsLow", s.Run("click LoseCheckpointCapsLowClose", "show"));
+			Assert.Equal("null", Saved["CurrentLevel"]);
+			PlayerManager run = Manager;
+			s.Run("click Retry", "wait 1.1");
+			Assert.NotSame(run, Manager);
+		}
+	}
+
+	[Fact]
 	public void ALoadedCheckpointGoesOnFromTheSavedRunOnce()
 	{
 		using (Session s = Run(3.5f, () => Player["Coins"] = "500", "LoadCheckpointButton"))

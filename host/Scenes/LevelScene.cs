@@ -255,8 +255,9 @@ public static partial class Scenes
 		lose.gameOverPlayerIcon = Add<Image>("GameOverIcon", lose.transform);
 		lose.gameOverTitle = Make("GameOverTitle", lose.transform, typeof(RandomGameOverTitles));
 		lose.gameOverTitle.GetComponent<RandomGameOverTitles>().GamePlayUI = hud;
-		foreach (string pop in new[] { "coinsLowPopUpBg", "coinsLowPopUpContent" })
-			typeof(PlayerLoseUIManager).GetField(pop).SetValue(lose, Make(pop, lose.transform, typeof(Animator)));
+		// The save's low-caps pop-up: the code opens it and leaves its closing to the scene.
+		lose.coinsLowPopUp = CheckpointCapsLow("LoseCheckpointCapsLow", lose.transform, out lose.coinsLowPopUpBg, out lose.coinsLowPopUpContent);
+		Button("LoseCheckpointCapsLowClose", lose.coinsLowPopUp.transform, Activate(lose.coinsLowPopUp, false));
 		// The lose screen's save pop-up is SavePointUIManager's, which plays its opening; its closing
 		// animation hides it, so its buttons do here. The pause screen's own pop-up closes itself.
 		SavePointUIManager savePoint = Inactive(Make("SavePointPopUp", canvas, typeof(Animator))).AddComponent<SavePointUIManager>();
@@ -266,8 +267,10 @@ public static partial class Scenes
 		Button("SavePointYes", savePoint.transform, savePoint.SaveCheckpointYesButtonClicked, Activate(savePoint.gameObject, false));
 		Button("SavePointNo", savePoint.transform, savePoint.SaveCheckpointNoButtonClicked, Activate(savePoint.gameObject, false));
 		pause.saveCheckpointPopUp = Inactive(Make("SaveCheckpointPopUp", pause.transform));
-		foreach (string pop in new[] { "saveCheckpointPopUpBackground", "saveCheckpointPopUpContents", "coinsLowPopUpBackground", "coinsLowPopUpContents" })
+		foreach (string pop in new[] { "saveCheckpointPopUpBackground", "saveCheckpointPopUpContents" })
 			typeof(PauseUIManager).GetField(pop).SetValue(pause, Make(pop, pause.saveCheckpointPopUp.transform, typeof(Animator)));
+		pause.coinsLowPopUp = CheckpointCapsLow("CheckpointCapsLow", pause.transform, out pause.coinsLowPopUpBackground, out pause.coinsLowPopUpContents);
+		Button("CheckpointCapsLowClose", pause.coinsLowPopUp.transform, pause.CoinsLowPopUpClose);
 		pause.saveCheckpointsCoinsText = Label("Cost", pause.saveCheckpointPopUp.transform);
 		Button("SaveCheckpointYes", pause.saveCheckpointPopUp.transform, pause.SaveCheckpointYesButtonClicked);
 		Button("SaveCheckpointNo", pause.saveCheckpointPopUp.transform, pause.SaveCheckpointNoButtonClicked);
@@ -328,6 +331,17 @@ public static partial class Scenes
 		ui.mainmenuLoad = Inactive(Make("LoadingMainMenu", canvas, typeof(MainMenuLoadingProgressBar)));
 		ui.gameplayLoad = Inactive(Make("LoadingLevel", canvas, typeof(LoadingProgressBar)));
 		return ui;
+	}
+
+	/// <summary>A screen's pop-up for a checkpoint that costs more caps than the player has, with the
+	/// code's background and contents animators.</summary>
+	static GameObject CheckpointCapsLow(string name, Transform screen, out GameObject background, out GameObject contents)
+	{
+		GameObject popUp = Inactive(Make(name, screen));
+		background = Make("Background", popUp.transform, typeof(Animator));
+		contents = Make("Contents", popUp.transform, typeof(Animator));
+		Label("Message", popUp.transform, "NOT ENOUGH CAPS FOR THE CHECKPOINT");
+		return popUp;
 	}
 
 	static void GameSettings(SettingsUIControllerGamePlay settings)
